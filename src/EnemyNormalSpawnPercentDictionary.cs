@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Concrete non-generic subclass so Unity can serialize the dictionary.
+/// </summary>
+[System.Serializable]
+public class EnemyNormalSpawnPercentDictionary : SerializableDictionary<IdEnemy, float> {
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class ExtraBackground : ScrollBackground
+{
+    /// <summary>
+    /// The offset and cached distance are reset so scrolling starts from zero each Init.
+    /// Renderer.material returns this renderer's own material instance.
+    /// </summary>
+    public override void InitBackground()
+    {
+        mainTexture = renderBg.material;
+        mainTexture.mainTextureOffset = Vector2.zero;
+        cacheDistance.y = 0;
+    }
+}

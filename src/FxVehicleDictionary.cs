@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+using Sirenix.OdinInspector;
+
+/// <summary>
+/// This is a concrete non-generic subclass, because Unity cannot serialize a generic dictionary
+/// type directly.
+/// </summary>
+[Serializable]
+public class FxVehicleDictionary : SerializableDictionary<IdEffectVehicle, GameObject>
+{
+
+}

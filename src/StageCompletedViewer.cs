@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class StageCompletedViewer : MonoBehaviour
+{
+    public void InitConstant(InfoPlayerController infoPlayerControler)
+    {
+    }
+}

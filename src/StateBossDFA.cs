@@ -1,0 +1,8 @@
+public class StateBossDFA : StateBossController
+{
+    public override void InitFisrt()
+    {
+        bossMoveState = enemyController.mGameObj.AddComponent<BossDFAMoveState>();
+        bossMoveState.Init(this);
+    }
+}

@@ -1,0 +1,8 @@
+public class StateBossJunkyJeppController : StateBossController
+{
+    public override void InitFisrt()
+    {
+        bossMoveState = enemyController.mGameObj.AddComponent<BossJunkyJeepMoveState>();
+        bossMoveState.Init(this);
+    }
+}

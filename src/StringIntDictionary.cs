@@ -1,0 +1,5 @@
+[System.Serializable]
+public class StringIntDictionary : SerializableDictionary<string, int>
+{
+    
+}

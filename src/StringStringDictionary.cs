@@ -1,0 +1,5 @@
+[System.Serializable]
+public class StringStringDictionary : SerializableDictionary<string, string>
+{
+    
+}
