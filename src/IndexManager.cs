@@ -990,3 +990,139 @@ public enum ShopPackId
     X2_COIN
     
 }
+
+public enum IdBonusLevel
+{
+    FEVER1,
+    FEVER2
+}
+
+public enum IdEffectBoss
+{
+}
+
+public enum IdEffectVehicle
+{
+    FX_BODY_GUN_TEMPEST,
+    FX_HEAD_GUN_TEMPEST
+}
+
+public enum IdEnemy
+{
+    TRAP1,
+    TRAP1_1,
+    TRAP2,
+    TRAP2_2
+}
+
+public enum IdItemInGame
+{
+    NONE = -1,
+    BASE_ITEM,
+    BOOSTER_NITRO,
+    DOUBLE_COIN,
+    DRONE,
+    FEVER,
+    GEM,
+    HP,
+    MAGNET,
+    MONEY,
+    MORE_MONEY,
+    POWER_UP,
+    XP
+}
+
+public enum IdNotifyInGame
+{
+}
+
+public enum IdVehicle
+{
+}
+
+public enum IdWeapon
+{
+}
+
+public enum TypeZone
+{
+    FOREST
+}
+
+public enum TypeNotify
+{
+    energy_full
+}
+
+public enum TypePattern
+{
+    Pattern1,
+    Pattern2,
+    Pattern3,
+    Pattern4,
+    Pattern5,
+    Pattern6,
+    Pattern7
+}
+
+public enum AdsType
+{
+    energy,
+    play_continue
+}
+
+public enum EventID
+{
+    OPEN_SHOP,
+    PIGGY_CLAIMED,
+    PIGGY_COOL_DOWN_DONE,
+    PIGGY_DISABLE_NOTIFY,
+    PIGGY_FULLPERCENT,
+    PIGGY_UNLOCKED,
+    RELOAD_NOTY_PIGGY,
+    GET_ROCKET_DFA_FAKE,
+    SET_ROCKET_DFA_FAKE
+}
+
+public enum TypeRocketDFA
+{
+    Yellow
+}
+
+public enum USER_DATA_SIMPLE
+{
+    COIN,
+    PLAYER_LEVEL,
+    DIAMOND,
+    FUEL,
+    EXP,
+    MAX_FUEL,
+    GOLD_CASH,
+    CURRENT_MISSION,
+    CURRENT_MISSION_LEVEL,
+    CURRENT_MISSION_LEVEL_AMOUNT_COLLECTED,
+    INDEX_JOB_ONE,
+    INDEX_JOB_TWO,
+    INDEX_JOB_THREE,
+    CURRENT_INDEX_JOB,
+    ID_VEHICLE_SELECT,
+    CURRENT_INDEX_WATCHBOX_DATA,
+    SENSITIVITY,
+    USER_AVATAR_INDEX,
+    NAME,
+    ID_PLAYER,
+    REP_IN_ONE_LEVEL,
+    REP_MAX,
+    LEVEL_BOSS,
+    NUMBER_PLAY_IN_THIS_LEVEL_EXP,
+    NUMBER_PLAY_IN_GAME,
+    NUMBER_PLAY_ADS_REWARD,
+    IS_UNLIMITED_ENERGY,
+    NUMBER_TIME_OPEN_CHEST,
+    DAY_PLAY_GAME,
+    TIME_WATCH_VIDEO_DAILY_TODAY,
+    IS_ACTIVE_MISSION,
+    IS_BOUGHT_TIME_VOYAGER_PACK,
+    IS_BOUGHT_3_DRONE,
+    IS_BUY_X2_COIN
+}

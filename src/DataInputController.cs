@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The game's shop and job data, one list per kind, in the order DataConfig indexes them.
+/// </summary>
+[CreateAssetMenu(menuName = "Data/DataInput", fileName = "DataInputController.asset")]
+public class DataInputController : ScriptableObject
+{
+    public List<ShopDataVehicle> listDataVehicle;
+    public List<ShopDataGunSet> listDataGunSet;
+    public List<ShopDataPickUp> listDataPickUp;
+    public List<ShopDataAvatar> listDataAvatar;
+    public List<ShopDataDrone> listDataDrone;
+    public List<JobBase> listJobBase;
+}

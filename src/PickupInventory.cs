@@ -1,0 +1,4 @@
+public class PickupInventory : AbsItemInventory
+{
+    public int level;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "DataShop/DataDrone", fileName = "Drone_1.asset")]
+public class ShopDataDrone : AbsItemShop
+{
+}

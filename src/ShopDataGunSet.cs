@@ -1,0 +1,6 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "DataShop/DataGunSet", fileName = "GunSet_1.asset")]
+public class ShopDataGunSet : AbsItemShop
+{
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "DataShop/DataPickUp", fileName = "PickUp_1.asset")]
+public class ShopDataPickUp : AbsItemShop
+{
+    public int[] quanityCoinUpgrade;
+}

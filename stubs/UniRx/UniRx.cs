@@ -1,0 +1,7 @@
+// Stand-in for UniRx: src only imports the namespace.
+namespace UniRx
+{
+    internal static class Marker
+    {
+    }
+}

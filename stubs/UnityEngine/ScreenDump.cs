@@ -1,0 +1,172 @@
+// Stand-in for the renderer: the screen as text (what is active and visible, in hierarchy order) and taps on its buttons.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+using TMPro;
+using UnityEngine.UI;
+using UnityEngine.UI.Extensions;
+
+namespace UnityEngine
+{
+    public static class ScreenDump
+    {
+        public static string Dump()
+        {
+            StringBuilder sb = new StringBuilder();
+            Walk((go, depth, canPress) =>
+            {
+                string line = Describe(go, canPress);
+                if (line != null)
+                {
+                    sb.Append(' ', depth * 2).Append(line).Append('\n');
+                }
+                return line != null;
+            });
+            return sb.ToString();
+        }
+
+        public static string Tap(string nameOrPath)
+        {
+            Selectable found = null;
+            bool blocked = false;
+            Walk((go, depth, canPress) =>
+            {
+                Selectable s = (Selectable)go.GetComponent<Button>() ?? go.GetComponent<Toggle>();
+                if (found == null && s != null && s.enabled && Matches(go, nameOrPath))
+                {
+                    if (Pressable(s, canPress))
+                    {
+                        found = s;
+                    }
+                    else
+                    {
+                        blocked = true;
+                    }
+                }
+                return false;
+            });
+            if (found == null)
+            {
+                return blocked ? "button " + nameOrPath + " cannot be pressed" : "no button " + nameOrPath;
+            }
+            if (found is Button button)
+            {
+                button.onClick.Invoke();
+            }
+            else
+            {
+                Toggle toggle = (Toggle)found;
+                toggle.isOn = !toggle.isOn;
+            }
+            return null;
+        }
+
+        private static void Walk(Func<GameObject, int, bool, bool> visit)
+        {
+            foreach (GameObject go in Engine.AllObjects())
+            {
+                if (go != null && go.transform.parent == null)
+                {
+                    Walk(go.transform, 0, true, visit);
+                }
+            }
+        }
+
+        private static void Walk(Transform t, int depth, bool canPress, Func<GameObject, int, bool, bool> visit)
+        {
+            GameObject go = t.gameObject;
+            if (!go.activeInHierarchy)
+            {
+                return;
+            }
+            CanvasGroup group = go.GetComponent<CanvasGroup>();
+            if (group != null && group.enabled)
+            {
+                if (group.alpha <= 0f)
+                {
+                    return;
+                }
+                canPress &= group.interactable;
+            }
+            if (visit(go, depth, canPress))
+            {
+                depth++;
+            }
+            HorizontalScrollSnap snap = go.GetComponent<HorizontalScrollSnap>();
+            if (snap != null && snap.enabled && snap.CurrentPage < t.childCount)
+            {
+                Walk(t.GetChild(snap.CurrentPage), depth, canPress, visit);
+                return;
+            }
+            for (int i = 0; i < t.childCount; i++)
+            {
+                Walk(t.GetChild(i), depth, canPress, visit);
+            }
+        }
+
+        private static bool Matches(GameObject go, string nameOrPath)
+        {
+            string path = go.name;
+            for (Transform p = go.transform.parent; p != null && path.Length <= nameOrPath.Length; p = p.parent)
+            {
+                path = p.name + "/" + path;
+            }
+            return go.name == nameOrPath || path == nameOrPath || path.EndsWith("/" + nameOrPath, StringComparison.Ordinal);
+        }
+
+        private static bool Pressable(Selectable s, bool canPress)
+        {
+            Image image = s.GetComponent<Image>();
+            return canPress && s.interactable && (image == null || !image.enabled || image.raycastTarget);
+        }
+
+        private static bool Shown(Graphic g)
+        {
+            return g != null && g.enabled && g.color.a > 0f;
+        }
+
+        private static string Describe(GameObject go, bool canPress)
+        {
+            List<string> parts = new List<string>();
+            Button button = go.GetComponent<Button>();
+            Toggle toggle = go.GetComponent<Toggle>();
+            Slider slider = go.GetComponent<Slider>();
+            string off = null;
+            if (button != null && button.enabled)
+            {
+                parts.Add("[Button " + go.name + "]");
+                off = Pressable(button, canPress) ? null : " (disabled)";
+            }
+            else if (toggle != null && toggle.enabled)
+            {
+                parts.Add((toggle.isOn ? "[x] " : "[ ] ") + go.name);
+                off = Pressable(toggle, canPress) ? null : " (disabled)";
+            }
+            else if (slider != null && slider.enabled)
+            {
+                parts.Add(go.name + " = " + Num(slider.value));
+            }
+            Text text = go.GetComponent<Text>();
+            TMP_Text tmp = go.GetComponent<TMP_Text>();
+            string str = Shown(text) ? text.text : Shown(tmp) ? tmp.text : null;
+            if (str != null)
+            {
+                str = "\"" + str.Replace("\r", "").Replace("\n", "\\n") + "\"";
+                parts.Add(parts.Count == 0 ? "Text " + go.name + " " + str : str);
+            }
+            Image image = go.GetComponent<Image>();
+            if (Shown(image) && image.sprite != null)
+            {
+                string fill = image.fillAmount < 1f ? " fill " + Num(image.fillAmount) : "";
+                parts.Add(parts.Count == 0 ? "<Image " + go.name + ": " + image.sprite.name + fill + ">" : "<" + image.sprite.name + fill + ">");
+            }
+            return parts.Count == 0 ? null : string.Join(" ", parts) + off;
+        }
+
+        private static string Num(float v)
+        {
+            return v.ToString("0.##", CultureInfo.InvariantCulture);
+        }
+    }
+}
