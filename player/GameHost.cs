@@ -18,8 +18,8 @@ public static class GameHost
         Application.persistentDataPath = Path.GetFullPath(saveFolder);
         Directory.CreateDirectory(Application.persistentDataPath);
         Engine.RegisterScene(FIRST_SCENE, () => new GameObject("StartSceneLoader").AddComponent<StartSceneLoader>());
-        Engine.RegisterScene(StringHelper.MAIN_MENU_NAME_SCENE, () => new GameObject("MainMenu"));
-        Engine.RegisterScene(StringHelper.PLAY_NAME_SCENE, () => new GameObject("GamePlay"));
+        Engine.RegisterScene(StringHelper.MAIN_MENU_NAME_SCENE, () => new GameObject("UISceneMenuController").AddComponent<UISceneMenuController>());
+        Engine.RegisterScene(StringHelper.PLAY_NAME_SCENE, () => new GameObject("ScenePlayController").AddComponent<ScenePlayController>());
         SceneManager.LoadScene(FIRST_SCENE);
         Engine.Wait(0.1f);
     }

@@ -3,8 +3,16 @@
  */
 using UnityEngine;
 
-public class AbsMainMenuController : AbsController
+public abstract partial class AbsMainMenuController : AbsController
 {
+    protected UISceneMenuController manager;
+
+    public override void InitConstant()
+    {
+        base.InitConstant();
+        manager = UISceneMenuController.instance;
+    }
+
     public virtual void UpdateState()
     {
     }

@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Plays the music tracks and one-shot sounds by name, on its own AudioSources.
+/// Plays the music tracks and one-shot sounds by name, on its own AudioSources. Music off (mute)
+/// and sound off (quiet_mode) are kept in PlayerPrefs.
 /// </summary>
 public class AudioAssistant : MonoBehaviour
 {
@@ -11,6 +12,9 @@ public class AudioAssistant : MonoBehaviour
 
     public List<MusicTrack> tracks = new List<MusicTrack>();
     public List<Sound> sounds = new List<Sound>();
+
+    public bool mute;
+    public bool quiet_mode;
 
     private AudioSource music;
     private AudioSource sfx;
@@ -21,6 +25,29 @@ public class AudioAssistant : MonoBehaviour
         music = gameObject.AddComponent<AudioSource>();
         music.loop = true;
         sfx = gameObject.AddComponent<AudioSource>();
+        mute = PlayerPrefs.GetInt(StringHelper.MUSIC_MUTE, 0) == 1;
+        quiet_mode = PlayerPrefs.GetInt(StringHelper.QUIET_MODE, 0) == 1;
+        music.mute = mute;
+        sfx.mute = quiet_mode;
+    }
+
+    public void MuteButton()
+    {
+        mute = !mute;
+        music.mute = mute;
+        PlayerPrefs.SetInt(StringHelper.MUSIC_MUTE, mute ? 1 : 0);
+    }
+
+    public void QuietButton()
+    {
+        quiet_mode = !quiet_mode;
+        sfx.mute = quiet_mode;
+        PlayerPrefs.SetInt(StringHelper.QUIET_MODE, quiet_mode ? 1 : 0);
+    }
+
+    public void ChangeMusicVolume(float volume)
+    {
+        music.volume = volume;
     }
 
     public void PlayMusic(string trackName, float fadeIn, float delay)

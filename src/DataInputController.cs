@@ -13,4 +13,13 @@ public class DataInputController : ScriptableObject
     public List<ShopDataAvatar> listDataAvatar;
     public List<ShopDataDrone> listDataDrone;
     public List<JobBase> listJobBase;
+
+    [Header("Gameplay")] public float timeStartGame = 3f;
+    public float speedRoad = 2.3f;
+    public DataUpdateVehicle dataUpdateVehicle;
+
+    public ShopDataVehicle GetShopDataVehicle(int index)
+    {
+        return listDataVehicle[index];
+    }
 }

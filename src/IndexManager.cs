@@ -1042,6 +1042,11 @@ public enum IdVehicle
 
 public enum IdWeapon
 {
+    BULLET_RAPID,
+    BULLET_PIERCING,
+    BULLET_AOE,
+    BULLET_HOMING,
+    BULLET_TEMPEST
 }
 
 public enum TypeZone
@@ -1125,4 +1130,106 @@ public enum USER_DATA_SIMPLE
     IS_BOUGHT_TIME_VOYAGER_PACK,
     IS_BOUGHT_3_DRONE,
     IS_BUY_X2_COIN
+}
+
+/// <summary>
+/// Drone ids as the drone data holds them (the IndexDrone order).
+/// </summary>
+public enum IdDrone
+{
+    NONE = -1,
+    DRONE_NORMAL = 0,
+    DRONE_REPAIR = 1,
+    DRONE_HOMING = 2,
+    DRONE_LAZER = 3,
+    DRONE_SAW = 4,
+    DRONE_SHIELD = 5,
+    DRONE_FREEZE = 6,
+    DRONE_NITRO = 7,
+    DRONE_MISSILE = 8,
+    DRONE_PLASMA = 9,
+    DRONE_REP = 10,
+}
+
+/// <summary>
+/// Pick-up ids as the pick-up data holds them (100 on, the IndexItem order).
+/// </summary>
+public enum IdPickUp
+{
+    REP_BOOST = 100,
+    NITRO,
+    FEVER1,
+    MAGNETIC_FIELD,
+    HEALTH_PACK,
+    DAMAGE,
+    FEVER_2,
+}
+
+/// <summary>
+/// The main menu's tabs, in the tab bar's order.
+/// </summary>
+public enum IndexTabMainMenu
+{
+    LAB = 0,
+    CREW = 1,
+    GARAGE = 2,
+    RANKING = 3,
+    SHOP = 4
+}
+
+/// <summary>
+/// Job counters by the job data's idJob, which is 200 + IndexJobBase.
+/// </summary>
+public enum JobKey
+{
+    PLAY = 200 + (int)IndexJobBase.PLAY_GAME
+}
+
+public enum VideoReason
+{
+    BOOST,
+    GET_REWARD
+}
+
+public enum TypeStateFly
+{
+    GO_UP,
+    GO_DOWN
+}
+
+public enum TypeSide
+{
+    Left,
+    Right,
+    Top,
+    Bottom
+}
+
+/// <summary>
+/// Where a decoration enters the road.
+/// </summary>
+public enum EDGE_SPAWN
+{
+    EDGE_LEFT,
+    EDGE_RIGHT,
+    MID
+}
+
+/// <summary>
+/// In-game job ids: 200 + IndexJobBase.
+/// </summary>
+public enum JobIngameType
+{
+    Job209 = 209,
+    Job215 = 215,
+    Job221 = 221
+}
+
+/// <summary>
+/// Bullet wave kinds of a weapon's wave list.
+/// </summary>
+public enum TypeWaveBullet
+{
+    NORMAL,
+    HOMING
 }

@@ -3,5 +3,5 @@ using UnityEngine;
 [System.Serializable]
 public class ListGameObject
 {
-    public GameObject[] listGameObject;
+    public GameObject[] m_objects;
 }

@@ -105,7 +105,7 @@ public class LobbyScreenUIController : AbsMainMenuController
     public void OnClickGoToMap()
     {
         AudioAssistant.Shot("UI_setting_profile");
-        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)PanelType.MAP, false);
+        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)IndexExtraUIObject.MAP, false);
     }
 
     public void OnClickButtonPlay()
@@ -143,7 +143,7 @@ public class LobbyScreenUIController : AbsMainMenuController
     public void OnClickOpenVideoRewardDaily()
     {
         AudioAssistant.Shot("UI_setting_profile");
-        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)PanelType.WATCH_VIDEO_CHEST, false);
+        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)IndexExtraUIObject.VIDEO_REWARD_WATCH_BOX, false);
     }
 
     private void OnUserVideClickNo()
@@ -179,22 +179,22 @@ public class LobbyScreenUIController : AbsMainMenuController
 
     public void GoToUpgrade()
     {
-        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)PanelType.GARAGE, false);
+        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)IndexExtraUIObject.GARAGE, false);
     }
     public void GoToAvatarChooser()
     {
         AudioAssistant.Shot("UI_setting_profile");
-        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)PanelType.CHOOSER_AVATAR, false);
+        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)IndexExtraUIObject.AVATAR_CHOOSER, false);
     }
     public void GoToMission()
     {
         AudioAssistant.Shot("UI_setting_profile");
-        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)PanelType.MISSION, true);
+        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)IndexExtraUIObject.MISSION, true);
     }
     public void GoToSetting()
     { 
         AudioAssistant.Shot("UI_setting_profile");
-        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)PanelType.SETTING, false);
+        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)IndexExtraUIObject.SETTING, false);
     }
     public void UpdateAvatarCar()
     {
@@ -211,12 +211,12 @@ public class LobbyScreenUIController : AbsMainMenuController
     public void OnClickPiggyBank()
     {
         AudioAssistant.Shot("UI_setting_profile");
-        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)PanelType.PIGGYBANK_DETAIL, false);
+        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)IndexExtraUIObject.PIGGY_DETAIL, false);
     }
 
     public void OnClickUpgradePiggyBank()
     {
         AudioAssistant.Shot("UI_setting_profile");
-        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)PanelType.PIGGYBANK_UPGRADE, false);
+        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)IndexExtraUIObject.PIGGY_UPFRADE_OPTION, false);
     }
 }

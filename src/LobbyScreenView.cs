@@ -128,11 +128,11 @@ public class LobbyScreenView : MonoBehaviour {
 
     void OnClickButtonPopUpNewCar()
     {
-        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)PanelType.POP_UP_BUY_CAR, false);
+        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)IndexExtraUIObject.POP_UP_BUY_CAR, false);
     }
     void OnclickButtonPopUp3Drone()
     {
-        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)PanelType.POP_UP_3DRONE, false);
+        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)IndexExtraUIObject.POPUP_BUY_3_DRONE, false);
     }
 
     public void SetStatePopUpBuyCar(bool allowShow)

@@ -3,26 +3,23 @@ using UnityEngine;
 
 /// <summary>
 /// Texts by key, read from Resources/Localization/&lt;language&gt;.txt, one "key=value" a line. A
-/// missing key shows as itself.
+/// missing key shows as itself. The language is kept in PlayerPrefs, so it lasts to the next start.
 /// </summary>
 public static class Localization
 {
-    private static string currentLanguage = "English";
+    private const string KEY_LANGUAGE = "language";
+    private static string currentLanguage;
     private static Dictionary<string, string> texts;
 
     public static string language
     {
-        get { return currentLanguage; }
-        set
-        {
-            currentLanguage = value;
-            texts = null;
-        }
+        get { return PlayerPrefs.GetString(KEY_LANGUAGE, "English"); }
+        set { PlayerPrefs.SetString(KEY_LANGUAGE, value); }
     }
 
     public static string Get(string key)
     {
-        if (texts == null) Load();
+        if (texts == null || currentLanguage != language) Load();
         string value;
         return texts.TryGetValue(key, out value) ? value : key;
     }
@@ -30,6 +27,7 @@ public static class Localization
     private static void Load()
     {
         texts = new Dictionary<string, string>();
+        currentLanguage = language;
         TextAsset asset = Resources.Load<TextAsset>("Localization/" + currentLanguage);
         if (asset == null) return;
         foreach (string line in asset.text.Split('\n'))

@@ -80,7 +80,7 @@ public class MainGunAdvanceWave : MainGunBulletWave {
         }
         ShotBullet(bullet, m_bulletSpeed, m_angle,
           true, targetEnemy, 240);
-      } else if (ship.infoParameterShip.idGunAdvance == IndexGunSet.NORMAL) { 
+      } else if (ship.infoParameterShip.idGunAdvance == IndexGunSet.RAPID) { 
         m_angle = Random.Range(15f, -15f);
         ShotBullet(bullet, m_bulletSpeed, m_angle);
       } else if (ship.infoParameterShip.idGunAdvance == IndexGunSet.AOE) { 
@@ -110,7 +110,7 @@ public class MainGunAdvanceWave : MainGunBulletWave {
     if (m_bulletNum == 0) {
       return;
     }
-    if (ship.infoParameterShip.idGunAdvance == IndexGunSet.NORMAL) {
+    if (ship.infoParameterShip.idGunAdvance == IndexGunSet.RAPID) {
       AudioAssistant.Shot("advance_gun_01");
     } else if (ship.infoParameterShip.idGunAdvance == IndexGunSet.PIERCING) {
       AudioAssistant.Shot("advance_gun_02");

@@ -90,7 +90,7 @@ public class PiggyUpgradeController : AbsExtraScreenController
         {
             Singleton<PiggyController>.Instance.UpgradePiggy();
             view.Close();
-            EventMainMenuManager.instance.OnClickOpenExtraPanel(ExtraPanelIndex.piggy_get_reward, false);
+            EventMainMenuManager.instance.OnClickOpenExtraPanel((int)IndexExtraUIObject.PIGGY_UPGRADE_DONE, false);
             currentPack++;
         }
     }

@@ -36,6 +36,6 @@ public class PiggyUpgradeDoneController : AbsExtraScreenController
     }
     public void MoveDetail()
     {
-        EventMainMenuManager.instance.OnClickOpenExtraPanel(ExtraPanelIndex.piggy_main, false);
+        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)IndexExtraUIObject.PIGGY_DETAIL, false);
     }
 }

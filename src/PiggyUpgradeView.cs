@@ -118,6 +118,6 @@ public class PiggyUpgradeView : MonoBehaviour
     }
     public void MoveDetail()
     {
-        EventMainMenuManager.instance.OnClickOpenExtraPanel(ExtraPanelIndex.piggy_main, false);
+        EventMainMenuManager.instance.OnClickOpenExtraPanel((int)IndexExtraUIObject.PIGGY_DETAIL, false);
     }
 }

@@ -31,6 +31,9 @@ public static class PlayerPrefManager
     private const string RIVAL_ID_SPRITE = "RIVAL_ID_SPRITE_{0}";
     private const string RIVAL_PLAYED = "RIVAL_PLAYED_{0}";
     private const string RIVAL_BOSS = "RIVAL_BOSS_{0}";
+    private const string LOGED_PASS_LEVEL_EXP = "LOGED_PASS_LEVEL_EXP_{0}";
+    private const string VERSION_INSTALL_GAME = "VERSION_INSTALL_GAME";
+    private const string DAY_LOGIN_FROM_INSTALL_GAME = "DAY_LOGIN_FROM_INSTALL_GAME";
 
     public static int GetDataUserSimple(USER_DATA_SIMPLE key, int defaultValue)
     {
@@ -56,6 +59,27 @@ public static class PlayerPrefManager
     {
         PlayerPrefs.SetInt(key.ToString(), value);
         if (UpdateData != null) UpdateData(key);
+    }
+
+    public static void SetDataUserSimple(USER_DATA_SIMPLE key, float value)
+    {
+        PlayerPrefs.SetFloat(key.ToString(), value);
+        if (UpdateData != null) UpdateData(key);
+    }
+
+    public static bool IsLogedPassLevelExp(int step)
+    {
+        return PlayerPrefs.GetInt(string.Format(LOGED_PASS_LEVEL_EXP, step), 0) == 1;
+    }
+
+    public static string GetVersionInstallGame()
+    {
+        return PlayerPrefs.GetString(VERSION_INSTALL_GAME, Application.version);
+    }
+
+    public static int GetDayLoginFromInstallGame()
+    {
+        return PlayerPrefs.GetInt(DAY_LOGIN_FROM_INSTALL_GAME, 0);
     }
 
     public static int GetInt(string key, int defaultValue)
@@ -96,6 +120,11 @@ public static class PlayerPrefManager
     public static int GetQuantityJob(int id, int defaultValue)
     {
         return PlayerPrefs.GetInt(string.Format(QUANTITY_JOB, id), defaultValue);
+    }
+
+    public static void SetQuantityJob(int id, int value)
+    {
+        PlayerPrefs.SetInt(string.Format(QUANTITY_JOB, id), value);
     }
 
     public static int GetQuantityDrone(int id, int defaultValue)

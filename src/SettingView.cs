@@ -36,7 +36,7 @@ public class SettingView : SerializedMonoBehaviour
 	[SerializeField]
 	Transform transElementParent;
 	[SerializeField]
-	List<Language> listLanguages;
+	List<Language> listLanguages = new List<Language> { Language.English, Language.Vietnamese };
 	
 	List<LanguageElement> listLanguageElements = new List<LanguageElement>();
 

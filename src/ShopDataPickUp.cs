@@ -4,4 +4,7 @@ using UnityEngine;
 public class ShopDataPickUp : AbsItemShop
 {
     public int[] quanityCoinUpgrade;
+    public int[] duration;
+    public float[] value;
+    public IntIntDictionary distanceAndMaxItem;
 }

@@ -10,4 +10,7 @@ public class ShopDataVehicle : AbsItemShop
     public int[] quantityCoinUpgradeMachineGun;
     public int[] quantityCoinUpgradeExtraGun;
     public int[] quantityCoinUpgradeAdvanceGun;
+    public float factorPointDistance;
+    public float factorPointDestroyEnemy;
+    public int factorCashValue;
 }

@@ -15,7 +15,7 @@ public class SpawnDecorateController : SerializedMonoBehaviour
 	private TypeZone typeZone;
 
 	[SerializeField]
-	private List<ISpawnDecorate> lsSpawnDeco;
+	public List<ISpawnDecorate> lsSpawnDeco;
 
 	public void Init(ScenePlayController scenePlayController)
 	{

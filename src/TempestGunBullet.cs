@@ -61,7 +61,7 @@ public class TempestGunBullet : MainGunBulletWave
 		// timeChangeState.
 		evenGamePlayManager.OnStartBonusLevel = (Action<IdBonusLevel>)Delegate.Combine(evenGamePlayManager.OnStartBonusLevel, new Action<IdBonusLevel>(delegate(IdBonusLevel idBonus)
 		{
-			if (idBonus!=IdBonusLevel.Fever1)
+			if (idBonus!=IdBonusLevel.FEVER1)
 			{
 				return;
 			}
@@ -78,7 +78,7 @@ public class TempestGunBullet : MainGunBulletWave
 		// delay.
 		evenGamePlayManager2.OnEndBonusLevel = (Action<IdBonusLevel>)Delegate.Combine(evenGamePlayManager2.OnEndBonusLevel, new Action<IdBonusLevel>(delegate(IdBonusLevel idBonus)
 		{
-			if (idBonus != IdBonusLevel.Fever1)
+			if (idBonus != IdBonusLevel.FEVER1)
 			{
 				return;
 			}

@@ -1,5 +1,5 @@
 // Stand-in for Unity's art assets: blank placeholders that keep a name and the values set on them
-// (Sprite, Texture, Texture2D, RenderTexture, Material, Shader, AnimationClip, RuntimeAnimatorController, Font, Mesh, TextAsset).
+// (Sprite, Texture, Texture2D, RenderTexture, Material, Shader, AnimationClip, RuntimeAnimatorController, Font, TextAsset).
 using System;
 using System.Collections.Generic;
 
@@ -92,7 +92,6 @@ namespace UnityEngine
     }
     public class RuntimeAnimatorController : Object { public AnimationClip[] animationClips => new AnimationClip[0]; }
     public sealed class Font : Object { public Font() { } public Font(string name) { m_Name = name; } }
-    public sealed class Mesh : Object { public Vector3[] vertices { get; set; } = new Vector3[0]; public int[] triangles { get; set; } = new int[0]; public Bounds bounds { get; set; } }
     public class TextAsset : Object
     {
         readonly string m_Text = "";

@@ -77,22 +77,14 @@ namespace UnityEngine
             get => persistent;
             set { if (persistent != value) { persistent = value; PlayerPrefs.ResetCache(); } }
         }
-        public static string temporaryCachePath => Path.GetTempPath();
         public static string dataPath => AppContext.BaseDirectory;
-        public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
         public static string version = "1.0";
-        public static string identifier = "com.game.stub";
-        public static string productName = "Game";
-        public static string companyName = "Company";
-        public static string unityVersion => "2019.4.0f1";
         public static RuntimePlatform platform = RuntimePlatform.Android;
         public static SystemLanguage systemLanguage = SystemLanguage.English;
         public static NetworkReachability internetReachability = NetworkReachability.NotReachable;
         public static bool isEditor => false;
         public static bool isMobilePlatform => true;
         public static bool isPlaying => true;
-        public static bool isFocused => true;
-        public static bool runInBackground;
         public static int targetFrameRate = -1;
         /// <summary>True once the game called Quit (the start may stop then).</summary>
         public static bool quitRequested;
@@ -100,9 +92,6 @@ namespace UnityEngine
         public static void Quit(int code) { quitRequested = true; }
         public static void OpenURL(string url) { lastOpenedURL = url; }
         public static string lastOpenedURL;
-        public static event Action<string, string, LogType> logMessageReceived;
-        public static event Action quitting;
-        internal static void RaiseQuitting() => quitting?.Invoke();
     }
 
     public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
@@ -125,10 +114,7 @@ namespace UnityEngine
     {
         public static string deviceUniqueIdentifier => "stub-device";
         public static string deviceModel => "Stub";
-        public static string deviceName => "Stub";
         public static string operatingSystem => "Android OS 10";
-        public static int systemMemorySize => 4096;
-        public static int processorCount => Environment.ProcessorCount;
     }
 
     /// <summary>Fixed steps of 1/60 s scaled by timeScale; advanced by the frame loop only.</summary>
@@ -139,21 +125,22 @@ namespace UnityEngine
         public static float deltaTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
         public static float smoothDeltaTime => deltaTime;
-        public static float time { get; internal set; }
-        public static float unscaledTime { get; internal set; }
-        public static float realtimeSinceStartup => unscaledTime;
-        public static float timeSinceLevelLoad => time - levelLoadTime;
-        internal static float levelLoadTime;
+        internal static double now, unscaledNow;
+        public static float time => (float)now;
+        public static float unscaledTime => (float)unscaledNow;
+        public static float realtimeSinceStartup => (float)unscaledNow;
+        public static float timeSinceLevelLoad => (float)(now - levelLoadTime);
+        internal static double levelLoadTime;
         public static float fixedDeltaTime = Step;
         public static float fixedUnscaledDeltaTime => Step;
-        public static float fixedTime => time;
+        public static float fixedTime => (float)now;
         public static float maximumDeltaTime = 1f / 3f;
         public static int frameCount { get; internal set; }
-        internal static void Reset() { timeScale = 1; deltaTime = unscaledDeltaTime = time = unscaledTime = levelLoadTime = 0; frameCount = 0; fixedDeltaTime = Step; }
+        internal static void Reset() { timeScale = 1; deltaTime = unscaledDeltaTime = 0; now = unscaledNow = levelLoadTime = 0; frameCount = 0; fixedDeltaTime = Step; }
         internal static void Advance()
         {
             frameCount++; unscaledDeltaTime = Step; deltaTime = Step * Math.Max(0, timeScale);
-            time += deltaTime; unscaledTime += Step;
+            now += deltaTime; unscaledNow += 1.0 / 60;
         }
     }
 }

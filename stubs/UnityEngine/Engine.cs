@@ -22,7 +22,7 @@ namespace UnityEngine
             foreach (var go in roots.ToArray()) DestroyNow(go);
             roots.Clear(); behaviours.Clear(); toDestroy.Clear(); timedDestroy.Clear();
             coroutines.Clear(); invokes.Clear(); inFrame = false;
-            SceneManager.Reset(); Input.Reset(); Time.Reset(); Physics2D.Reset();
+            SceneManager.Reset(); Input.Reset(); Time.Reset(); Physics2D.Reset(); Camera.all.Clear();
             PlayerPrefs.ResetCache(); Resources.ClearCache(); Random.InitState(0);
             Application.quitRequested = false;
             Errors.Clear();

@@ -17,7 +17,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner; internal IEnumerator root; internal string method;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal WaitKind kind; internal float until; internal object on; internal int frame; internal long stamp; internal bool done;
+        internal WaitKind kind; internal double until; internal object on; internal int frame; internal long stamp; internal bool done;
     }
     internal enum WaitKind { Frame, Scaled, EndOfFrame, Fixed, Routine, Async }
 
@@ -32,9 +32,9 @@ namespace UnityEngine
     public sealed class WaitWhile : CustomYieldInstruction { readonly Func<bool> p; public WaitWhile(Func<bool> predicate) { p = predicate; } public override bool keepWaiting => p(); }
     public class WaitForSecondsRealtime : CustomYieldInstruction
     {
-        float until = -1; public float waitTime { get; set; }
+        double until = -1; public float waitTime { get; set; }
         public WaitForSecondsRealtime(float time) { waitTime = time; }
-        public override bool keepWaiting { get { if (until < 0) until = Time.realtimeSinceStartup + waitTime; if (Time.realtimeSinceStartup < until) return true; until = -1; return false; } }
+        public override bool keepWaiting { get { if (until < 0) until = Time.unscaledNow + waitTime - 1e-6; if (Time.unscaledNow < until) return true; until = -1; return false; } }
     }
 
     public static partial class Engine
@@ -42,11 +42,11 @@ namespace UnityEngine
         internal static readonly List<GameObject> roots = new List<GameObject>();
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static readonly List<Object> toDestroy = new List<Object>();
-        static readonly List<(Object obj, float at)> timedDestroy = new List<(Object, float)>();
+        static readonly List<(Object obj, double at)> timedDestroy = new List<(Object, double)>();
         static List<Component> pendingWake = new List<Component>();
         static int deferDepth;
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal sealed class InvokeEntry { public MonoBehaviour owner; public string method; public float at, rate; }
+        internal sealed class InvokeEntry { public MonoBehaviour owner; public string method; public double at; public float rate; }
         internal static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
         static long stamp;
         internal static bool inFrame;
@@ -77,7 +77,11 @@ namespace UnityEngine
             catch (Exception e) { Report(e); }
             return null;
         }
-        internal static void Report(Exception e) => Report(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
+        internal static void Report(Exception e)
+        {
+            var lines = (e.StackTrace ?? "").Split('\n').Where(l => !l.Contains(" System.Reflection.") && !l.Contains(" InvokeStub_"));
+            Report(e.GetType().Name + ": " + e.Message + "\n" + string.Join("\n", lines).TrimEnd());
+        }
         internal static void Report(string text)
         {
             Errors.Add(text);
@@ -100,6 +104,8 @@ namespace UnityEngine
             }
             go.comps.Add(c);
             if (c is MonoBehaviour mb) behaviours.Add(mb);
+            if (c is ColliderBase cb) Physics2D.colliders.Add(cb);
+            if (c is Camera cam) Camera.all.Add(cam);
         }
         internal static Component AddComponent(GameObject go, Type type)
         {
@@ -113,7 +119,9 @@ namespace UnityEngine
                 foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
                     foreach (var rt2 in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
                         if (rt2 != null && go.GetComponent(rt2) == null && !rt2.IsAbstract) AddComponent(go, rt2);
-                var c = (Component)Activator.CreateInstance(type, true);
+                Component c;
+                try { c = (Component)Activator.CreateInstance(type, true); }
+                catch (Exception e) { Report(e.InnerException ?? e); return null; }
                 Attach(go, c);
                 Refresh(c);
                 Serial.Fill(c);
@@ -148,7 +156,7 @@ namespace UnityEngine
                 if (c.IsEnabled && !c.onEnabled) { c.onEnabled = true; Message(c, "OnEnable"); }
             }
             else if (!live && c.onEnabled) { c.onEnabled = false; Message(c, "OnDisable"); }
-            if (!active && c is MonoBehaviour mb) StopCoroutines(mb, x => true);
+            if (!active && coroutines.Count > 0 && c is MonoBehaviour mb) StopCoroutines(mb, x => true);
         }
         internal static void RefreshTree(GameObject go)
         {
@@ -159,21 +167,22 @@ namespace UnityEngine
         // ---- destroying ----
         internal static void QueueDestroy(Object o, float t)
         {
-            if (t > 0) { timedDestroy.Add((o, Time.time + t)); return; }
+            if (t > 0) { timedDestroy.Add((o, Time.now + t - 1e-6)); return; }
             if (!o.destroyQueued) { o.destroyQueued = true; toDestroy.Add(o); }
         }
         internal static void DestroyNow(Object o)
         {
             if (!Object.Alive(o)) return;
-            if (o is Component c && !(o is Transform)) { Disable(c); Finish(c); c.go?.comps.Remove(c); return; }
+            if (o is Component c && !(o is Transform)) { Disable(c); Finish(c); if ((object)c.go != null) RemoveRef(c.go.comps, c); return; }
             var go = o as GameObject ?? (o as Transform)?.go;
             if (go == null) { o.destroyed = true; return; }
             var all = new List<GameObject>(); Collect(go, all);
             foreach (var g in all) foreach (var comp in g.comps.ToArray()) Disable(comp);
             var t = go.transform;
-            if ((object)t.m_Parent != null) t.m_Parent.children.Remove(t); else roots.Remove(go);
+            if ((object)t.m_Parent != null) RemoveRef(t.m_Parent.children, t); else RemoveRef(roots, go);
             foreach (var g in all) { foreach (var comp in g.comps.ToArray()) Finish(comp); g.destroyed = true; }
         }
+        internal static void RemoveRef<T>(List<T> list, T item) where T : class { var i = list.FindIndex(x => ReferenceEquals(x, item)); if (i >= 0) list.RemoveAt(i); }
         static void Collect(GameObject go, List<GameObject> all) { all.Add(go); foreach (var ch in go.transform.children) Collect(ch.go, all); }
         static void Disable(Component c) { if (c.onEnabled) { c.onEnabled = false; Message(c, "OnDisable"); } if (c is MonoBehaviour mb) StopCoroutines(mb, x => true); }
         static void Finish(Component c)
@@ -187,8 +196,7 @@ namespace UnityEngine
         internal static IEnumerable<Object> FindObjects(Type type, bool includeInactive)
         {
             if (typeof(GameObject).IsAssignableFrom(type)) return AllObjects().Where(g => includeInactive || g.activeInHierarchy);
-            return AllObjects().Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.Own(type))
-                .Where(c => includeInactive || !(c is Behaviour b) || b.enabled);
+            return AllObjects().Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.Own(type));
         }
 
         // ---- coroutines and invokes ----
@@ -220,7 +228,7 @@ namespace UnityEngine
                 co.frame = Time.frameCount; co.stamp = stamp; co.on = y;
                 switch (y)
                 {
-                    case WaitForSeconds w: co.kind = WaitKind.Scaled; co.until = Time.time + w.seconds; return;
+                    case WaitForSeconds w: co.kind = WaitKind.Scaled; co.until = Time.now + w.seconds - 1e-6; return;
                     case WaitForEndOfFrame _: co.kind = WaitKind.EndOfFrame; return;
                     case WaitForFixedUpdate _: co.kind = WaitKind.Fixed; return;
                     case Coroutine c: co.kind = c.done ? WaitKind.Frame : WaitKind.Routine; return;
@@ -241,7 +249,7 @@ namespace UnityEngine
                 bool ready = co.kind switch
                 {
                     WaitKind.Frame => co.frame < Time.frameCount,
-                    WaitKind.Scaled => co.frame < Time.frameCount && Time.time >= co.until,
+                    WaitKind.Scaled => co.frame < Time.frameCount && Time.now >= co.until,
                     WaitKind.Routine => ((Coroutine)co.on).done,
                     WaitKind.Async => ((AsyncOperation)co.on).isDone,
                     _ => true,
@@ -252,13 +260,13 @@ namespace UnityEngine
         internal static void AddInvoke(MonoBehaviour owner, string method, float time, float rate)
         {
             if (Find(owner.GetType(), method, 0) == null) { Report("Trying to Invoke method: " + owner.GetType().Name + "." + method + " couldn't be called."); return; }
-            invokes.Add(new InvokeEntry { owner = owner, method = method, at = Time.time + Math.Max(0, time), rate = rate });
+            invokes.Add(new InvokeEntry { owner = owner, method = method, at = Time.now + Math.Max(0, time) - 1e-6, rate = rate });
         }
         static void RunInvokes()
         {
             foreach (var i in invokes.ToArray())
             {
-                if (!invokes.Contains(i) || Time.time < i.at) continue;
+                if (!invokes.Contains(i) || Time.now < i.at) continue;
                 if (!Object.Alive(i.owner)) { invokes.Remove(i); continue; }
                 if (i.rate > 0) i.at += i.rate; else invokes.Remove(i);
                 Call(i.owner, i.method, Array.Empty<object>());
@@ -278,7 +286,7 @@ namespace UnityEngine
         static void RunFrame()
         {
             Time.Advance();
-            foreach (var d in timedDestroy.ToArray()) if (Time.time >= d.at) { timedDestroy.Remove(d); Object.Destroy(d.obj); }
+            foreach (var d in timedDestroy.ToArray()) if (Time.now >= d.at) { timedDestroy.Remove(d); Object.Destroy(d.obj); }
             Input.BeginFrame();
             RunStarts();
             Run("FixedUpdate");

@@ -146,24 +146,23 @@ namespace UnityEngine
         {
             get
             {
-                float sinx = 2 * (w * x - y * z);
-                float ex, ey, ez;
-                if (Math.Abs(sinx) > 0.99999f)
-                {
-                    // gimbal lock: all the rotation around y, none around z
-                    ex = (float)Math.Asin(Math.Clamp(sinx, -1f, 1f)); ez = 0;
-                    ey = (float)Math.Atan2(2 * (w * y - x * z), 1 - 2 * (y * y + z * z));
+                double qx = x, qy = y, qz = z, qw = w, sinx = 2 * (qw * qx - qy * qz), ex, ey, ez;
+                if (Math.Abs(sinx) > 0.99995)
+                {   // gimbal lock: all the rotation around y, none around z
+                    ex = Math.Sign(sinx) * Math.PI / 2; ez = 0;
+                    ey = Math.Atan2(2 * (qw * qy - qx * qz), 1 - 2 * (qy * qy + qz * qz));
                 }
                 else
                 {
-                    ex = (float)Math.Asin(sinx);
-                    ey = (float)Math.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y));
-                    ez = (float)Math.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z));
+                    ex = Math.Asin(sinx);
+                    ey = Math.Atan2(2 * (qw * qy + qx * qz), 1 - 2 * (qx * qx + qy * qy));
+                    ez = Math.Atan2(2 * (qw * qz + qx * qy), 1 - 2 * (qx * qx + qz * qz));
                 }
-                return new Vector3(Mathf.Repeat(ex * Mathf.Rad2Deg, 360), Mathf.Repeat(ey * Mathf.Rad2Deg, 360), Mathf.Repeat(ez * Mathf.Rad2Deg, 360));
+                return new Vector3(Deg(ex), Deg(ey), Deg(ez));
             }
             set { this = Euler(value); }
         }
+        static float Deg(double r) { var d = r * 180 / Math.PI % 360 + 0.0; if (d < 0) d += 360; return d >= 359.9999 ? 0 : (float)d; }
         public Quaternion normalized { get { var m = (float)Math.Sqrt(Dot(this, this)); return m < 1e-10f ? identity : new Quaternion(x / m, y / m, z / m, w / m); } }
         public static float Angle(Quaternion a, Quaternion b) { var d = Math.Min(Math.Abs(Dot(a, b)), 1f); return d > 0.999999f ? 0 : (float)(Math.Acos(d) * 2 * Mathf.Rad2Deg); }
         public static Quaternion SlerpUnclamped(Quaternion a, Quaternion b, float t)
@@ -331,6 +330,7 @@ namespace UnityEngine
         public static float InverseLerp(float a, float b, float v) => a != b ? Clamp01((v - a) / (b - a)) : 0;
         public static float LerpAngle(float a, float b, float t) { var d = Repeat(b - a, 360); if (d > 180) d -= 360; return a + d * Clamp01(t); }
         public static float MoveTowards(float c, float target, float maxDelta) => Math.Abs(target - c) <= maxDelta ? target : c + Sign(target - c) * maxDelta;
+        public static float MoveTowardsAngle(float c, float target, float maxDelta) { var d = DeltaAngle(c, target); return -maxDelta < d && d < maxDelta ? target : MoveTowards(c, c + d, maxDelta); }
         public static float Repeat(float t, float length) => Clamp(t - Floor(t / length) * length, 0, length);
         public static float PingPong(float t, float length) { t = Repeat(t, length * 2); return length - Math.Abs(t - length); }
         public static float DeltaAngle(float c, float target) { var d = Repeat(target - c, 360); return d > 180 ? d - 360 : d; }

@@ -54,17 +54,17 @@ namespace UnityEngine
         internal bool Live => enabled && !destroyed && (object)go != null && go.activeInHierarchy;
         internal Vector3 Scale { get { var s = transform.lossyScale; return new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)); } }
         public Bounds bounds { get { var c = Center; var h = HalfSize; return new Bounds(new Vector3(c.x, c.y, transform.position.z), new Vector3(h.x * 2, h.y * 2, 0)); } }
-        internal bool Overlaps(ColliderBase o)
+        internal bool Overlaps(ColliderBase o) => Overlaps(Center, HalfSize, o, o.Center, o.HalfSize);
+        internal bool Overlaps(Vector2 a, Vector2 ha, ColliderBase o, Vector2 b, Vector2 hb)
         {
-            Vector2 a = Center, b = o.Center, ha = HalfSize, hb = o.HalfSize;
-            if (IsCircle && o.IsCircle) return (a - b).sqrMagnitude <= (ha.x + hb.x) * (ha.x + hb.x);
+            if (IsCircle && o.IsCircle) return (a - b).sqrMagnitude < (ha.x + hb.x) * (ha.x + hb.x);
             if (IsCircle || o.IsCircle)
             {
                 var (cc, r, bc, bh) = IsCircle ? (a, ha.x, b, hb) : (b, hb.x, a, ha);
                 var q = new Vector2(Mathf.Clamp(cc.x, bc.x - bh.x, bc.x + bh.x), Mathf.Clamp(cc.y, bc.y - bh.y, bc.y + bh.y));
-                return (q - cc).sqrMagnitude <= r * r;
+                return (q - cc).sqrMagnitude < r * r;
             }
-            return Math.Abs(a.x - b.x) <= ha.x + hb.x && Math.Abs(a.y - b.y) <= ha.y + hb.y;
+            return Math.Abs(a.x - b.x) < ha.x + hb.x && Math.Abs(a.y - b.y) < ha.y + hb.y;
         }
         public Vector3 ClosestPoint(Vector3 p) { var c = Center; var h = HalfSize; return new Vector3(Mathf.Clamp(p.x, c.x - h.x, c.x + h.x), Mathf.Clamp(p.y, c.y - h.y, c.y + h.y), p.z); }
     }
@@ -89,8 +89,6 @@ namespace UnityEngine
         internal override Vector2 Center => transform.TransformPoint(center);
         internal override Vector2 HalfSize { get { var r = radius * Math.Max(Scale.x, Scale.y); return new Vector2(r, r); } }
     }
-    public class CapsuleCollider : BoxCollider { public float radius { get; set; } = 0.5f; public float height { get; set; } = 2; }
-    public class MeshCollider : BoxCollider { }
 
     public abstract class Collider2D : ColliderBase
     {
@@ -118,53 +116,46 @@ namespace UnityEngine
 
     public static class Physics2D
     {
-        static readonly HashSet<(ColliderBase, ColliderBase)> touching = new HashSet<(ColliderBase, ColliderBase)>();
-        internal static void Reset() => touching.Clear();
-        public static Vector2 gravity { get; set; } = new Vector2(0, -9.81f);
+        static readonly Dictionary<(int, int), (ColliderBase a, ColliderBase b)> touching = new Dictionary<(int, int), (ColliderBase, ColliderBase)>();
+        internal static readonly List<ColliderBase> colliders = new List<ColliderBase>();
+        internal static void Reset() { touching.Clear(); colliders.Clear(); }
 
-        /// <summary>Runs in the fixed step: Enter for new overlaps, Exit for ended ones (2D also when one side went away).</summary>
+        /// <summary>Runs in the fixed step: Enter for new overlaps, Stay for lasting ones, Exit for ended ones (2D also when one side went away).</summary>
         internal static void Step()
         {
-            var all = Engine.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.Own(typeof(ColliderBase))).Cast<ColliderBase>().Where(c => c.enabled).ToList();
-            var now = new HashSet<(ColliderBase, ColliderBase)>();
-            for (int i = 0; i < all.Count; i++)
-                for (int j = i + 1; j < all.Count; j++)
+            colliders.RemoveAll(c => c.destroyed);
+            var live = colliders.Where(c => c.Live).Select(c => (c, at: c.Center, h: c.HalfSize)).Select(x => (x.c, x.at, x.h, min: x.at.x - x.h.x, max: x.at.x + x.h.x)).OrderBy(x => x.min).ToList();
+            var now = new Dictionary<(int, int), (ColliderBase a, ColliderBase b)>();
+            for (int i = 0; i < live.Count; i++)
+                for (int j = i + 1; j < live.Count && live[j].min <= live[i].max; j++)
                 {
-                    ColliderBase a = all[i], b = all[j];
-                    if (a.Is2D != b.Is2D || a.go == b.go || a.transform.IsChildOf(b.transform) || b.transform.IsChildOf(a.transform)) continue;
-                    if (a.Overlaps(b)) now.Add((a, b));
+                    ColliderBase a = live[i].c, b = live[j].c;
+                    if (a.Is2D != b.Is2D || a.go == (object)b.go || !a.Overlaps(live[i].at, live[i].h, b, live[j].at, live[j].h) || a.transform.IsChildOf(b.transform) || b.transform.IsChildOf(a.transform)) continue;
+                    now[a.id < b.id ? (a.id, b.id) : (b.id, a.id)] = a.id < b.id ? (a, b) : (b, a);
                 }
-            foreach (var p in touching.ToArray())
+            foreach (var kv in touching.ToArray())
             {
-                if (now.Contains(p)) continue;
-                touching.Remove(p);
-                var (a, b) = p;
+                if (now.ContainsKey(kv.Key)) continue;
+                touching.Remove(kv.Key);
+                var (a, b) = kv.Value;
                 if (!a.Is2D && !(a.Live && b.Live)) continue;
-                Send(a, b, "Exit"); Send(b, a, "Exit");
+                Send(a, b, "OnTriggerExit"); Send(b, a, "OnTriggerExit");
             }
-            foreach (var p in now)
+            foreach (var kv in now)
             {
-                var (a, b) = p;
-                var what = touching.Add(p) ? "Enter" : "Stay";
+                var (a, b) = kv.Value;
+                var what = touching.TryAdd(kv.Key, kv.Value) ? "OnTriggerEnter" : "OnTriggerStay";
                 if (!a.Live || !b.Live) continue;
                 Send(a, b, what); if (b.Live && a.Live) Send(b, a, what);
             }
         }
         static void Send(ColliderBase self, ColliderBase other, string what)
         {
-            if (!self.Live && !(self.go != null && !self.go.destroyed && self.go.activeInHierarchy)) return;
-            var name = "OnTrigger" + what + (self.Is2D ? "2D" : "");
-            foreach (var mb in self.go.Own(typeof(MonoBehaviour)).ToArray())
-                if (((MonoBehaviour)mb).enabled || what != "Stay") Engine.Call(mb, name, new object[] { other });
+            if ((object)self.go == null || self.go.destroyed || !self.go.activeInHierarchy) return;
+            var name = self.Is2D ? what + "2D" : what;
+            var args = new object[] { other };
+            foreach (var c in self.go.comps.ToArray())
+                if (c is MonoBehaviour mb && !mb.destroyed && (mb.enabled || what != "OnTriggerStay")) Engine.Call(mb, name, args);
         }
-
-        public static Collider2D OverlapPoint(Vector2 point) => Engine.FindObjects(typeof(Collider2D), false).Cast<Collider2D>().FirstOrDefault(c => c.enabled && c.OverlapPoint(point));
-        public static Collider2D OverlapCircle(Vector2 point, float radius)
-            => Engine.FindObjects(typeof(Collider2D), false).Cast<Collider2D>().FirstOrDefault(c => c.enabled && (c.ClosestPoint(point) - (Vector3)point).sqrMagnitude <= radius * radius);
-    }
-
-    public static class Physics
-    {
-        public static Vector3 gravity { get; set; } = new Vector3(0, -9.81f, 0);
     }
 }

@@ -23,7 +23,6 @@ namespace UnityEngine
         Vector3 lossy { get { var s = transform.lossyScale; return new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)); } }
     }
     public class MeshRenderer : Renderer { }
-    public sealed class MeshFilter : Component { public Mesh mesh { get; set; } public Mesh sharedMesh { get => mesh; set => mesh = value; } }
 
     public enum SpriteDrawMode { Simple, Sliced, Tiled }
     public enum SpriteMaskInteraction { None, VisibleInsideMask, VisibleOutsideMask }
@@ -124,12 +123,10 @@ namespace UnityEngine
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
         public float speed { get; set; } = 1;
-        /// <summary>The state last played (for the tests and the screen).</summary>
-        public string currentState { get; private set; }
-        public void Play(string stateName) => currentState = stateName;
-        public void Play(string stateName, int layer) => currentState = stateName;
-        public void Play(string stateName, int layer, float normalizedTime) => currentState = stateName;
-        public void CrossFade(string stateName, float duration) => currentState = stateName;
+        public void Play(string stateName) { }
+        public void Play(string stateName, int layer) { }
+        public void Play(string stateName, int layer, float normalizedTime) { }
+        public void CrossFade(string stateName, float duration) { }
         public void SetTrigger(string name) => parameters[name] = true;
         public void ResetTrigger(string name) => parameters.Remove(name);
         public void SetBool(string name, bool value) => parameters[name] = value;
@@ -153,7 +150,7 @@ namespace UnityEngine
     /// <summary>The legacy Animation component: keeps its clips; Play starts one, which counts as playing for its length.</summary>
     public sealed class Animation : Behaviour, IEnumerable
     {
-        readonly List<AnimationState> states = new List<AnimationState>();
+        List<AnimationState> states = new List<AnimationState>();
         float startedAt; AnimationState current;
         public AnimationClip clip { get; set; }
         public bool playAutomatically { get; set; } = true;
@@ -197,20 +194,24 @@ namespace UnityEngine
         public RenderTexture targetTexture { get; set; }
         public int pixelWidth => Screen.width;
         public int pixelHeight => Screen.height;
+        internal static readonly List<Camera> all = new List<Camera>();
+        /// <summary>The first enabled, active camera tagged MainCamera, else any enabled, active camera.</summary>
         public static Camera main
         {
             get
             {
+                all.RemoveAll(c => c.destroyed);
                 Camera any = null;
-                foreach (var g in Engine.AllObjects())
+                foreach (var c in all)
                 {
-                    if (!g.activeInHierarchy) continue;
-                    foreach (var c in g.Own(typeof(Camera))) { var cam = (Camera)c; if (!cam.enabled) continue; if (g.CompareTag("MainCamera")) return cam; any ??= cam; }
+                    if (!c.enabled || !c.go.activeInHierarchy) continue;
+                    if (c.go.CompareTag("MainCamera")) return c;
+                    any ??= c;
                 }
                 return any;
             }
         }
-        public static Camera[] allCameras => Engine.FindObjects(typeof(Camera), false).Cast<Camera>().ToArray();
+        public static Camera[] allCameras => all.Where(c => !c.destroyed && c.enabled && c.go.activeInHierarchy).ToArray();
         public static int allCamerasCount => allCameras.Length;
         Vector2 Half => new Vector2(orthographicSize * aspect, orthographicSize);
         public Vector3 ViewportToWorldPoint(Vector3 v)

@@ -11,7 +11,10 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
         static readonly Dictionary<Type, Object> fresh = new Dictionary<Type, Object>();
-        internal static void ClearCache() { cache.Clear(); fresh.Clear(); }
+        static readonly Dictionary<string, string> byName = new Dictionary<string, string>();
+        static string root;
+        internal static void ClearCache() { cache.Clear(); fresh.Clear(); byName.Clear(); }
+        static void Check() { if (root != Engine.ResourcesPath) { ClearCache(); root = Engine.ResourcesPath; } }
 
         static string Full(string path, string ext) => Path.Combine(Engine.ResourcesPath, path.Replace('\\', '/').TrimStart('/') + ext);
 
@@ -20,6 +23,7 @@ namespace UnityEngine
         public static Object Load(string path, Type type)
         {
             if (string.IsNullOrEmpty(path)) return null;
+            Check();
             var key = path.Replace('\\', '/').Trim('/');
             if (cache.TryGetValue(key, out var hit) && Object.Alive(hit) && type.IsInstanceOfType(hit)) return hit;
             var o = LoadFile(key, type);
@@ -65,11 +69,14 @@ namespace UnityEngine
         internal static Object LoadByTypeName(Type t, string name = null)
         {
             name ??= t.Name;
-            if (!Directory.Exists(Engine.ResourcesPath)) return null;
-            var file = Directory.EnumerateFiles(Engine.ResourcesPath, name + ".json", SearchOption.AllDirectories).OrderBy(f => f.Length).ThenBy(f => f, StringComparer.Ordinal).FirstOrDefault();
-            if (file == null) return null;
-            var rel = Path.GetRelativePath(Engine.ResourcesPath, file).Replace('\\', '/');
-            return Load(rel.Substring(0, rel.Length - 5), t);
+            Check();
+            if (!byName.TryGetValue(name, out var rel))
+            {
+                var file = Directory.Exists(Engine.ResourcesPath) ? Directory.EnumerateFiles(Engine.ResourcesPath, name + ".json", SearchOption.AllDirectories)
+                    .OrderBy(f => f.Length).ThenBy(f => f, StringComparer.Ordinal).FirstOrDefault() : null;
+                rel = byName[name] = file == null ? null : Path.GetRelativePath(Engine.ResourcesPath, file).Replace('\\', '/')[..^5];
+            }
+            return rel == null ? null : Load(rel, t);
         }
         /// <summary>A fresh instance of a game data type with no JSON, shared by every reference to it.</summary>
         internal static Object FreshAsset(Type t)

@@ -14,9 +14,9 @@ namespace UnityEngine
         public static string Dump()
         {
             StringBuilder sb = new StringBuilder();
-            Walk((go, depth, canPress) =>
+            Walk((go, depth, canPress, seen) =>
             {
-                string line = Describe(go, canPress);
+                string line = seen ? Describe(go, canPress) : null;
                 if (line != null)
                 {
                     sb.Append(' ', depth * 2).Append(line).Append('\n');
@@ -30,12 +30,12 @@ namespace UnityEngine
         {
             Selectable found = null;
             bool blocked = false;
-            Walk((go, depth, canPress) =>
+            Walk((go, depth, canPress, seen) =>
             {
                 Selectable s = (Selectable)go.GetComponent<Button>() ?? go.GetComponent<Toggle>();
                 if (found == null && s != null && s.enabled && Matches(go, nameOrPath))
                 {
-                    if (Pressable(s, canPress))
+                    if (seen && Pressable(s, canPress))
                     {
                         found = s;
                     }
@@ -62,18 +62,18 @@ namespace UnityEngine
             return null;
         }
 
-        private static void Walk(Func<GameObject, int, bool, bool> visit)
+        private static void Walk(Func<GameObject, int, bool, bool, bool> visit)
         {
             foreach (GameObject go in Engine.AllObjects())
             {
                 if (go != null && go.transform.parent == null)
                 {
-                    Walk(go.transform, 0, true, visit);
+                    Walk(go.transform, 0, true, true, visit);
                 }
             }
         }
 
-        private static void Walk(Transform t, int depth, bool canPress, Func<GameObject, int, bool, bool> visit)
+        private static void Walk(Transform t, int depth, bool canPress, bool seen, Func<GameObject, int, bool, bool, bool> visit)
         {
             GameObject go = t.gameObject;
             if (!go.activeInHierarchy)
@@ -83,25 +83,18 @@ namespace UnityEngine
             CanvasGroup group = go.GetComponent<CanvasGroup>();
             if (group != null && group.enabled)
             {
-                if (group.alpha <= 0f)
-                {
-                    return;
-                }
+                seen &= group.alpha > 0f;
                 canPress &= group.interactable;
             }
-            if (visit(go, depth, canPress))
+            if (visit(go, depth, canPress, seen))
             {
                 depth++;
             }
             HorizontalScrollSnap snap = go.GetComponent<HorizontalScrollSnap>();
-            if (snap != null && snap.enabled && snap.CurrentPage < t.childCount)
-            {
-                Walk(t.GetChild(snap.CurrentPage), depth, canPress, visit);
-                return;
-            }
+            bool paged = snap != null && snap.enabled && snap.CurrentPage < t.childCount;
             for (int i = 0; i < t.childCount; i++)
             {
-                Walk(t.GetChild(i), depth, canPress, visit);
+                Walk(t.GetChild(i), depth, canPress, seen && (!paged || i == snap.CurrentPage), visit);
             }
         }
 

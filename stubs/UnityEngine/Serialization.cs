@@ -26,10 +26,11 @@ namespace UnityEngine
             return fieldCache[type] = chain.SelectMany(t => t.GetFields(Inst)).Where(x => !x.IsLiteral).ToArray();
         }
         internal static bool IsSerialized(FieldInfo f) =>
-            !f.IsInitOnly && !f.IsNotSerialized && !typeof(Delegate).IsAssignableFrom(f.FieldType) &&
+            !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) && !typeof(Delegate).IsAssignableFrom(f.FieldType) &&
             (f.IsPublic || f.IsDefined(typeof(SerializeField), true) || f.IsDefined(typeof(SerializeReference), true) ||
              f.GetCustomAttributes(true).Any(a => a.GetType().Name == "OdinSerializeAttribute"));
-        internal static bool IsFramework(Type t) { var n = t.Assembly.GetName().Name; return n.StartsWith("System") || n.StartsWith("Microsoft") || n == "mscorlib" || n == "netstandard"; }
+        internal static bool IsFramework(Type t) => IsFramework(t.Assembly);
+        static bool IsFramework(Assembly a) { var n = a.GetName().Name; return n.StartsWith("System") || n.StartsWith("Microsoft") || n == "mscorlib" || n == "netstandard"; }
         internal static bool IsGameType(Type t) => t.Assembly != typeof(Object).Assembly && !IsFramework(t);
         static bool IsPlainSerializable(Type t) => t.IsClass && !t.IsAbstract && !IsFramework(t) && !typeof(Object).IsAssignableFrom(t)
             && !typeof(Delegate).IsAssignableFrom(t) && t.IsDefined(typeof(SerializableAttribute), false) && t.GetConstructor(Type.EmptyTypes) != null;
@@ -39,13 +40,14 @@ namespace UnityEngine
         {
             if (string.IsNullOrEmpty(name)) return null;
             if (typeCache.TryGetValue(name, out var t)) return t;
+            var found = new List<Type>();
             foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
             {
+                if (a.IsDynamic || IsFramework(a)) continue;
                 Type[] types; try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(x => x != null).ToArray(); }
-                t = types.FirstOrDefault(x => x.FullName == name) ?? types.FirstOrDefault(x => x.Name == name);
-                if (t != null && (IsGameType(t) || t.Assembly == typeof(Object).Assembly)) break;
-                if (t != null && IsFramework(t)) t = null;
+                found.AddRange(types.Where(x => x.FullName == name || x.Name == name));
             }
+            t = found.OrderBy(x => x.FullName == name ? 0 : 1).ThenBy(x => IsGameType(x) ? 0 : x.Assembly == typeof(Object).Assembly ? 1 : 2).FirstOrDefault();
             return typeCache[name] = t;
         }
 
@@ -68,11 +70,13 @@ namespace UnityEngine
         }
         static void FillObject(object target, GameObject owner, Component self, int depth)
         {
+            var held = new HashSet<object>();   // a prefab's fields of one type point at different objects
             foreach (var f in Fields(target.GetType()))
             {
-                if (!IsSerialized(f) || f.IsDefined(typeof(HideInInspector), true) || f.GetValue(target) != null) continue;
+                if (!IsSerialized(f) || f.IsDefined(typeof(HideInInspector), true)) continue;
+                if (f.GetValue(target) != null) { held.Add(f.GetValue(target)); continue; }
                 object v;
-                try { v = Make(f.FieldType, f.Name, owner, self, depth); }
+                try { v = Make(f.FieldType, f.Name, owner, self, depth, held); if (v != null) held.Add(v); }
                 catch (Exception e) { Engine.Report(e); continue; }
                 if (v != null && !(target is Object o && o.destroyed)) f.SetValue(target, v);
             }
@@ -83,7 +87,7 @@ namespace UnityEngine
             g.transform.SetParent(owner.transform, false);
             return g;
         }
-        static object Make(Type t, string name, GameObject owner, Component self, int depth)
+        static object Make(Type t, string name, GameObject owner, Component self, int depth, HashSet<object> held)
         {
             if (t.IsAbstract || t.IsInterface || t.IsArray || t.IsGenericTypeDefinition || t.ContainsGenericParameters) return null;
             if (t == typeof(GameObject)) return Child(owner, name);
@@ -92,7 +96,8 @@ namespace UnityEngine
                 if (t == typeof(Transform)) return Child(owner, name).transform;
                 if (IsGameType(t))
                 {
-                    foreach (var c in owner.transform.root.go.GetComponentsInChildren(t, true)) if (c != self) return c;
+                    foreach (var c in owner.GetComponentsInChildren(t, true).Concat(owner.transform.root.go.GetComponentsInChildren(t, true)))
+                        if (c != self && !held.Contains(c)) return c;
                 }
                 return Child(owner, name).AddComponent(t);
             }
@@ -171,7 +176,7 @@ namespace UnityEngine
                 copy.m_Name = original.m_Name + "(Clone)";
                 return copy;
             }
-            var map = new Dictionary<Object, Object>();
+            var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             Engine.BeginDefer();
             try
             {
@@ -179,7 +184,11 @@ namespace UnityEngine
                 root.m_Name = srcGo.m_Name + "(Clone)";
                 foreach (var pair in map.ToArray())
                     if (pair.Key is Component sc && !(sc is Transform))
+                    {
+                        try { (sc as ISerializationCallbackReceiver)?.OnBeforeSerialize(); } catch (Exception e) { Engine.Report(e); }
                         Serial.CopyFields(sc, pair.Value, map, !Serial.IsGameType(sc.GetType()), 0);
+                        try { (pair.Value as ISerializationCallbackReceiver)?.OnAfterDeserialize(); } catch (Exception e) { Engine.Report(e); }
+                    }
                 var t = root.transform; var st = srcGo.transform;
                 if ((object)parent == null || worldStays) { t.lp = st.position; t.lr = st.rotation; }
                 if ((object)parent != null) t.SetParent(parent, worldStays);
@@ -210,7 +219,7 @@ namespace UnityEngine
             foreach (var ch in src.transform.children)
             {
                 var cg = Build(ch.go, map);
-                Engine.roots.Remove(cg); cg.transform.m_Parent = go.transform; go.transform.children.Add(cg.transform);
+                Engine.RemoveRef(Engine.roots, cg); cg.transform.m_Parent = go.transform; go.transform.children.Add(cg.transform);
             }
             return go;
         }
@@ -249,7 +258,7 @@ namespace UnityEngine
         static void Populate(JsonElement el, object target)
         {
             if (el.ValueKind != JsonValueKind.Object) return;
-            var fields = Serial.Fields(target.GetType()).Where(f => !f.IsInitOnly && !f.IsNotSerialized && (f.IsPublic || Serial.IsSerialized(f))).ToList();
+            var fields = Serial.Fields(target.GetType()).Where(f => !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || Serial.IsSerialized(f))).ToList();
             foreach (var p in el.EnumerateObject())
             {
                 var f = fields.FirstOrDefault(x => x.Name == p.Name) ?? fields.FirstOrDefault(x =>
@@ -267,6 +276,7 @@ namespace UnityEngine
             if (nt != null) return el.ValueKind == JsonValueKind.Null ? null : Read(el, nt, null);
             if (el.ValueKind == JsonValueKind.Null) return t.IsValueType ? Activator.CreateInstance(t) : null;
             if (t == typeof(string)) return el.ValueKind == JsonValueKind.String ? el.GetString() : el.GetRawText();
+            if (t == typeof(object)) return el.ValueKind switch { JsonValueKind.String => el.GetString(), JsonValueKind.Number => el.GetDouble(), JsonValueKind.True => true, JsonValueKind.False => false, _ => existing };
             if (t.IsEnum) return el.ValueKind == JsonValueKind.Number ? Enum.ToObject(t, el.GetInt64()) : ParseEnum(t, el.GetString());
             if (t == typeof(bool)) return el.ValueKind == JsonValueKind.True || (el.ValueKind == JsonValueKind.Number && el.GetDouble() != 0) || (el.ValueKind == JsonValueKind.String && bool.TryParse(el.GetString(), out var b) && b);
             if (t.IsPrimitive || t == typeof(decimal))
@@ -308,7 +318,7 @@ namespace UnityEngine
                 foreach (var x in Items(el)) list.Add(Read(x, et, null));
                 return list;
             }
-            if (typeof(IDictionary).IsAssignableFrom(t) && !t.IsAbstract)
+            if (typeof(IDictionary).IsAssignableFrom(t) && !t.IsAbstract && !(el.ValueKind == JsonValueKind.Object && OwnFields(el, t)))
             {
                 var d = (IDictionary)(existing ?? Activator.CreateInstance(t, true)); d.Clear();
                 var ga = DictArgs(t);
@@ -328,6 +338,11 @@ namespace UnityEngine
             var obj = existing != null && ct.IsInstanceOfType(existing) ? existing : Activator.CreateInstance(ct, true);
             Populate(el, obj);
             return obj;
+        }
+        static bool OwnFields(JsonElement el, Type t)
+        {   // a dictionary type written by its own serialized fields (m_keys/m_values)
+            var names = Serial.Fields(t).Where(Serial.IsSerialized).Select(f => f.Name).ToList();
+            return names.Count > 0 && el.EnumerateObject().Any() && el.EnumerateObject().All(p => names.Contains(p.Name));
         }
         static Type TypeOf(JsonElement el, Type t)
         {
@@ -359,7 +374,7 @@ namespace UnityEngine
             w.WriteStartObject();
             foreach (var f in Serial.Fields(obj.GetType()))
             {
-                if (f.IsInitOnly || f.IsNotSerialized || !Serial.IsSerialized(f)) continue;
+                if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || !Serial.IsSerialized(f)) continue;
                 w.WritePropertyName(f.Name);
                 WriteValue(w, f.GetValue(obj), depth + 1);
             }

@@ -28,7 +28,7 @@ namespace UnityEngine
             if ((object)p == m_Parent || (p != null && p.IsChildOf(this)) || destroyed) return;
             Vector3 wp = position, wsc = lossyScale; Quaternion wr = rotation;
             int sid = root.go.sceneId;
-            if ((object)m_Parent != null) m_Parent.children.Remove(this); else Engine.roots.Remove(go);
+            if ((object)m_Parent != null) Engine.RemoveRef(m_Parent.children, this); else Engine.RemoveRef(Engine.roots, go);
             m_Parent = p == null ? null : p;
             if ((object)m_Parent != null) m_Parent.children.Add(this); else { go.sceneId = sid; Engine.roots.Add(go); }
             if (worldPositionStays)
@@ -129,8 +129,8 @@ namespace UnityEngine
         public void SetSiblingIndex(int index)
         {
             var list = Siblings;
-            if (list == null) { Engine.roots.Remove(go); Engine.roots.Insert(Math.Clamp(index, 0, Engine.roots.Count), go); return; }
-            list.Remove(this); list.Insert(Math.Clamp(index, 0, list.Count), this);
+            if (list == null) { Engine.RemoveRef(Engine.roots, go); Engine.roots.Insert(Math.Clamp(index, 0, Engine.roots.Count), go); return; }
+            Engine.RemoveRef(list, this); list.Insert(Math.Clamp(index, 0, list.Count), this);
         }
         public void SetAsFirstSibling() => SetSiblingIndex(0);
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);

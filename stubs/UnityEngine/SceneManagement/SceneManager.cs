@@ -69,7 +69,7 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(string sceneName, LoadSceneMode mode)
         {
             if (!builders.ContainsKey(sceneName)) { Engine.Report("Scene '" + sceneName + "' couldn't be loaded because it has not been registered."); return; }
-            if (Engine.inFrame) pending.Add((sceneName, new AsyncOperation())); else Load(sceneName, null);
+            if (Engine.inFrame || loading) pending.Add((sceneName, new AsyncOperation())); else { Load(sceneName, null); RunPending(); }
         }
         public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => LoadSceneAsync(order[sceneBuildIndex]);
@@ -93,20 +93,25 @@ namespace UnityEngine.SceneManagement
                 Load(name, op);
             }
         }
+        static bool loading;
         static void Load(string name, AsyncOperation op)
+        {
+            loading = true;
+            try { LoadNow(name, op); } finally { loading = false; }
+        }
+        static void LoadNow(string name, AsyncOperation op)
         {
             var old = GetActiveScene();
             foreach (var r in Engine.roots.ToArray()) if (r.sceneId != -1) Engine.DestroyNow(r);
-            if (old.id != 0 && activeName != "") sceneUnloaded?.Invoke(old);
-            activeName = name; activeId = ++nextId; Time.levelLoadTime = Time.time;
+            try { if (activeName != "") sceneUnloaded?.Invoke(old); } catch (Exception e) { Engine.Report(e); }
+            activeName = name; activeId = ++nextId; Time.levelLoadTime = Time.now;
             Engine.BeginDefer();
             try { builders[name](); }
             catch (Exception e) { Engine.Report(e); }
             finally { Engine.EndDefer(); }
             var scene = GetActiveScene();
-            activeSceneChanged?.Invoke(old, scene);
-            sceneLoaded?.Invoke(scene, LoadSceneMode.Single);
-            op?.Finish();
+            try { activeSceneChanged?.Invoke(old, scene); sceneLoaded?.Invoke(scene, LoadSceneMode.Single); op?.Finish(); }
+            catch (Exception e) { Engine.Report(e); }
         }
     }
 }

@@ -1,0 +1,4 @@
+public interface IHealth
+{
+    void HP(float damage, bool canSpawnItem = true);
+}

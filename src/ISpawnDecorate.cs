@@ -1,0 +1,6 @@
+public interface ISpawnDecorate
+{
+    void Init(ScenePlayController scenePlayController);
+
+    void UpdateFrame();
+}

@@ -1,0 +1,6 @@
+public interface IVehicleUI
+{
+    void Init(AbsVehicleController vehicle);
+
+    void SetStateVehicleGun(bool isShow);
+}

@@ -1,0 +1,41 @@
+/// <summary>
+/// What the current run has collected (gems, experience, mission items) and what happened in it,
+/// kept across scenes so the menu can read it after the run.
+/// </summary>
+public class ResultCollection
+{
+    private static ResultCollection instance;
+
+    public static ResultCollection Instance
+    {
+        get
+        {
+            if (instance == null)
+            {
+                instance = new ResultCollection();
+            }
+            return instance;
+        }
+    }
+
+    public bool meetBoss;
+    public int gem;
+    public int xp;
+    public int itemCollect;
+    public int timePlayGame;
+
+    public void AddGem(int amount)
+    {
+        gem += amount;
+    }
+
+    public void AddXp(int amount)
+    {
+        xp += amount;
+    }
+
+    public void AddItemCollect(int amount)
+    {
+        itemCollect += amount;
+    }
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Reports how a rewarded video ended.
+/// </summary>
+public delegate void RewardCallBack(ShowResult result);

@@ -1,0 +1,232 @@
+using System.Collections.Generic;
+using Spine.Unity;
+using UnityEngine;
+
+/// <summary>
+/// The gameplay scene's root. It builds what the scene holds (the selected car, the road's side and
+/// lane markers, the decoration spawner), initialises every part once in the order they need each
+/// other, then ticks them every frame: the road speed, the car, the background, the decorations,
+/// enemies, items and pooled effects.
+/// </summary>
+public class ScenePlayController : MonoBehaviour
+{
+    public static ScenePlayController instance;
+
+    private const float ROAD_HALF_WIDTH = 2.5f;
+    private const float LANE_HALF_WIDTH = 0.8f;
+
+    [HideInInspector] public AbsVehicleController shipController;
+    public PlayerInput playerInput;
+    public EventGamePlayManager evenGamePlayManager;
+    public ObjectPoolManager poolManager;
+    public StepMoveEnemyManager stepMoveEnemyManager;
+    public Camera cameraFollow;
+    [HideInInspector] public CameraController cameraController;
+    public BackgroundManager backgroundManager;
+    public UIScenePlayView uiScenePlayManager;
+    public ItemController itemController;
+    public DetechWhereCol detechWhereCol;
+    public SpawnDecorateController spawnDecorateController;
+    public HoldToStartController holdToStartController;
+    public FadeScreenController fadeScreenController;
+    public DataResourceInGame dataResource;
+
+    public TypeControl typeControlShip = TypeControl.SWIPE;
+    public float gameSpeed = 1f;
+    public float gameSpeedWithFreezeDrone = 1f;
+
+    public List<AbsItemInGame> listItem = new List<AbsItemInGame>();
+    public List<AbsEnemyController> listEnemyController = new List<AbsEnemyController>();
+    public List<AbsObjectController> listObjectController = new List<AbsObjectController>();
+    public List<AbsDecorateController> listDecorate = new List<AbsDecorateController>();
+    /// <summary>
+    /// Left, right, top and bottom limits of the car.
+    /// </summary>
+    public List<DetectPositionSide> listDetectSideMap = new List<DetectPositionSide>();
+    /// <summary>
+    /// The left and right lines of the middle lane.
+    /// </summary>
+    public List<Transform> listDetectLaneRoad = new List<Transform>();
+
+    private bool isInit;
+
+    private void Awake()
+    {
+        instance = this;
+        cameraFollow.tag = "MainCamera";
+        cameraFollow.transform.position = new Vector3(0f, 0f, -10f);
+        cameraController = cameraFollow.gameObject.AddComponent<CameraController>();
+        fadeScreenController.gameObject.AddComponent<FadeScreenViewer>();
+        foreach (TypeSide typeSide in new[] { TypeSide.Left, TypeSide.Right, TypeSide.Top, TypeSide.Bottom })
+        {
+            DetectPositionSide side = CreatePart<DetectPositionSide>("detectSide" + typeSide, Vector3.zero);
+            JsonUtility.FromJsonOverwrite("{\"typeSide\":" + (int)typeSide + "}", side);
+            side.transform.Find("zoneMove").position = new Vector3(ROAD_HALF_WIDTH, 0f, 0f);
+            listDetectSideMap.Add(side);
+        }
+        listDetectLaneRoad.Add(CreatePart<Transform>("laneLeft", new Vector3(-LANE_HALF_WIDTH, 0f, 0f)));
+        listDetectLaneRoad.Add(CreatePart<Transform>("laneRight", new Vector3(LANE_HALF_WIDTH, 0f, 0f)));
+        detechWhereCol.mTranLands = new[] { listDetectSideMap[0].transform, listDetectLaneRoad[0], listDetectLaneRoad[1] };
+        BuildBackground();
+        BuildSpawnDecorate();
+        shipController = CreateShip();
+    }
+
+    private void Start()
+    {
+        DataController dataController = DataController.instance;
+        cameraController.Init(this);
+        for (int i = 0; i < listDetectSideMap.Count; i++)
+        {
+            listDetectSideMap[i].Init();
+        }
+        detechWhereCol.Init(this);
+        stepMoveEnemyManager.Init(this);
+        playerInput.Init(this);
+        uiScenePlayManager.InitConstant();
+        backgroundManager.Init(this);
+        shipController.InitConstant(dataController.UserProfile.dataPlayer.idVehicleSelect);
+        shipController.Init(this);
+        itemController.Init(this);
+        spawnDecorateController.Init(this);
+        holdToStartController.InitConstant();
+        fadeScreenController.InitConstant();
+        isInit = true;
+    }
+
+    private void Update()
+    {
+        if (!isInit)
+        {
+            return;
+        }
+        stepMoveEnemyManager.UpdateFrame();
+        shipController.UpdateFrame();
+        backgroundManager.UpdateFrame();
+        spawnDecorateController.UpdateFrame();
+        for (int i = listDecorate.Count - 1; i >= 0; i--)
+        {
+            listDecorate[i].UpdateFrame();
+        }
+        for (int i = listEnemyController.Count - 1; i >= 0; i--)
+        {
+            listEnemyController[i].UpdateFrame();
+        }
+        for (int i = listItem.Count - 1; i >= 0; i--)
+        {
+            listItem[i].UpdateFrame();
+        }
+        for (int i = listObjectController.Count - 1; i >= 0; i--)
+        {
+            listObjectController[i].UpdateFrame();
+        }
+    }
+
+    public Transform GetRandomEnemy()
+    {
+        if (listEnemyController.Count == 0)
+        {
+            return null;
+        }
+        return Utils.GetRandom(listEnemyController).transform;
+    }
+
+    public Transform GetRandomEnemyWithBoss()
+    {
+        return GetRandomEnemy();
+    }
+
+    public Transform GetNearestEnemy(Transform from)
+    {
+        Transform nearest = null;
+        float minDistance = float.MaxValue;
+        for (int i = 0; i < listEnemyController.Count; i++)
+        {
+            float distance = Vector3.Distance(from.position, listEnemyController[i].transform.position);
+            if (listEnemyController[i].gameObject.activeInHierarchy && distance < minDistance)
+            {
+                minDistance = distance;
+                nearest = listEnemyController[i].transform;
+            }
+        }
+        return nearest;
+    }
+
+    public float DistanceFromCamToBg()
+    {
+        return Mathf.Abs(backgroundManager.scrollBackgroundMain.transform.position.z - cameraFollow.transform.position.z);
+    }
+
+    private T CreatePart<T>(string name, Vector3 position) where T : Component
+    {
+        GameObject part = new GameObject(name);
+        part.transform.SetParent(transform, false);
+        part.transform.position = position;
+        return part.GetComponent<T>() ?? part.AddComponent<T>();
+    }
+
+    /// <summary>
+    /// The road texture on the main background and, on top, the extra layer it copies.
+    /// </summary>
+    private void BuildBackground()
+    {
+        MainBackground main = backgroundManager.scrollBackgroundMain;
+        main.gameObject.AddComponent<MeshRenderer>();
+        GameObject top = main.go_MainBgTop;
+        top.SetActive(false);
+        top.AddComponent<MeshRenderer>();
+        top.AddComponent<ExtraBackgroundTopManager>().mainBgTop = new ScrollBackground[] { top.AddComponent<ExtraBackgroudTop>() };
+    }
+
+    /// <summary>
+    /// Decorations come in above the screen, at the road's left and right edges or its middle.
+    /// </summary>
+    private void BuildSpawnDecorate()
+    {
+        SpawnDecorate spawnDecorate = spawnDecorateController.gameObject.AddComponent<SpawnDecorate>();
+        spawnDecorate.transform.Find("edgeLeft").position = new Vector3(-ROAD_HALF_WIDTH, 9f, 0f);
+        spawnDecorate.transform.Find("edgeRight").position = new Vector3(ROAD_HALF_WIDTH, 9f, 0f);
+        spawnDecorate.transform.Find("mid").position = new Vector3(0f, 9f, 0f);
+        spawnDecorateController.lsSpawnDeco = new List<ISpawnDecorate> { spawnDecorate };
+    }
+
+    /// <summary>
+    /// The selected car as its prefab holds it: body, collider, skeleton, pickups, lane timer, gun
+    /// look, and its two weapons (main and side gun waves, the advance gun wave).
+    /// </summary>
+    private AbsVehicleController CreateShip()
+    {
+        GameObject ship = new GameObject("Vehicle");
+        ship.tag = "Player";
+        ship.transform.SetParent(transform, false);
+        ship.AddComponent<BoxCollider>().isTrigger = true;
+        ship.AddComponent<Rigidbody>();
+        ship.AddComponent<SkeletonAnimation>();
+        ship.AddComponent<AbsVehicleAni>();
+        ship.AddComponent<PublicInfoVehicle>();
+        ship.AddComponent<ItemVehicleController>();
+        ship.AddComponent<DetectWhereLane>();
+        ship.AddComponent<VehicleUI>();
+        AbsVehicleController vehicle = ship.AddComponent<AbsVehicleController>();
+        vehicle.dragonFever2Controller.gameObject.SetActive(false);
+
+        GunWeaponController gun = new GameObject("weaponController").AddComponent<GunWeaponController>();
+        gun.transform.SetParent(ship.transform, false);
+        gun.listWave = new List<UbhBaseShot> { CreateWave<MainGunBulletWave>(gun.transform), CreateWave<MainGunBulletWave>(gun.transform) };
+        vehicle.weaponController = gun;
+
+        AdvanceWeaponController advance = new GameObject("weaponAdvanceController").AddComponent<AdvanceWeaponController>();
+        advance.transform.SetParent(ship.transform, false);
+        advance.listWave = new List<UbhBaseShot> { CreateWave<MainGunAdvanceWave>(advance.transform) };
+        vehicle.weaponAdvanceController = advance;
+        return vehicle;
+    }
+
+    private T CreateWave<T>(Transform parent) where T : MainGunBulletWave
+    {
+        T wave = new GameObject(typeof(T).Name).AddComponent<T>();
+        wave.transform.SetParent(parent, false);
+        wave.effectGuns = new GameObject[0];
+        return wave;
+    }
+}

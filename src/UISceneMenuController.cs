@@ -1,0 +1,149 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.UI.Extensions;
+
+/// <summary>
+/// The main menu scene's root: it lays out and starts every main-menu controller and view (the
+/// tab bar, the lobby, the top bar with coins, gems and fuel), and opens the extra panel that
+/// EventMainMenuManager.OnClickOpenExtraPanel names.
+/// </summary>
+public class UISceneMenuController : MonoBehaviour
+{
+    public static UISceneMenuController instance;
+
+    [SerializeField] private EventMainMenuManager eventMainMenuManager;
+    [SerializeField] private TabViewController tabViewController;
+    [SerializeField] private LobbyScreenView lobbyView;
+    [SerializeField] private CanvasGroup upperCanvas;
+    [SerializeField] private Text txtCoin;
+    [SerializeField] private Text txtDiamond;
+    [SerializeField] private Text txtFuel;
+    [SerializeField] private GoToShopButton goToShopButton;
+    [SerializeField] private SettingView settingView;
+    public WatchVideoDailyManager watchVideoDailyManager;
+    [SerializeField] private MusicController musicController;
+
+    private LobbyScreenUIController lobbyController;
+    private DataController dataController;
+    private readonly Dictionary<IndexExtraUIObject, AbsExtraScreenController> extraScreens = new Dictionary<IndexExtraUIObject, AbsExtraScreenController>();
+
+    private void Awake()
+    {
+        instance = this;
+    }
+
+    private void Start()
+    {
+        dataController = DataController.instance;
+        eventMainMenuManager.Init();
+        LayOut();
+
+        TabViewButtonElement tabPrefab = tabViewController.GetComponentInChildren<TabViewButtonElement>(true);
+        tabPrefab.gameObject.AddComponent<RectTransform>();
+        tabViewController.InitConstant(this);
+        tabPrefab.gameObject.SetActive(false);
+        TabViewButtonElement[] tabs = tabViewController.GetComponentsInChildren<TabViewButtonElement>();
+        for (int i = 0; i < tabs.Length; i++)
+        {
+            tabs[i].name = ((IndexTabMainMenu)i).ToString();
+        }
+        lobbyController.InitConstant();
+        goToShopButton.Init();
+        foreach (AbsExtraScreenController screen in extraScreens.Values)
+        {
+            screen.InitConstant();
+            screen.SetActivePanel(false);
+        }
+        EventMainMenuManager.instance.delegateOnClickOpenExtraPanel += OpenExtraPanel;
+        PlayerPrefManager.UpdateData += UpdateUpperCanvas;
+        UpdateUpperCanvas(USER_DATA_SIMPLE.FUEL);
+        musicController.Init();
+    }
+
+    private void Update()
+    {
+        musicController.UpdateFrame();
+    }
+
+    /// <summary>
+    /// What the scene's prefabs hold: the tab bar's art, the lobby's offer slides with their
+    /// buttons, the top bar's parts, and the extra panels by their index.
+    /// </summary>
+    private void LayOut()
+    {
+        JsonUtility.FromJsonOverwrite("{\"listSpriteMenu\":[\"tab_lab\",\"tab_crew\",\"tab_garage\",\"tab_ranking\",\"tab_shop\"],"
+            + "\"listSpriteMenuSelected\":[\"tab_lab_selected\",\"tab_crew_selected\",\"tab_garage_selected\",\"tab_ranking_selected\",\"tab_shop_selected\"]}", tabViewController);
+        lobbyController = lobbyView.gameObject.AddComponent<LobbyScreenUIController>();
+        UILobbySlider slider = lobbyView.GetComponentInChildren<UILobbySlider>();
+        string[,] slides = { { "elementPopUpNewCar", "btnOpenPopUpNewCar" }, { "elementPopUpSpecialEnergy", "btnOpenSpecialOffer" }, { "elementPopUpNewDrone", "btnNewDrone" }, { "elementPopUpNew3Drone", "btn3Drone" } };
+        for (int i = 0; i < slides.GetLength(0); i++)
+        {
+            Transform element = lobbyView.transform.Find(slides[i, 0]);
+            lobbyView.transform.Find(slides[i, 1]).SetParent(element, false);
+            slider.listElement.Add(element.GetComponent<UILobbyElement>());
+        }
+        slider.listElement[1].isActive = true;
+        foreach (Component part in new Component[] { txtCoin, txtDiamond, txtFuel, goToShopButton })
+        {
+            part.transform.SetParent(upperCanvas.transform, false);
+        }
+        extraScreens[IndexExtraUIObject.SETTING] = settingView.gameObject.AddComponent<SettingController>();
+        musicController.listMusicPlay = new List<string> { StringHelper.SOUND_MAIN01, StringHelper.SOUND_MAIN02 };
+        AddLabel(lobbyView.transform.Find("btnPlay"), KeyLocalizationConfig.main_btn_Play);
+        foreach (KeyLocalizationConfig key in new[] { KeyLocalizationConfig.setting_tit_setting, KeyLocalizationConfig.setting_lb_music, KeyLocalizationConfig.setting_lb_sound, KeyLocalizationConfig.setting_lb_sensitivity })
+        {
+            AddLabel(settingView.transform, key);
+        }
+    }
+
+    /// <summary>
+    /// A fixed label of the prefab, in the current language.
+    /// </summary>
+    private static void AddLabel(Transform parent, KeyLocalizationConfig key)
+    {
+        GameObject label = new GameObject(key.ToString());
+        label.transform.SetParent(parent, false);
+        label.AddComponent<LocalizeText>().key = key;
+    }
+
+    private void OnDestroy()
+    {
+        PlayerPrefManager.UpdateData -= UpdateUpperCanvas;
+    }
+
+    private void UpdateUpperCanvas(USER_DATA_SIMPLE key)
+    {
+        DataPlayer dataPlayer = dataController.UserProfile.dataPlayer;
+        txtCoin.text = dataPlayer.coin.ToString();
+        txtDiamond.text = dataPlayer.diamond.ToString();
+        txtFuel.text = dataPlayer.isUnlimitedEnergy ? "∞" : dataPlayer.fuel + "/" + dataPlayer.fuelMax;
+    }
+
+    private void OpenExtraPanel(int index, bool isHighPreority)
+    {
+        AbsExtraScreenController screen;
+        if (!extraScreens.TryGetValue((IndexExtraUIObject)index, out screen))
+        {
+            Debug.Log("No extra panel " + (IndexExtraUIObject)index);
+            return;
+        }
+        screen.SetActivePanel(true);
+        screen.InitState();
+    }
+
+    public void GoToLobby()
+    {
+        tabViewController.GoToLobby();
+    }
+
+    public void SetStateMainScrollRect(bool isActive)
+    {
+        tabViewController.GetComponentInChildren<HorizontalScrollSnap>(true).enabled = isActive;
+    }
+
+    public void SetInteractiveUpperCanvas(bool isInteractive)
+    {
+        upperCanvas.interactable = isInteractive;
+    }
+}
