@@ -22,6 +22,10 @@ public class BackgroundManager : MonoBehaviour
     {
         scrollBackgroundMain.UpdateFrame();
         distance += scenePlayController.stepMoveEnemyManager.stepRoadSpeed;
+        if (scenePlayController.evenGamePlayManager.OnDistanceChange != null)
+        {
+            scenePlayController.evenGamePlayManager.OnDistanceChange(distance);
+        }
     }
 
     public float GetDistance()

@@ -15,12 +15,26 @@ public static class DataConfig
         {100, 0}, {101, 1}, {102, 2}, {103, 3}, {104, 4}, {105, 5}, {106, 6}
     };
 
+    public static readonly Dictionary<int, int> HASH_ID_DRONE = new Dictionary<int, int>
+    {
+        {0, 0}, {2, 1}, {5, 2}, {6, 3}, {7, 4}
+    };
+
     /// <summary>
     /// The advance gun's bullet for each gun set.
     /// </summary>
     public static readonly Dictionary<IndexGunSet, IdWeapon> CONVERT_GUN_ADVANCE_TO_BULLET = new Dictionary<IndexGunSet, IdWeapon>
     {
-        {IndexGunSet.RAPID, IdWeapon.BULLET_RAPID}, {IndexGunSet.PIERCING, IdWeapon.BULLET_PIERCING},
+        {IndexGunSet.NONE, IdWeapon.BULLET_RAPID}, {IndexGunSet.RAPID, IdWeapon.BULLET_RAPID}, {IndexGunSet.PIERCING, IdWeapon.BULLET_PIERCING},
         {IndexGunSet.AOE, IdWeapon.BULLET_AOE}, {IndexGunSet.HOMING, IdWeapon.BULLET_HOMING}
+    };
+
+    /// <summary>
+    /// Each offer pop-up's entry in DataInputController.listDataReward.
+    /// </summary>
+    public static readonly Dictionary<AdsType, IndexCommon> HASH_ADS_TYPE_TO_INDEX = new Dictionary<AdsType, IndexCommon>(new AdsTypeEnumComparer())
+    {
+        {AdsType.offer_1, IndexCommon.INDEX_0}, {AdsType.offer_2, IndexCommon.INDEX_1},
+        {AdsType.offer_3, IndexCommon.INDEX_2}, {AdsType.offer_4, IndexCommon.INDEX_3}
     };
 }

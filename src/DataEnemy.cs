@@ -13,6 +13,7 @@ public class DataEnemy
     public float scoreForVehicle;
     public float speedBullet;
     public float speedMove;
+    public float speedMoveGrowFollowGameSpeed;
     public float timeDelayMove;
     public bool fastDie;
     public float offsetDie;

@@ -12,10 +12,13 @@ public class DataInputController : ScriptableObject
     public List<ShopDataPickUp> listDataPickUp;
     public List<ShopDataAvatar> listDataAvatar;
     public List<ShopDataDrone> listDataDrone;
+    public List<ShopDataMission> listDataMissions;
     public List<JobBase> listJobBase;
+    public List<DataVideoReward> listDataReward;
 
     [Header("Gameplay")] public float timeStartGame = 3f;
     public float speedRoad = 2.3f;
+    public float speedWithDroneFreeze = 0.5f;
     public DataUpdateVehicle dataUpdateVehicle;
 
     public ShopDataVehicle GetShopDataVehicle(int index)

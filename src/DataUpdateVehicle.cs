@@ -2,7 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The car's stats by gun set and upgrade level: one table per gun set (in IndexGunSet order),
+/// The car's stats by gun set and upgrade level: one table per gun set in IndexGunSet order from
+/// NONE (no gun set fitted),
 /// one entry per level; a level past the last entry reads the last one.
 /// </summary>
 [System.Serializable]
@@ -37,7 +38,7 @@ public class DataUpdateVehicle
 
     private GunSetTable Table(IndexGunSet gunSet)
     {
-        return listGunSet[(int)gunSet];
+        return listGunSet[(int)gunSet + 1];
     }
 
     public IdWeapon GetIdWeapon(IndexGunSet gunSet, int level) { return (IdWeapon)Table(gunSet).idWeapon; }

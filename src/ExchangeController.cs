@@ -36,7 +36,7 @@ public class ExchangeController : MonoBehaviour
 
         for (int i = 0; i < listMiniPack.Count; i++)
         {
-            if (listMiniPack[i].idGoodRewardType != GoodRewardType.OTHER) continue;
+            if (listMiniPack[i].goodType != GoodType.OTHER) continue;
             if (listMiniPack[i].GetAmount() > amountRequest)
             {
                 choosePack = listMiniPack[i];

@@ -48,7 +48,7 @@ public enum IndexShip
 
 }
 
-public enum IndexDrone
+public enum IdDrone
 {
     NONE = -1,
     DRONE_NORMAL = 0,
@@ -62,6 +62,7 @@ public enum IndexDrone
     DRONE_MISSILE = 8,
     DRONE_PLASMA = 9,
     DRONE_REP = 10,
+    DRONE_ZOOM = 11,
 }
 
 public enum IndexBoss
@@ -833,8 +834,32 @@ public enum TypeCollectPiggy
 }
 public enum TradeType
 {
-    GEM,
+    DIAMOND,
     REAL_MONEY // tien that
+}
+
+public enum ConsumType
+{
+    CONSUMABLE,
+    NON_CONSUMABLE
+}
+
+/// <summary>
+/// What a shop pack sells: gems, gear, or OTHER goods (coins, fuel, ...) paid for with gems.
+/// </summary>
+public enum GoodType
+{
+    GEM,
+    GEAR,
+    OTHER
+}
+
+/// <summary>
+/// Extra panels opened by an int index, without a cast.
+/// </summary>
+public static class ExtrasPanel
+{
+    public const int OPEN_DAILY_AD_DRONE = (int)IndexExtraUIObject.RESULT_OPEN_DRONE;
 }
 
 public enum ReasonEarnGem
@@ -1004,15 +1029,27 @@ public enum IdEffectBoss
 public enum IdEffectVehicle
 {
     FX_BODY_GUN_TEMPEST,
-    FX_HEAD_GUN_TEMPEST
+    FX_HEAD_GUN_TEMPEST,
+    FX_NITRO,
+    FX_MAGNET,
+    FX_SHIELD
 }
 
 public enum IdEnemy
 {
-    TRAP1,
-    TRAP1_1,
-    TRAP2,
-    TRAP2_2
+    NORMAL = 0,
+    NORMAL_3 = 1,
+    SHOOT = 2,
+    AMBULANCE = 3,
+    COLLECT_ITEM = 4,
+    EXPLOSION = 5,
+    STONE = 6,
+    TRAP1 = 7,
+    TRAP2 = 8,
+    PLANE_FEVER_1 = 9,
+    BOX_FEVER_2 = 10,
+    TRAP1_1 = 29,
+    TRAP2_2 = 30
 }
 
 public enum IdItemInGame
@@ -1046,7 +1083,8 @@ public enum IdWeapon
     BULLET_PIERCING,
     BULLET_AOE,
     BULLET_HOMING,
-    BULLET_TEMPEST
+    BULLET_TEMPEST,
+    BULLET_DRONE
 }
 
 public enum TypeZone
@@ -1073,7 +1111,11 @@ public enum TypePattern
 public enum AdsType
 {
     energy,
-    play_continue
+    play_continue,
+    offer_1,
+    offer_2,
+    offer_3,
+    offer_4
 }
 
 public enum EventID
@@ -1132,24 +1174,6 @@ public enum USER_DATA_SIMPLE
     IS_BUY_X2_COIN
 }
 
-/// <summary>
-/// Drone ids as the drone data holds them (the IndexDrone order).
-/// </summary>
-public enum IdDrone
-{
-    NONE = -1,
-    DRONE_NORMAL = 0,
-    DRONE_REPAIR = 1,
-    DRONE_HOMING = 2,
-    DRONE_LAZER = 3,
-    DRONE_SAW = 4,
-    DRONE_SHIELD = 5,
-    DRONE_FREEZE = 6,
-    DRONE_NITRO = 7,
-    DRONE_MISSILE = 8,
-    DRONE_PLASMA = 9,
-    DRONE_REP = 10,
-}
 
 /// <summary>
 /// Pick-up ids as the pick-up data holds them (100 on, the IndexItem order).
@@ -1232,4 +1256,52 @@ public enum TypeWaveBullet
 {
     NORMAL,
     HOMING
+}
+
+/// <summary>
+/// How a locked car is unlocked in the garage: by gems or by watching a video.
+/// </summary>
+public enum TypeUnlockVehicle
+{
+    DIAMOND,
+    VIDEO
+}
+
+public enum TypeSkill
+{
+    MachineGunDFA,
+    RocketStraightDFA,
+    HeliosRocket
+}
+
+/// <summary>
+/// Ids of ObjectPoolManager.SpawnGameObj's pooled scene objects.
+/// </summary>
+public enum GameObjectType
+{
+    EXPLOSION_VEHICLE = 0,
+    EXPLOSION_ENEMY = 1,
+    POPUP_SCORE = 2
+}
+
+/// <summary>
+/// Ids of pooled effects that sit among the GameObjectType ids.
+/// </summary>
+public enum EffectObjectScene
+{
+    EXPLOSION_TRAP = 3
+}
+
+/// <summary>
+/// In-game job ids (200 + IndexJobBase) that pickups report; the bonus fuel has no job of its own.
+/// </summary>
+public enum ConditionJob
+{
+    CONDITION_COLLECTION_BOOSTER_NITRO = 201,
+    CONDITION_BONUS_FUEL = 223
+}
+
+public enum EventUpdateJobData
+{
+    COLLECT_ITEM_MAGNET = 222
 }

@@ -92,6 +92,10 @@ public class IronSrcReward : Singleton<IronSrcReward>,  IAdsReward
     void RewardedVideoAdOpenedEvent()
     {
         isRewarded = false;
+        if (OnAdsOpen != null)
+        {
+            OnAdsOpen();
+        }
         Debug.Log("RewardedVideoAdOpenedEvent");
     }
     void RewardedVideoAdClosedEvent()

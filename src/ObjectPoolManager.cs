@@ -27,15 +27,40 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
         }
     }
 
-    private static readonly Type[] BULLET_TYPES = { typeof(ShipBullet), typeof(ShipBullet), typeof(AoeBullet), typeof(ShipBullet), typeof(TempestBullet) };
-    private static readonly Type[] GAME_OBJ_TYPES = { typeof(PS_Enemy) };
+    private static readonly Type[] BULLET_TYPES = { typeof(ShipBullet), typeof(ShipBullet), typeof(AoeBullet), typeof(ShipBullet), typeof(TempestBullet), typeof(DroneBullet), typeof(EnemyBullet) };
+    public const int ID_BULLET_ENEMY = 6;
+    private static readonly Type[] GAME_OBJ_TYPES = { typeof(PS_Enemy), typeof(PS_Enemy), typeof(ScoreEnemy), typeof(PS_Enemy), null, typeof(PS_Enemy), typeof(PS_Enemy),
+        null, null, null, null, null, typeof(PS_Enemy), typeof(PS_Enemy), null, null,
+        typeof(FxDroneFreeze) };
+    /// <summary>
+    /// The item kind of each IdItemInGame; the pickups without a class of their own (fever, double
+    /// coin, health pack, power up) are plain items whose effect the car applies by id.
+    /// </summary>
+    private static readonly Type[] ITEM_TYPES = { typeof(CollectionItem), typeof(BoosterNitroItem), typeof(AbsItemInGame), typeof(DroneItem),
+        typeof(AbsItemInGame), typeof(GemItem), typeof(AbsItemInGame), typeof(MagnetItem), typeof(BankItem), typeof(BankItem), typeof(AbsItemInGame), typeof(ExpItem) };
+    private static readonly Dictionary<IdDrone, Type> DRONE_TYPES = new Dictionary<IdDrone, Type>
+    {
+        {IdDrone.DRONE_NORMAL, typeof(NormalDroneController)}, {IdDrone.DRONE_HOMING, typeof(HomingDroneController)},
+        {IdDrone.DRONE_SHIELD, typeof(ShieldDroneController)}, {IdDrone.DRONE_FREEZE, typeof(FreezeDroneController)},
+        {IdDrone.DRONE_NITRO, typeof(NitroDroneController)}
+    };
+    private static readonly Dictionary<IdEnemy, Type> ENEMY_TYPES = new Dictionary<IdEnemy, Type>
+    {
+        {IdEnemy.NORMAL, typeof(NormalEnemy)}, {IdEnemy.NORMAL_3, typeof(Normal3Enemy)}, {IdEnemy.SHOOT, typeof(ShootEnemy)},
+        {IdEnemy.AMBULANCE, typeof(AmbulanceEnemy)}, {IdEnemy.COLLECT_ITEM, typeof(CollectItemEnemy)}, {IdEnemy.EXPLOSION, typeof(ExplosionEnemy)},
+        {IdEnemy.STONE, typeof(StoneController)}, {IdEnemy.TRAP1, typeof(TrapEnemy)}, {IdEnemy.TRAP2, typeof(TrapFireEnemy)},
+        {IdEnemy.PLANE_FEVER_1, typeof(AbsPlanesController)}, {IdEnemy.BOX_FEVER_2, typeof(BoxFever2Enemy)},
+        {IdEnemy.TRAP1_1, typeof(TrapEnemy)}, {IdEnemy.TRAP2_2, typeof(TrapFireEnemy)}
+    };
     private static readonly Type[] DECORATE_TYPES = { typeof(Bridge), typeof(BridgeZone4), typeof(DecoGhost), typeof(DecorandomCenter), typeof(DecorateLeft),
         typeof(DecorateRight), typeof(Bird), typeof(DecorateLeft), typeof(DecorandomCenter) };
 
     public Dictionary<int, Pool<UbhBullet>> dicPoolBullet = new Dictionary<int, Pool<UbhBullet>>();
     public Dictionary<int, Pool<AbsItemInGame>> dicPoolItemInGame = new Dictionary<int, Pool<AbsItemInGame>>();
     public Dictionary<int, Pool<GameObject>> dicPoolGameObj = new Dictionary<int, Pool<GameObject>>();
+    public Dictionary<int, Pool<AbsEnemyController>> dicPoolEnemy = new Dictionary<int, Pool<AbsEnemyController>>();
     public Dictionary<int, Pool<AbsDecorateController>> dicPoolDecorate = new Dictionary<int, Pool<AbsDecorateController>>();
+    public Dictionary<int, Pool<BaseDroneController>> dicPoolDrones = new Dictionary<int, Pool<BaseDroneController>>();
 
     public UbhBullet SpawnBullet(int id)
     {
@@ -54,11 +79,65 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
     }
 
     /// <summary>
-    /// Items join with the pickups; until then no item kind is known and this answers null.
+    /// An item as its prefab holds it: a sprite, a trigger collider tagged Item, and its item kind.
     /// </summary>
     public AbsItemInGame SpawnItem(int id)
     {
-        return Take(dicPoolItemInGame, id);
+        AbsItemInGame item = Take(dicPoolItemInGame, id);
+        if (item == null)
+        {
+            GameObject obj = new GameObject("Item" + (IdItemInGame)id);
+            obj.SetActive(false);
+            obj.transform.SetParent(transform, false);
+            obj.tag = "Item";
+            obj.AddComponent<SpriteRenderer>();
+            obj.AddComponent<BoxCollider>().isTrigger = true;
+            item = (AbsItemInGame)obj.AddComponent(ITEM_TYPES[id]);
+            item.InitFisrt(id, this);
+        }
+        return item;
+    }
+
+    /// <summary>
+    /// A drone as its prefab holds it, handed out active: the normal and homing drones carry a weapon
+    /// with one wave of drone bullets.
+    /// </summary>
+    public BaseDroneController SpawnDrone(int id)
+    {
+        BaseDroneController drone = Take(dicPoolDrones, id);
+        if (drone == null)
+        {
+            GameObject obj = new GameObject("Drone" + (IdDrone)id);
+            obj.transform.SetParent(transform, false);
+            obj.AddComponent<SpriteRenderer>();
+            obj.AddComponent<RotateItem>();
+            obj.AddComponent<PublicInforDrone>();
+            drone = (BaseDroneController)obj.AddComponent(DRONE_TYPES[(IdDrone)id]);
+            if (drone is NormalDroneController)
+            {
+                NormalDroneWeaponController weapon = new GameObject("weaponController").AddComponent<NormalDroneWeaponController>();
+                weapon.transform.SetParent(obj.transform, false);
+                NormalDroneBulletWave wave = new GameObject("wave").AddComponent<NormalDroneBulletWave>();
+                wave.transform.SetParent(weapon.transform, false);
+                wave.effectGuns = new[] { new GameObject("effectGun0"), new GameObject("effectGun1") };
+                wave.idWeapon = IdWeapon.BULLET_DRONE;
+                weapon.listWave = new List<UbhBaseShot> { wave };
+                drone.weaponController = weapon;
+            }
+            else if (drone is HomingDroneController)
+            {
+                HomingDroneWeaponController weapon = new GameObject("weaponController").AddComponent<HomingDroneWeaponController>();
+                weapon.transform.SetParent(obj.transform, false);
+                HomingDroneBulletWave wave = new GameObject("wave").AddComponent<HomingDroneBulletWave>();
+                wave.transform.SetParent(weapon.transform, false);
+                wave.idWeapon = IdWeapon.BULLET_DRONE;
+                weapon.listWave = new List<UbhBaseShot> { wave };
+                drone.weaponController = weapon;
+            }
+            drone.InitConstant(id, this);
+        }
+        drone.gameObject.SetActive(true);
+        return drone;
     }
 
     public GameObject SpawnGameObj(int id)
@@ -67,10 +146,54 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
         if (obj == null)
         {
             AbsObjectController controller = (AbsObjectController)Create(GAME_OBJ_TYPES[id], "GameObj" + id);
+            if (controller is PS_Enemy)
+            {
+                controller.gameObject.AddComponent<ParticleSystem>();
+            }
             controller.InitFisrt(id, this);
             obj = controller.gameObject;
         }
         return obj;
+    }
+
+    public GameObject SpawnGameObj(GameObjectType type)
+    {
+        return SpawnGameObj((int)type);
+    }
+
+    /// <summary>
+    /// An enemy as its prefab holds it: its kind's component on a trigger box tagged Enemy (Trap for
+    /// road traps), with a gun wave for the shooters.
+    /// </summary>
+    public AbsEnemyController SpawnEnemy(int id)
+    {
+        AbsEnemyController enemy = Take(dicPoolEnemy, id);
+        if (enemy == null)
+        {
+            GameObject obj = new GameObject("Enemy" + (IdEnemy)id);
+            obj.SetActive(false);
+            obj.transform.SetParent(transform, false);
+            obj.tag = id == (int)IdEnemy.TRAP1 || id == (int)IdEnemy.TRAP1_1 || id == (int)IdEnemy.TRAP2 || id == (int)IdEnemy.TRAP2_2 ? "Trap" : "Enemy";
+            obj.AddComponent<BoxCollider>().isTrigger = true;
+            enemy = (AbsEnemyController)obj.AddComponent(ENEMY_TYPES[(IdEnemy)id]);
+            if (enemy is ShootEnemy)
+            {
+                BulletEnemyWave wave = new GameObject("bulletEnemyWave").AddComponent<BulletEnemyWave>();
+                wave.transform.SetParent(enemy.mTransGun, false);
+                ((ShootEnemy)enemy).bulletEnemyWaves = new[] { wave };
+                enemy.canUpdateAngleGun = true;
+            }
+            enemy.InitFisrt(id);
+        }
+        return enemy;
+    }
+
+    /// <summary>
+    /// The zone's look of a trap is its sprite (TrapEnemy.Init), so every zone shares the pool.
+    /// </summary>
+    public AbsEnemyController SpawnEnemyWithZone(int id, TypeZone typeZone)
+    {
+        return SpawnEnemy(id);
     }
 
     public AbsDecorateController SpawnDecorate(int id, TypeZone typeZone)

@@ -84,11 +84,10 @@ public class PiggyUpgradeController : AbsExtraScreenController
     public void UpgradeSuccess(int indexPack)
     {
         // The callback fires for any non-consumable purchase, and only the pack this popup sold
-        // upgrades the pig. currentPack then advances, so a repeat callback with the same index is
-        // ignored.
+        // shows the new pig: InAppController has already raised the level for it. currentPack then
+        // advances, so a repeat callback with the same index is ignored.
         if(indexPack == (int)currentPack)
         {
-            Singleton<PiggyController>.Instance.UpgradePiggy();
             view.Close();
             EventMainMenuManager.instance.OnClickOpenExtraPanel((int)IndexExtraUIObject.PIGGY_UPGRADE_DONE, false);
             currentPack++;

@@ -14,6 +14,7 @@ public static class PlayerPrefManager
     private const string QUANTITY_PICK_UP = "QUANTITY_PICK_UP_{0}";
     private const string QUANTITY_GUN_SET = "QUANTITY_GUN_SET_{0}";
     private const string QUANTITY_JOB = "QUANTITY_JOB_{0}";
+    private const string SCORE_BOSS = "SCORE_BOSS_{0}";
     private const string QUANTITY_DRONE = "QUANTITY_DRONE_{0}";
     private const string LEVEL_ARMOR_VEHICLE = "LEVEL_ARMOR_VEHICLE_{0}";
     private const string LEVEL_MACHINE_GUN_VEHICLE = "LEVEL_MACHINE_GUN_VEHICLE_{0}";
@@ -64,6 +65,12 @@ public static class PlayerPrefManager
     public static void SetDataUserSimple(USER_DATA_SIMPLE key, float value)
     {
         PlayerPrefs.SetFloat(key.ToString(), value);
+        if (UpdateData != null) UpdateData(key);
+    }
+
+    public static void SetDataUserSimple(USER_DATA_SIMPLE key, long value)
+    {
+        PlayerPrefs.SetString(key.ToString(), value.ToString());
         if (UpdateData != null) UpdateData(key);
     }
 
@@ -122,6 +129,14 @@ public static class PlayerPrefManager
         return PlayerPrefs.GetInt(string.Format(QUANTITY_JOB, id), defaultValue);
     }
 
+    /// <summary>
+    /// The score at which the boss of level idBoss comes, or -1 when none is saved.
+    /// </summary>
+    public static int GetScoreBoss(int idBoss)
+    {
+        return PlayerPrefs.GetInt(string.Format(SCORE_BOSS, idBoss), -1);
+    }
+
     public static void SetQuantityJob(int id, int value)
     {
         PlayerPrefs.SetInt(string.Format(QUANTITY_JOB, id), value);
@@ -168,6 +183,46 @@ public static class PlayerPrefManager
     public static int GetCurrentSkin(int id)
     {
         return PlayerPrefs.GetInt(string.Format(CURRENT_SKIN, id), 0);
+    }
+
+    public static void SetCurrentSkin(int id, int indexSkin)
+    {
+        PlayerPrefs.SetInt(string.Format(CURRENT_SKIN, id), indexSkin);
+    }
+
+    public static void SetUnlockStateSkin(int id, int indexSkin, bool isUnlocked)
+    {
+        PlayerPrefs.SetInt(string.Format(UNLOCK_SKIN, id, indexSkin), isUnlocked ? 1 : 0);
+    }
+
+    public static void SetLevelArmorVehicle(int id, int level)
+    {
+        PlayerPrefs.SetInt(string.Format(LEVEL_ARMOR_VEHICLE, id), level);
+    }
+
+    public static void SetLevelMachineGunVehicle(int id, int level)
+    {
+        PlayerPrefs.SetInt(string.Format(LEVEL_MACHINE_GUN_VEHICLE, id), level);
+    }
+
+    public static void SetLevelExtraGunVehicle(int id, int level)
+    {
+        PlayerPrefs.SetInt(string.Format(LEVEL_EXTRA_GUN_VEHICLE, id), level);
+    }
+
+    public static void SetLevelAdvanceGunVehicle(int id, int level)
+    {
+        PlayerPrefs.SetInt(string.Format(LEVEL_ADVANCE_GUN_VEHICLE, id), level);
+    }
+
+    public static void SetIndexGunSetVehicle(int id, int indexGunSet)
+    {
+        PlayerPrefs.SetInt(string.Format(INDEX_GUN_SET_VEHICLE, id), indexGunSet);
+    }
+
+    public static void SetQuantityGunSet(int id, int value)
+    {
+        PlayerPrefs.SetInt(string.Format(QUANTITY_GUN_SET, id), value);
     }
 
     public static int GetLevelPickUp(int id, int defaultValue)

@@ -17,6 +17,8 @@ public class PublicInfoVehicle : MonoBehaviour
     public void Init(AbsVehicleController vehicle)
     {
         this.vehicle = vehicle;
+        // The garage's demo car runs without a scene, and so without drones.
+        if (vehicle.scenePlayController == null) return;
         vehicle.scenePlayController.evenGamePlayManager.OnDroneSpawn += (idDrone, slot) => droneNumber++;
         vehicle.scenePlayController.evenGamePlayManager.OnDroneEnd += (idDrone, slot) => droneNumber--;
     }

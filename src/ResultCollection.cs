@@ -20,13 +20,25 @@ public class ResultCollection
 
     public bool meetBoss;
     public int gem;
+    public int coin;
     public int xp;
     public int itemCollect;
+    public int distance;
+    public int damage;
+    public int bonus;
+    public int rep;
     public int timePlayGame;
+    public bool isHasResult;
+    public int numberClickContinues;
 
     public void AddGem(int amount)
     {
         gem += amount;
+    }
+
+    public void AddMoney(int amount)
+    {
+        coin += amount;
     }
 
     public void AddXp(int amount)
@@ -37,5 +49,25 @@ public class ResultCollection
     public void AddItemCollect(int amount)
     {
         itemCollect += amount;
+    }
+
+    public void AddDistance(int amount)
+    {
+        distance += amount;
+    }
+
+    public void AddDamage(int amount)
+    {
+        damage += amount;
+    }
+
+    public void AddBonus(int amount)
+    {
+        bonus += amount;
+    }
+
+    public void AddRep(int amount)
+    {
+        rep += amount;
     }
 }

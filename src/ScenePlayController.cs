@@ -27,9 +27,15 @@ public class ScenePlayController : MonoBehaviour
     public ItemController itemController;
     public DetechWhereCol detechWhereCol;
     public SpawnDecorateController spawnDecorateController;
+    public SpawnEnemyController spawnEnemyController;
+    public ScoreGame scoreGame;
     public HoldToStartController holdToStartController;
     public FadeScreenController fadeScreenController;
     public DataResourceInGame dataResource;
+    public DroneSpawnController droneSpawnController;
+    public FeverSpawnController feverSpawnController;
+    public UI_DroneController uiDroneController;
+    public UI_ItemCollectionController uiItemCollectionController;
 
     public TypeControl typeControlShip = TypeControl.SWIPE;
     public float gameSpeed = 1f;
@@ -39,6 +45,11 @@ public class ScenePlayController : MonoBehaviour
     public List<AbsEnemyController> listEnemyController = new List<AbsEnemyController>();
     public List<AbsObjectController> listObjectController = new List<AbsObjectController>();
     public List<AbsDecorateController> listDecorate = new List<AbsDecorateController>();
+    public List<BaseDroneController> listDroneController = new List<BaseDroneController>();
+    /// <summary>
+    /// The drone slots beside the car, one per HUD drone element.
+    /// </summary>
+    public List<DronePositionState> listDronePosition = new List<DronePositionState>();
     /// <summary>
     /// Left, right, top and bottom limits of the car.
     /// </summary>
@@ -70,11 +81,21 @@ public class ScenePlayController : MonoBehaviour
         BuildBackground();
         BuildSpawnDecorate();
         shipController = CreateShip();
+        BuildDrones();
     }
 
     private void Start()
     {
         DataController dataController = DataController.instance;
+        // The run's job progress goes to the profile.
+        evenGamePlayManager.UpdateJobData += dataController.UserProfile.UpdateQuantityJob;
+        evenGamePlayManager.UpdateJobDataWithQuantity += (idJob, quantity) =>
+        {
+            for (int i = 0; i < quantity; i++)
+            {
+                dataController.UserProfile.UpdateQuantityJob(idJob);
+            }
+        };
         cameraController.Init(this);
         for (int i = 0; i < listDetectSideMap.Count; i++)
         {
@@ -83,12 +104,18 @@ public class ScenePlayController : MonoBehaviour
         detechWhereCol.Init(this);
         stepMoveEnemyManager.Init(this);
         playerInput.Init(this);
-        uiScenePlayManager.InitConstant();
+        uiScenePlayManager.InitConstant(this);
         backgroundManager.Init(this);
         shipController.InitConstant(dataController.UserProfile.dataPlayer.idVehicleSelect);
         shipController.Init(this);
         itemController.Init(this);
         spawnDecorateController.Init(this);
+        spawnEnemyController.Init(this);
+        scoreGame.Init(this, uiScenePlayManager);
+        droneSpawnController.Init(this);
+        feverSpawnController.Init(this);
+        uiDroneController.InitConstant();
+        uiItemCollectionController.InitConstant();
         holdToStartController.InitConstant();
         fadeScreenController.InitConstant();
         isInit = true;
@@ -104,6 +131,7 @@ public class ScenePlayController : MonoBehaviour
         shipController.UpdateFrame();
         backgroundManager.UpdateFrame();
         spawnDecorateController.UpdateFrame();
+        spawnEnemyController.UpdateFrame();
         for (int i = listDecorate.Count - 1; i >= 0; i--)
         {
             listDecorate[i].UpdateFrame();
@@ -115,6 +143,10 @@ public class ScenePlayController : MonoBehaviour
         for (int i = listItem.Count - 1; i >= 0; i--)
         {
             listItem[i].UpdateFrame();
+        }
+        for (int i = listDroneController.Count - 1; i >= 0; i--)
+        {
+            listDroneController[i].UpdateFrame();
         }
         for (int i = listObjectController.Count - 1; i >= 0; i--)
         {
@@ -155,6 +187,27 @@ public class ScenePlayController : MonoBehaviour
     public float DistanceFromCamToBg()
     {
         return Mathf.Abs(backgroundManager.scrollBackgroundMain.transform.position.z - cameraFollow.transform.position.z);
+    }
+
+    /// <summary>
+    /// Two drone slots behind the car's sides, and the HUD's drone elements and mission counter.
+    /// </summary>
+    private void BuildDrones()
+    {
+        UI_DroneViewer droneViewer = uiDroneController.gameObject.AddComponent<UI_DroneViewer>();
+        droneViewer.droneElements = new DroneElement[ItemController.NUMBER_DRONE_MAX];
+        for (int i = 0; i < ItemController.NUMBER_DRONE_MAX; i++)
+        {
+            Transform slot = new GameObject("droneSlot" + i).transform;
+            slot.SetParent(shipController.transform, false);
+            slot.localPosition = new Vector3(i == 0 ? -0.9f : 0.9f, -0.3f, 0f);
+            listDronePosition.Add(new DronePositionState { index = i, transf = slot });
+            DroneElement element = new GameObject("droneElement" + i).AddComponent<DroneElement>();
+            element.transform.SetParent(droneViewer.transform, false);
+            element.gameObject.SetActive(false);
+            droneViewer.droneElements[i] = element;
+        }
+        uiItemCollectionController.gameObject.AddComponent<UI_ItemCollectionViewer>();
     }
 
     private T CreatePart<T>(string name, Vector3 position) where T : Component

@@ -2,8 +2,7 @@ using UnityEngine;
 
 public class ShootEnemy : AbsEnemyController
 {
-    [SerializeField]
-    protected BulletEnemyWave[] bulletEnemyWaves;
+    public BulletEnemyWave[] bulletEnemyWaves;
 
     float tempTimeCount = 0;
     const float rangeTimeShoot = 4f;

@@ -95,7 +95,7 @@ public class SpecialOffUnlimitController : AbsSpecialOfferController
 
         string priceOld;
 
-        if(gemPacks.consumType == ConsumType.Consumable)
+        if(gemPacks.consumType == ConsumType.CONSUMABLE)
         {
             priceOld = dataController.inAppController.CheckPrice(StringHelper.listPackageIdConsumable[gemPacks.packageStringIndex]);
         }
@@ -114,7 +114,7 @@ public class SpecialOffUnlimitController : AbsSpecialOfferController
         int indexSpecialPack = GetIndexSpecialPackByLevel();
 
         string priceNew;
-        if (gemPacks.consumType == ConsumType.Consumable)
+        if (gemPacks.consumType == ConsumType.CONSUMABLE)
         {
             priceNew = dataController.inAppController.CheckPrice(StringHelper.listPackageIdConsumable[gemPacks.specialPackInfor[indexSpecialPack].packageStringIndex]);
         }

@@ -2,17 +2,15 @@ using UnityEngine;
 
 public class StoneStateController : StateEnemyNormalController
 {
-    public MoveToForwardState moveToForwardSate;
-
     public override void InitFisrt()
     {
-        moveToForwardSate = enemyController.mGameObj.AddComponent<MoveToForwardState>();
-        moveToForwardSate.Init(this);
+        moveToForwardState = enemyController.mGameObj.AddComponent<MoveToForwardState>();
+        moveToForwardState.Init(this);
     }
 
     public override void Init()
     {
-        currentState = moveToForwardSate;
+        currentState = moveToForwardState;
         currentState.StartState();
 
         isInit = true;

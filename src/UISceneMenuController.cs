@@ -59,6 +59,9 @@ public class UISceneMenuController : MonoBehaviour
         PlayerPrefManager.UpdateData += UpdateUpperCanvas;
         UpdateUpperCanvas(USER_DATA_SIMPLE.FUEL);
         musicController.Init();
+        EventGlobalManager.Instance.OnCompletedShowVideoReward += OnCompletedShowVideoReward;
+        EventGlobalManager.Instance.delegateGetRewardTrans += GetRewardTransform;
+        ShowVideoRewardOffer();
     }
 
     private void Update()
@@ -89,11 +92,42 @@ public class UISceneMenuController : MonoBehaviour
             part.transform.SetParent(upperCanvas.transform, false);
         }
         extraScreens[IndexExtraUIObject.SETTING] = settingView.gameObject.AddComponent<SettingController>();
+        LayOutPiggy();
+        AddVideoRewardOffer<UI_VideoRewardOffer1Controller>(IndexExtraUIObject.VIDEO_REWARD_OFFER_1, AdsType.offer_1);
+        AddVideoRewardOffer<UI_VideoRewardOffer2Controller>(IndexExtraUIObject.VIDEO_REWARD_OFFER_2, AdsType.offer_2).GEM_REWARD_FOLLOW_NUMBER_CLICK = new[] { 5, 10, 20 };
+        AddVideoRewardOffer<UI_VideoRewardOffer3Controller>(IndexExtraUIObject.VIDEO_REWARD_OFFER_3, AdsType.offer_3);
+        AddVideoRewardOffer<UI_VideoRewardOffer4Controller>(IndexExtraUIObject.VIDEO_REWARD_OFFER_4, AdsType.offer_4);
         musicController.listMusicPlay = new List<string> { StringHelper.SOUND_MAIN01, StringHelper.SOUND_MAIN02 };
         AddLabel(lobbyView.transform.Find("btnPlay"), KeyLocalizationConfig.main_btn_Play);
         foreach (KeyLocalizationConfig key in new[] { KeyLocalizationConfig.setting_tit_setting, KeyLocalizationConfig.setting_lb_music, KeyLocalizationConfig.setting_lb_sound, KeyLocalizationConfig.setting_lb_sensitivity })
         {
             AddLabel(settingView.transform, key);
+        }
+    }
+
+    /// <summary>
+    /// The pig's prefabs: its lobby button (fill icon, lock label, badges, sleeping or awake pig) and
+    /// its detail, upgrade and upgrade-done panels, each with the pig's skin per level.
+    /// </summary>
+    private void LayOutPiggy()
+    {
+        const string skins = "{\"skinsPig\":[{\"skinName\":\"pig_1\"},{\"skinName\":\"pig_2\"},{\"skinName\":\"pig_3\"}]}";
+        GameObject btnPiggy = lobbyView.transform.Find("btnPiggy").gameObject;
+        JsonUtility.FromJsonOverwrite("{\"sleepingAnim\":\"sleeping\",\"awakingAnim\":\"awaking\"}", btnPiggy.AddComponent<PiggyNotifyMainMenu>());
+        new GameObject("piggyIconValue").AddComponent<PiggyIconValue>().transform.SetParent(btnPiggy.transform, false);
+        GameObject detail = new GameObject("piggyDetail");
+        GameObject upgrade = new GameObject("piggyUpgrade");
+        GameObject upgradeDone = new GameObject("piggyUpgradeDone");
+        extraScreens[IndexExtraUIObject.PIGGY_DETAIL] = detail.AddComponent<PiggyDetailController>();
+        // The upgrade panel joins once InAppController is in the build (issue 5):
+        // extraScreens[IndexExtraUIObject.PIGGY_UPFRADE_OPTION] = upgrade.AddComponent<PiggyUpgradeController>();
+        // JsonUtility.FromJsonOverwrite(skins, upgrade.AddComponent<PiggyUpgradeView>());
+        JsonUtility.FromJsonOverwrite(skins, upgradeDone.AddComponent<PiggyUpgradeDoneView>());
+        extraScreens[IndexExtraUIObject.PIGGY_UPGRADE_DONE] = upgradeDone.AddComponent<PiggyUpgradeDoneController>();
+        JsonUtility.FromJsonOverwrite(skins, extraScreens[IndexExtraUIObject.PIGGY_DETAIL]);
+        foreach (GameObject panel in new[] { detail, upgrade, upgradeDone })
+        {
+            panel.transform.SetParent(transform, false);
         }
     }
 
@@ -107,9 +141,65 @@ public class UISceneMenuController : MonoBehaviour
         label.AddComponent<LocalizeText>().key = key;
     }
 
+    /// <summary>
+    /// An offer pop-up's prefab: its view (with the reward element prefab kept hidden), back
+    /// button and watch button with its image.
+    /// </summary>
+    private T AddVideoRewardOffer<T>(IndexExtraUIObject index, AdsType adType) where T : UI_VideoRewardController
+    {
+        GameObject panel = new GameObject(index.ToString());
+        panel.AddComponent<UI_VideoRewardView>();
+        panel.transform.Find("rewardElement").gameObject.SetActive(false);
+        T offer = panel.AddComponent<T>();
+        offer.adType = adType;
+        panel.transform.Find("btn_WatchAds").gameObject.AddComponent<Image>();
+        panel.transform.SetParent(transform, false);
+        extraScreens[index] = offer;
+        return offer;
+    }
+
+    /// <summary>
+    /// Back from a run, opens the offer pop-up that may show now, if any.
+    /// </summary>
+    private void ShowVideoRewardOffer()
+    {
+        foreach (KeyValuePair<IndexExtraUIObject, AbsExtraScreenController> screen in extraScreens)
+        {
+            UI_VideoRewardController offer = screen.Value as UI_VideoRewardController;
+            if (offer != null && offer.CanShow())
+            {
+                EventMainMenuManager.instance.OnClickOpenExtraPanel((int)screen.Key, false);
+                return;
+            }
+        }
+    }
+
+    /// <summary>
+    /// An offer that reports its video watched or its pop-up closed is done: it is hidden.
+    /// </summary>
+    private void OnCompletedShowVideoReward(AdsType adType, ShowResult result)
+    {
+        foreach (AbsExtraScreenController screen in extraScreens.Values)
+        {
+            if (screen is UI_VideoRewardController) screen.SetActivePanel(false);
+        }
+    }
+
+    /// <summary>
+    /// Where a reward's currency flies to: its counter on the top bar.
+    /// </summary>
+    private Transform GetRewardTransform(TypeGift typeGift)
+    {
+        if (typeGift == TypeGift.DIAMOND) return txtDiamond.transform;
+        if (typeGift == TypeGift.FUEL) return txtFuel.transform;
+        return txtCoin.transform;
+    }
+
     private void OnDestroy()
     {
         PlayerPrefManager.UpdateData -= UpdateUpperCanvas;
+        EventGlobalManager.Instance.OnCompletedShowVideoReward -= OnCompletedShowVideoReward;
+        EventGlobalManager.Instance.delegateGetRewardTrans -= GetRewardTransform;
     }
 
     private void UpdateUpperCanvas(USER_DATA_SIMPLE key)

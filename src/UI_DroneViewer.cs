@@ -8,8 +8,7 @@ using UnityEngine;
 
 public class UI_DroneViewer : MonoBehaviour
 {
-    [SerializeField]
-    DroneElement[] droneElements;
+    public DroneElement[] droneElements;
     private UI_DroneController uiDroneController;
 
     /* Fun */

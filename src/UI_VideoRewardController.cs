@@ -1,8 +1,9 @@
 /*
  * Base class for the rewarded-video offer popups. InitConstant links the view and hooks the close
- * and watch buttons. It then selects this ad type's DataVideoReward, computes and shows the
- * rewards, and records the showing. A finished video grants each computed amount, flies currency
- * icons to their targets and, after 1.5 seconds, reports Finished through EventGlobalManager;
+ * and watch buttons. It then selects this ad type's DataVideoReward and computes and shows the
+ * rewards; InitState, run on each opening, records the showing. A finished video grants each
+ * computed amount, flies currency icons to their targets and, after 1.5 seconds, reports Finished
+ * through EventGlobalManager;
  * closing the popup reports Skipped instead.
  */
 using System.Collections;
@@ -37,7 +38,6 @@ public class UI_VideoRewardController : AbsExtraScreenController
         // elements that InitData creates.
         InitData();
         SetUpReward();
-        InitState();
     }
     public override void InitState()
     {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -7,16 +8,18 @@ using UnityEngine;
 public class UserProfileController
 {
     private const int ID_VEHICLE_FIRST = 10;
+    private const int ID_GUN_SET_FIRST = 1500;
     public DataPlayer dataPlayer;
 
     public void Init(DataInputController dataInput)
     {
-        // A first start has no saved fuel yet: it begins with a full tank and the first car.
+        // A first start has no saved fuel yet: it begins with a full tank, the first car and gun set.
         if (!PlayerPrefs.HasKey(USER_DATA_SIMPLE.FUEL.ToString()))
         {
             PlayerPrefs.SetInt(USER_DATA_SIMPLE.FUEL.ToString(),
                 PlayerPrefManager.GetDataUserSimple(USER_DATA_SIMPLE.MAX_FUEL, 5));
             PlayerPrefManager.SetQuantityVehicle(ID_VEHICLE_FIRST, 1);
+            PlayerPrefManager.SetQuantityGunSet(ID_GUN_SET_FIRST, 1);
         }
         dataPlayer = new DataPlayer();
         dataPlayer.LoadData(dataInput);
@@ -30,6 +33,89 @@ public class UserProfileController
     public bool IsThisCarUnlock(int id)
     {
         return GetDataVehicle(id) != null;
+    }
+
+    /// <summary>
+    /// A new car starts at its first levels, with no gun set and its first skin.
+    /// </summary>
+    public void UnlockACar(int id)
+    {
+        if (IsThisCarUnlock(id)) return;
+        PlayerPrefManager.SetQuantityVehicle(id, 1);
+        ShopDataVehicle shopData = DataController.instance.dataInput.listDataVehicle[DataConfig.HASH_ID_VEHICLE[id]];
+        VehicleInventory vehicle = new VehicleInventory(shopData.listQuantityGemUnlockSkin.Length)
+        {
+            id = id, quantity = 1, levelAmor = 1, baseLevelMachineGun = 1, indexGunAdvance = IndexGunSet.NONE
+        };
+        vehicle.listStateUnlockSkin[0] = true;
+        dataPlayer.listVehicleInventory.Add(vehicle);
+    }
+
+    public void UpdateVehicleSelect(int id)
+    {
+        dataPlayer.idVehicleSelect = id;
+        PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.ID_VEHICLE_SELECT, id);
+    }
+
+    /// <summary>
+    /// The UpdateLevel* methods add amount levels to the car's part.
+    /// </summary>
+    public void UpdateLevelArmorVehicle(int id, int amount)
+    {
+        VehicleInventory vehicle = GetDataVehicle(id);
+        vehicle.levelAmor += amount;
+        PlayerPrefManager.SetLevelArmorVehicle(id, vehicle.levelAmor);
+    }
+
+    public void UpdateLevelMachineGunVehicle(int id, int amount)
+    {
+        VehicleInventory vehicle = GetDataVehicle(id);
+        vehicle.baseLevelMachineGun += amount;
+        PlayerPrefManager.SetLevelMachineGunVehicle(id, vehicle.baseLevelMachineGun);
+    }
+
+    public void UpdateLevelExtraGunVehicle(int id, int amount)
+    {
+        VehicleInventory vehicle = GetDataVehicle(id);
+        vehicle.baseLevelSideGun += amount;
+        PlayerPrefManager.SetLevelExtraGunVehicle(id, vehicle.baseLevelSideGun);
+    }
+
+    public void UpdateLevelAdvanceGunVehicle(int id, int amount)
+    {
+        VehicleInventory vehicle = GetDataVehicle(id);
+        vehicle.baseLevelAdvanceGun += amount;
+        PlayerPrefManager.SetLevelAdvanceGunVehicle(id, vehicle.baseLevelAdvanceGun);
+    }
+
+    public void UpdateGunSetVehicle(int id, IndexGunSet gunSet)
+    {
+        GetDataVehicle(id).indexGunAdvance = gunSet;
+        PlayerPrefManager.SetIndexGunSetVehicle(id, (int)gunSet);
+    }
+
+    public void UnlockSkin(int id, int indexSkin)
+    {
+        GetDataVehicle(id).listStateUnlockSkin[indexSkin] = true;
+        PlayerPrefManager.SetUnlockStateSkin(id, indexSkin, true);
+    }
+
+    public void UpdateCurrentSkin(int id, int indexSkin)
+    {
+        GetDataVehicle(id).currentSkin = indexSkin;
+        PlayerPrefManager.SetCurrentSkin(id, indexSkin);
+    }
+
+    public bool IsThisGunSetUnlocked(int id)
+    {
+        return dataPlayer.listGunSetInventory.Exists(gunSet => gunSet.id == id);
+    }
+
+    public void UnlockGunSet(int id)
+    {
+        if (IsThisGunSetUnlocked(id)) return;
+        PlayerPrefManager.SetQuantityGunSet(id, 1);
+        dataPlayer.listGunSetInventory.Add(new GunSetInventory { id = id, quantity = 1 });
     }
 
     public void UpdateTimePlayToAdsPlay()
@@ -53,6 +139,21 @@ public class UserProfileController
         PlayerPrefManager.SetQuantityJob(idJob, job.quantity);
     }
 
+    /// <summary>
+    /// True while idJob is one of the player's current jobs.
+    /// </summary>
+    public bool CanUpdateQuantilyJob(int idJob)
+    {
+        List<JobBase> listJobBase = DataController.instance.dataInput.listJobBase;
+        return dataPlayer.listCurrentIndexJob.Exists(index => index < listJobBase.Count && listJobBase[index].idJob == idJob);
+    }
+
+    public void UpdateDiamond(int amount)
+    {
+        dataPlayer.diamond += amount;
+        PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.DIAMOND, dataPlayer.diamond);
+    }
+
     public void UpdateFuel(int amount)
     {
         dataPlayer.fuel += amount;
@@ -70,6 +171,20 @@ public class UserProfileController
             ?? new PickupInventory { id = id, level = PlayerPrefManager.GetLevelPickUp(id, 1) };
     }
 
+    public DroneInventory GetDataDrone(int id)
+    {
+        return dataPlayer.listDroneInventory.Find(drone => drone.id == id);
+    }
+
+    /// <summary>
+    /// Adds to the current mission's collected amount and saves it.
+    /// </summary>
+    public void UpdateCurrentMissionAmount(int amount)
+    {
+        dataPlayer.currentMissionAmountCollection += amount;
+        PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.CURRENT_MISSION_LEVEL_AMOUNT_COLLECTED, dataPlayer.currentMissionAmountCollection);
+    }
+
     public bool IsThisPickUpUnlocked(int id)
     {
         return dataPlayer.listPickUpInventory.Exists(pickUp => pickUp.id == id);
@@ -84,5 +199,43 @@ public class UserProfileController
     {
         dataPlayer.sensitivity = value;
         PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.SENSITIVITY, dataPlayer.sensitivity);
+    }
+
+    /// <summary>
+    /// Starts the count of plays towards the next offer pop-up again.
+    /// </summary>
+    public void ResetTimePlayAds()
+    {
+        dataPlayer.countTimePlayToPlayAds = 0;
+        PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.NUMBER_PLAY_ADS_REWARD, 0);
+    }
+
+    /// <summary>
+    /// Adds amount of the currency typeGift names to the profile.
+    /// </summary>
+    public void UpdateReward(TypeGift typeGift, int amount)
+    {
+        switch (typeGift)
+        {
+            case TypeGift.COIN:
+                dataPlayer.coin += amount;
+                PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.COIN, dataPlayer.coin);
+                break;
+            case TypeGift.DIAMOND:
+                dataPlayer.diamond += amount;
+                PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.DIAMOND, dataPlayer.diamond);
+                break;
+            case TypeGift.FUEL:
+                UpdateFuel(amount);
+                break;
+            case TypeGift.EXP:
+                dataPlayer.exp += amount;
+                PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.EXP, dataPlayer.exp);
+                break;
+            case TypeGift.GOLD_CASH:
+                dataPlayer.goldCash += amount;
+                PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.GOLD_CASH, dataPlayer.goldCash);
+                break;
+        }
     }
 }

@@ -15,4 +15,14 @@ public static class Utils
     {
         return list[Random.Range(0, list.Count)];
     }
+
+    /// <summary>
+    /// A big amount in short form: 1500 gives "1.5K", 2000000 gives "2M".
+    /// </summary>
+    public static string RoundBigNumber(long number)
+    {
+        if (number >= 1000000) return (number / 1000000f).ToString("0.#") + "M";
+        if (number >= 1000) return (number / 1000f).ToString("0.#") + "K";
+        return number.ToString();
+    }
 }

@@ -4,6 +4,9 @@ using Xunit;
 
 public class GamePlayTests
 {
+    /// <summary>
+    /// Boots and starts a run as the lobby's Play button does.
+    /// </summary>
     private static ScenePlayController StartRun()
     {
         TestGame.Boot();
@@ -23,8 +26,8 @@ public class GamePlayTests
     {
         ScenePlayController scene = StartRun();
         GameHost.Run("wait 2");
-        System.IO.File.WriteAllText("/tmp/w/errs.txt", string.Join("\n----\n", Engine.Errors));
         Assert.True(scene.holdToStartController.gameObject.activeSelf);
+        Assert.Equal(0, BulletsFlying());
         float xStart = scene.shipController.transform.position.x;
         GameHost.Run("touch 360 1000");
         GameHost.Run("wait 5");
@@ -41,6 +44,46 @@ public class GamePlayTests
         Assert.Equal(0.1f, Time.timeScale);
         Assert.True(scene.backgroundManager.GetDistance() > distance);
         Assert.True(scene.holdToStartController.gameObject.activeSelf);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void SteeringStopsAtTheRoadSide()
+    {
+        ScenePlayController scene = StartRun();
+        GameHost.Run("touch 360 1000");
+        GameHost.Run("drag 0 1000");
+        GameHost.Run("wait 1");
+        Assert.Equal(scene.listDetectSideMap[0].transform.position.x, scene.shipController.transform.position.x, 3);
+        GameHost.Run("drag 720 1000");
+        GameHost.Run("wait 1");
+        Assert.Equal(scene.listDetectSideMap[1].transform.position.x, scene.shipController.transform.position.x, 3);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void DamageTakesArmourFirstAndDeathEndsTheRun()
+    {
+        ScenePlayController scene = StartRun();
+        AbsVehicleController ship = scene.shipController;
+        InfoParameterVehicle info = ship.infoParameterShip;
+        bool died = false;
+        scene.evenGamePlayManager.OnDie += () => died = true;
+        info.AddAmor(10f);
+        ship.HP(15f);
+        Assert.Equal(0f, info.amor);
+        Assert.Equal(info.hpMax, info.hpCurrent);
+        ship.HP(5f);
+        Assert.Equal(info.hpMax - 5f, info.hpCurrent);
+        ship.itemVehicleController.ActiveBooster(1f);
+        ship.HP(5f);
+        Assert.Equal(info.hpMax - 5f, info.hpCurrent);
+        GameHost.Run("wait 1.5");
+        ship.HP(info.hpMax);
+        Assert.True(died);
+        Assert.True(scene.uiScenePlayManager.fxOverHit.activeSelf);
+        Assert.False(scene.holdToStartController.gameObject.activeSelf);
+        GameHost.Run("wait 1");
         TestGame.NoErrors();
     }
 }

@@ -15,6 +15,9 @@ public class IronSource
 
     public void init(string appKey, params string[] adUnits)
     {
+        // A host that boots the game again in one process starts a new SDK session: handlers of the
+        // session before are dropped.
+        IronSourceEvents.Clear();
         Later(() => IronSourceEvents.RaiseAvailability(true));
     }
 
@@ -68,6 +71,14 @@ public static class IronSourceEvents
     public static event Action onRewardedVideoAdEndedEvent;
     public static event Action onRewardedVideoAdClosedEvent;
     public static event Action<IronSourceError> onRewardedVideoAdShowFailedEvent;
+
+    internal static void Clear()
+    {
+        onRewardedVideoAvailabilityChangedEvent = null;
+        onRewardedVideoAdOpenedEvent = onRewardedVideoAdStartedEvent = onRewardedVideoAdEndedEvent = onRewardedVideoAdClosedEvent = null;
+        onRewardedVideoAdRewardedEvent = null;
+        onRewardedVideoAdShowFailedEvent = null;
+    }
 
     internal static void RaiseAvailability(bool available) => onRewardedVideoAvailabilityChangedEvent?.Invoke(available);
 
