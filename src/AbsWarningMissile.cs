@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public abstract class AbsWarningMissile : MonoBehaviour
+public abstract class AbsWarningMissile : AbsObjectController
 {
     #region VARIABLES
     protected GameObject warning;

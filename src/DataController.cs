@@ -13,6 +13,8 @@ public class DataController : MonoBehaviour
     public AudioAssistant audioAssitant;
     public EnergyRegener energyRegener;
     public PopUpManager popUpManager;
+    public InAppController inAppController;
+    public FXHeartSpawner fxHeartSpawner;
 
     public UserProfileController UserProfile { get; private set; }
     public PiggyProfile PiggyProfile { get; private set; }
@@ -32,6 +34,9 @@ public class DataController : MonoBehaviour
         }
         UserProfile = new UserProfileController();
         UserProfile.Init(dataInput);
+        inAppController.InitConstant();
+        // The icon prefab that SpawnCurrrency copies is kept hidden.
+        spawnCurrency.transform.Find("imageCurrency").gameObject.SetActive(false);
         PiggyProfile = Singleton<PiggyProfile>.Instance;
         PiggyProfile.Init();
     }
@@ -68,6 +73,11 @@ public class DataController : MonoBehaviour
     public void SpawnCurrency(Sprite sprite, GameObject fx, Vector3 from, Vector3 to, int number)
     {
         spawnCurrency.Spawn(sprite, fx, from, to, number);
+    }
+
+    public void SpawnerHeartFx(Vector3 position)
+    {
+        fxHeartSpawner.SpawnHeartFx(position);
     }
 
     /// <summary>

@@ -14,12 +14,24 @@ public class DataInputController : ScriptableObject
     public List<ShopDataDrone> listDataDrone;
     public List<ShopDataMission> listDataMissions;
     public List<JobBase> listJobBase;
+    public List<ShopDataBigPack> listBigPacks;
+    public List<ShopDataMiniPack> listMiniPacks;
+    public List<ShopDataMiddlePack> listMiddlePacks;
+    public List<ShopDataSpecialPack> listSpecialPacks;
     public List<DataVideoReward> listDataReward;
 
     [Header("Gameplay")] public float timeStartGame = 3f;
     public float speedRoad = 2.3f;
     public float speedWithDroneFreeze = 0.5f;
     public DataUpdateVehicle dataUpdateVehicle;
+    /// <summary>
+    /// Gems a revive costs, by the number of revives already bought in the run.
+    /// </summary>
+    public List<int> listGemBuyToPlayContinues;
+    /// <summary>
+    /// Experience that takes the player from each level to the next.
+    /// </summary>
+    public List<int> listExpLevel;
 
     public ShopDataVehicle GetShopDataVehicle(int index)
     {

@@ -11,7 +11,10 @@ public class DecoGhost : AbsDecorateController {
 
 	public override void Init (ScenePlayController scenePlayController,Vector3 v3PosSpawn)
 	{
-		// Schedules its own hiding, so callers need not deactivate it.
+		// Schedules its own hiding, so callers need not deactivate it: it must be active to run the
+		// timer, and know its scene to leave it when hidden.
+		sceneController = scenePlayController;
+		gameObject.SetActive(true);
 		CoroutineUtil.After (this, 4, () => {
 			gameObject.SetActive(false);
 		});

@@ -8,7 +8,8 @@ using UnityEngine;
 /// </summary>
 public class GarageController : AbsExtraScreenController
 {
-    [SerializeField] private ExchangeController exchangeController;
+    // Joins once ExchangeController is in the build (issue 5):
+    // [SerializeField] private ExchangeController exchangeController;
 
     private GarageView garageView;
     private List<ShopDataVehicle> listDataVehicle;
@@ -51,14 +52,11 @@ public class GarageController : AbsExtraScreenController
         for (int i = 0; i < listGunSet.Count; i++)
         {
             garageView.SetStateUnlockGunSet(i, dataController.UserProfile.IsThisGunSetUnlocked(listGunSet[i].id));
-            if (i > 0)
-            {
-                garageView.SetPriceGunSet(i, dataController.inAppController.CheckPrice(GetPackGunSet(i)));
-            }
-        }
-        if (garageView.gameObject.activeInHierarchy)
-        {
-            InitState();
+            // Joins once DataController.inAppController is in the build (issue 5):
+            // if (i > 0)
+            // {
+            //     garageView.SetPriceGunSet(i, dataController.inAppController.CheckPrice(GetPackGunSet(i)));
+            // }
         }
     }
 
@@ -140,7 +138,8 @@ public class GarageController : AbsExtraScreenController
         {
             if (dataController.UserProfile.dataPlayer.coin < prices[level])
             {
-                exchangeController.ShowPopUpExchange(prices[level], TypeGift.COIN);
+                // Joins once ExchangeController is in the build (issue 5):
+                // exchangeController.ShowPopUpExchange(prices[level], TypeGift.COIN);
                 return;
             }
             dataController.UserProfile.UpdateReward(TypeGift.COIN, -prices[level]);
@@ -160,7 +159,7 @@ public class GarageController : AbsExtraScreenController
                 dataController.UserProfile.UpdateLevelAdvanceGunVehicle(shopData.id, 1);
                 break;
         }
-        AudioAssistant.Shot("upgrade");
+        AudioAssistant.Shot("UI_Lab_Upgrade_Success");
         InitStateGunCar(currentIndex, (ShowAnimGun)index);
         InitState();
     }
@@ -171,7 +170,8 @@ public class GarageController : AbsExtraScreenController
     /// </summary>
     public void BuyGunSet(int index)
     {
-        dataController.inAppController.BuyProductID(GetPackGunSet(index));
+        // Joins once DataController.inAppController is in the build (issue 5):
+        // dataController.inAppController.BuyProductID(GetPackGunSet(index));
     }
 
     /// <summary>

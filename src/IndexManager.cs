@@ -958,10 +958,27 @@ public enum ShowResult
     Finished
 }
 
-public enum TypeMoveBossDFA
+public enum TypeMoveBossHelios
 {
     MOVE_TO_POS_ATTACK
 };
+
+/// <summary>
+/// How a second-generation boss moves: to a lane point, or round an ellipse.
+/// </summary>
+public enum TypeMoveBossH
+{
+    MoveToPoint,
+    MoveElip
+}
+
+/// <summary>
+/// Ids of ObjectPoolManager.SpawnGameObj's pooled boss objects.
+/// </summary>
+public enum PoolingType
+{
+    WarningMissileBoss = 17
+}
 
 
 
@@ -1133,7 +1150,9 @@ public enum EventID
 
 public enum TypeRocketDFA
 {
-    Yellow
+    Yellow,
+    Red,
+    Blue
 }
 
 public enum USER_DATA_SIMPLE

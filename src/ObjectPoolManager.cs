@@ -27,11 +27,15 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
         }
     }
 
-    private static readonly Type[] BULLET_TYPES = { typeof(ShipBullet), typeof(ShipBullet), typeof(AoeBullet), typeof(ShipBullet), typeof(TempestBullet), typeof(DroneBullet), typeof(EnemyBullet) };
+    private static readonly Type[] BULLET_TYPES = { typeof(ShipBullet), typeof(ShipBullet), typeof(AoeBullet), typeof(ShipBullet), typeof(TempestBullet), typeof(DroneBullet), typeof(EnemyBullet), typeof(UbhBulletEnemy) };
     public const int ID_BULLET_ENEMY = 6;
+    /// <summary>
+    /// A boss's bullet: it keeps the damage its wave gives it.
+    /// </summary>
+    public const int ID_BULLET_BOSS = 7;
     private static readonly Type[] GAME_OBJ_TYPES = { typeof(PS_Enemy), typeof(PS_Enemy), typeof(ScoreEnemy), typeof(PS_Enemy), null, typeof(PS_Enemy), typeof(PS_Enemy),
-        null, null, null, null, null, typeof(PS_Enemy), typeof(PS_Enemy), null, null,
-        typeof(FxDroneFreeze) };
+        null, null, typeof(PS_Enemy), null, null, typeof(PS_Enemy), typeof(PS_Enemy), null, null,
+        typeof(FxDroneFreeze), typeof(WarningMissileBoss) };
     /// <summary>
     /// The item kind of each IdItemInGame; the pickups without a class of their own (fever, double
     /// coin, health pack, power up) are plain items whose effect the car applies by id.
@@ -52,6 +56,10 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
         {IdEnemy.PLANE_FEVER_1, typeof(AbsPlanesController)}, {IdEnemy.BOX_FEVER_2, typeof(BoxFever2Enemy)},
         {IdEnemy.TRAP1_1, typeof(TrapEnemy)}, {IdEnemy.TRAP2_2, typeof(TrapFireEnemy)}
     };
+    private static readonly Dictionary<IndexBoss, Type> BOSS_TYPES = new Dictionary<IndexBoss, Type>
+    {
+        {IndexBoss.BOSS_1, typeof(BossJunkyJeep)}, {IndexBoss.BOSS_2, typeof(BossHelios)}, {IndexBoss.BOSS_3, typeof(BossDFA)}, {IndexBoss.BOSS_4, typeof(BossHeliosH)}
+    };
     private static readonly Type[] DECORATE_TYPES = { typeof(Bridge), typeof(BridgeZone4), typeof(DecoGhost), typeof(DecorandomCenter), typeof(DecorateLeft),
         typeof(DecorateRight), typeof(Bird), typeof(DecorateLeft), typeof(DecorandomCenter) };
 
@@ -59,6 +67,7 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
     public Dictionary<int, Pool<AbsItemInGame>> dicPoolItemInGame = new Dictionary<int, Pool<AbsItemInGame>>();
     public Dictionary<int, Pool<GameObject>> dicPoolGameObj = new Dictionary<int, Pool<GameObject>>();
     public Dictionary<int, Pool<AbsEnemyController>> dicPoolEnemy = new Dictionary<int, Pool<AbsEnemyController>>();
+    public Dictionary<int, Pool<AbsEnemyController>> dicPoolBoss = new Dictionary<int, Pool<AbsEnemyController>>();
     public Dictionary<int, Pool<AbsDecorateController>> dicPoolDecorate = new Dictionary<int, Pool<AbsDecorateController>>();
     public Dictionary<int, Pool<BaseDroneController>> dicPoolDrones = new Dictionary<int, Pool<BaseDroneController>>();
 
@@ -186,6 +195,102 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
             enemy.InitFisrt(id);
         }
         return enemy;
+    }
+
+    /// <summary>
+    /// A boss as its prefab holds it: a trigger box tagged Enemy with its avatar, skeleton and
+    /// animator, state controller and weapons (BossH: one weapon per gun slot), its drones and
+    /// their lightning; the prefab's own values come from Resources "01 BossData/&lt;class&gt;".
+    /// </summary>
+    public AbsEnemyController SpawnBoss(int id)
+    {
+        AbsEnemyController boss = Take(dicPoolBoss, id);
+        if (boss != null)
+        {
+            return boss;
+        }
+        Type type = BOSS_TYPES[(IndexBoss)id];
+        bool isHelios = type == typeof(BossHelios) || type == typeof(BossHeliosH);
+        GameObject obj = new GameObject(type.Name);
+        obj.SetActive(false);
+        obj.transform.SetParent(transform, false);
+        obj.tag = "Enemy";
+        obj.AddComponent<BoxCollider>().isTrigger = true;
+        obj.AddComponent<AvatarEnemy>();
+        AniController ani = (AniController)obj.AddComponent(type == typeof(BossDFA) ? typeof(BossDFAAniController) : isHelios ? typeof(BossHeliosAniController) : typeof(AniController));
+        ani.shoot = new[] { ScriptableObject.CreateInstance<Spine.Unity.AnimationReferenceAsset>(), ScriptableObject.CreateInstance<Spine.Unity.AnimationReferenceAsset>(), ScriptableObject.CreateInstance<Spine.Unity.AnimationReferenceAsset>() };
+        obj.AddComponent(type == typeof(BossJunkyJeep) ? typeof(StateBossJunkyJeppController) : type == typeof(BossHeliosH) ? typeof(StateBossHelios) : type == typeof(BossDFA) ? typeof(StateBossDFA) : typeof(StateBossController));
+        BossWeaponController weapon = new GameObject("weaponController").AddComponent(type == typeof(BossHelios) ? typeof(HeliosWeaponController) : typeof(BossWeaponController)) as BossWeaponController;
+        weapon.transform.SetParent(obj.transform, false);
+        weapon.listWave = new List<UbhBaseShot>();
+        if (type == typeof(BossJunkyJeep))
+        {
+            weapon.listWave.Add(CreateBossWave(typeof(BulletEnemyWave), weapon.transform));
+        }
+        GameObject[] drones = new GameObject[isHelios ? 2 : 0];
+        for (int i = 0; i < drones.Length; i++)
+        {
+            drones[i] = new GameObject("drone" + i);
+            drones[i].transform.SetParent(obj.transform, false);
+            DroneBossWave droneWave = (DroneBossWave)CreateBossWave(typeof(DroneBossWave), drones[i].transform);
+            droneWave.idWeapon = (IdWeapon)ID_BULLET_BOSS;
+            droneWave.rotate = 180f;
+            drones[i].AddComponent<DroneBoss>();
+        }
+        AbsBossController bossController = (AbsBossController)obj.AddComponent(type);
+        boss = bossController;
+        boss.weaponController = weapon;
+        bossController.mColliderShield = bossController.fxShield.AddComponent<BoxCollider>();
+        bossController.mColliderShield.isTrigger = true;
+        bossController.fxShield.tag = "Enemy";
+        if (boss is BossHelios)
+        {
+            ((BossHelios)boss).droneLeft = drones[0];
+            ((BossHelios)boss).droneRight = drones[1];
+        }
+        else if (boss is BossHeliosH)
+        {
+            ((BossHeliosH)boss).droneLeft = drones[0];
+            ((BossHeliosH)boss).droneRight = drones[1];
+            ((BossHeliosH)boss).effectGuns = new[] { new GameObject("effectGun0"), new GameObject("effectGun1") };
+        }
+        else if (boss is BossDFA)
+        {
+            RocketDFAFake rocketFake = new GameObject("rocketFake").AddComponent<RocketDFAFake>();
+            rocketFake.transform.SetParent(obj.transform, false);
+            typeof(BossDFA).GetField("rocketsFake", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(boss, new List<RocketDFAFake> { rocketFake });
+        }
+        TextAsset prefab = Resources.Load<TextAsset>(StringHelper.BOSS_DATA_PATH + type.Name);
+        if (prefab != null)
+        {
+            JsonUtility.FromJsonOverwrite(prefab.text, boss);
+        }
+        AbsBossHController bossH = boss as AbsBossHController;
+        if (bossH != null)
+        {
+            bossH.lstSlotAttack = new List<SlotAttack>();
+            Type[] slots = type == typeof(BossDFA) ? new[] { typeof(DFAWaveMachineGun), null, null, null, typeof(DFAWaveMachineGun), typeof(DFAWaveRockets) } : new[] { typeof(HeliosRocketWave), typeof(HeliosRocketWave) };
+            for (int i = 0; i < slots.Length; i++)
+            {
+                BossWeaponController slot = new GameObject("slotAttack" + i).AddComponent<BossWeaponController>();
+                slot.transform.SetParent(obj.transform, false);
+                slot.listWave = new List<UbhBaseShot>();
+                if (slots[i] != null)
+                {
+                    weapon.listWave.Add(CreateBossWave(slots[i], slot.transform));
+                }
+                bossH.lstSlotAttack.Add(new SlotAttack { weapon = slot });
+            }
+        }
+        boss.InitFisrt(id);
+        return boss;
+    }
+
+    private UbhBaseShot CreateBossWave(Type type, Transform parent)
+    {
+        UbhBaseShot wave = (UbhBaseShot)new GameObject(type.Name).AddComponent(type);
+        wave.transform.SetParent(parent, false);
+        return wave;
     }
 
     /// <summary>

@@ -57,6 +57,19 @@ public class PlayerInput : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Resumes the run with the finger up, as after a release: the player holds to go on.
+    /// </summary>
+    public void StartGameNotTouchDown()
+    {
+        isSelected = false;
+        direction = Vector3.zero;
+        if (OnSwipeEnded != null)
+        {
+            OnSwipeEnded(scenePlayController.shipController.transform.position);
+        }
+    }
+
     private Vector3 ToWorld(Vector3 posScreen)
     {
         Vector3 pos = scenePlayController.cameraFollow.ScreenToWorldPoint(posScreen);

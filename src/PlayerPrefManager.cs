@@ -109,6 +109,16 @@ public static class PlayerPrefManager
         PlayerPrefs.SetInt(string.Format(QUANTITY_VEHICLE, id), value);
     }
 
+    public static void SetRankDrone(int id, int value)
+    {
+        PlayerPrefs.SetInt(string.Format(RANK_DRONE, id), value);
+    }
+
+    public static void SetQuantityAvatar(int id, int value)
+    {
+        PlayerPrefs.SetInt(string.Format(QUANTITY_AVATAR, id), value);
+    }
+
     public static int GetQuantityAvatar(int id, int defaultValue)
     {
         return PlayerPrefs.GetInt(string.Format(QUANTITY_AVATAR, id), defaultValue);
@@ -137,6 +147,11 @@ public static class PlayerPrefManager
         return PlayerPrefs.GetInt(string.Format(SCORE_BOSS, idBoss), -1);
     }
 
+    public static void SetScoreBoss(int idBoss, int score)
+    {
+        PlayerPrefs.SetInt(string.Format(SCORE_BOSS, idBoss), score);
+    }
+
     public static void SetQuantityJob(int id, int value)
     {
         PlayerPrefs.SetInt(string.Format(QUANTITY_JOB, id), value);
@@ -145,6 +160,11 @@ public static class PlayerPrefManager
     public static int GetQuantityDrone(int id, int defaultValue)
     {
         return PlayerPrefs.GetInt(string.Format(QUANTITY_DRONE, id), defaultValue);
+    }
+
+    public static void SetQuantityDrone(int id, int value)
+    {
+        PlayerPrefs.SetInt(string.Format(QUANTITY_DRONE, id), value);
     }
 
     public static int GetLevelArmorVehicle(int id, int defaultValue)

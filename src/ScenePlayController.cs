@@ -29,6 +29,9 @@ public class ScenePlayController : MonoBehaviour
     public SpawnDecorateController spawnDecorateController;
     public SpawnEnemyController spawnEnemyController;
     public ScoreGame scoreGame;
+    public UI_PanelPlayContinue panelPlayContinue;
+    public GameOverController gameOverController;
+    public StageCompletedController stageCompletedController;
     public HoldToStartController holdToStartController;
     public FadeScreenController fadeScreenController;
     public DataResourceInGame dataResource;
@@ -36,6 +39,11 @@ public class ScenePlayController : MonoBehaviour
     public FeverSpawnController feverSpawnController;
     public UI_DroneController uiDroneController;
     public UI_ItemCollectionController uiItemCollectionController;
+    public UI_EnemyController uiEnemyController;
+    public UI_BossController uiBossController;
+    public LaneRacingController laneRacingController;
+    [SerializeField] private MusicController musicController;
+    public UI_JobController uiJobController;
 
     public TypeControl typeControlShip = TypeControl.SWIPE;
     public float gameSpeed = 1f;
@@ -68,6 +76,8 @@ public class ScenePlayController : MonoBehaviour
         cameraFollow.transform.position = new Vector3(0f, 0f, -10f);
         cameraController = cameraFollow.gameObject.AddComponent<CameraController>();
         fadeScreenController.gameObject.AddComponent<FadeScreenViewer>();
+        stageCompletedController.gameObject.AddComponent<StageCompletedViewer>();
+        stageCompletedController.transform.Find("starCounter/starObject").gameObject.SetActive(false);
         foreach (TypeSide typeSide in new[] { TypeSide.Left, TypeSide.Right, TypeSide.Top, TypeSide.Bottom })
         {
             DetectPositionSide side = CreatePart<DetectPositionSide>("detectSide" + typeSide, Vector3.zero);
@@ -82,11 +92,21 @@ public class ScenePlayController : MonoBehaviour
         BuildSpawnDecorate();
         shipController = CreateShip();
         BuildDrones();
+        GroupPanel(uiEnemyController.gameObject.AddComponent<UI_EnemyViewer>());
+        GroupPanel(uiBossController.gameObject.AddComponent<UI_BossViewer>()).alpha = 0f;
     }
 
     private void Start()
     {
         DataController dataController = DataController.instance;
+        LoadLevelBossData();
+        ResultCollection.Instance.ResetData();
+        // The tutorial's first run plays with a made-up profile: a maxed car, every drone and pickup.
+        if (MainMenuTutorialManager.IsFirstTimeTutorial && MainMenuTutorialManager.TutorialProcess == 1)
+        {
+            dataController.UserProfile.dataPlayer = new DataPlayer();
+            dataController.UserProfile.dataPlayer.LoadFakeDataTutorial(dataController.dataInput);
+        }
         // The run's job progress goes to the profile.
         evenGamePlayManager.UpdateJobData += dataController.UserProfile.UpdateQuantityJob;
         evenGamePlayManager.UpdateJobDataWithQuantity += (idJob, quantity) =>
@@ -112,11 +132,21 @@ public class ScenePlayController : MonoBehaviour
         spawnDecorateController.Init(this);
         spawnEnemyController.Init(this);
         scoreGame.Init(this, uiScenePlayManager);
+        gameOverController.InitConstant();
+        stageCompletedController.InitConstant();
         droneSpawnController.Init(this);
         feverSpawnController.Init(this);
         uiDroneController.InitConstant();
         uiItemCollectionController.InitConstant();
+        uiEnemyController.InitConstant();
+        uiBossController.InitConstant();
+        musicController.listMusicPlay = new List<string> { StringHelper.SOUND_IN_GAME01, StringHelper.SOUND_IN_GAME02, StringHelper.SOUND_IN_GAME03 };
+        musicController.stringMusicBossFight = StringHelper.SOUND_BOSS_FIGHT;
+        musicController.Init();
+        evenGamePlayManager.OnBossAppear += musicController.StartBossFight;
+        evenGamePlayManager.OnWin += musicController.EndBossFight;
         holdToStartController.InitConstant();
+        uiJobController.InitConstant();
         fadeScreenController.InitConstant();
         isInit = true;
     }
@@ -127,6 +157,7 @@ public class ScenePlayController : MonoBehaviour
         {
             return;
         }
+        musicController.UpdateFrame();
         stepMoveEnemyManager.UpdateFrame();
         shipController.UpdateFrame();
         backgroundManager.UpdateFrame();
@@ -208,6 +239,36 @@ public class ScenePlayController : MonoBehaviour
             droneViewer.droneElements[i] = element;
         }
         uiItemCollectionController.gameObject.AddComponent<UI_ItemCollectionViewer>();
+    }
+
+    /// <summary>
+    /// The level's boss and zone, from its saved level's data (the defaults where it has none).
+    /// </summary>
+    private void LoadLevelBossData()
+    {
+        UserProfileController userProfile = DataController.instance.UserProfile;
+        TextAsset text = Resources.Load<TextAsset>(StringHelper.LEVEL_BOSS_PATH + userProfile.dataPlayer.levelBoss);
+        if (text != null)
+        {
+            userProfile.levelBossData = JsonUtility.FromJson<LevelBossData>(text.text);
+        }
+    }
+
+    /// <summary>
+    /// A HUD panel fades as a whole: its parts sit under its CanvasGroup.
+    /// </summary>
+    private CanvasGroup GroupPanel(MonoBehaviour viewer)
+    {
+        CanvasGroup group = viewer.GetComponentInChildren<CanvasGroup>();
+        for (int i = viewer.transform.childCount - 1; i >= 0; i--)
+        {
+            Transform child = viewer.transform.GetChild(i);
+            if (child != group.transform)
+            {
+                child.SetParent(group.transform, false);
+            }
+        }
+        return group;
     }
 
     private T CreatePart<T>(string name, Vector3 position) where T : Component

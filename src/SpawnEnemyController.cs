@@ -45,6 +45,7 @@ public class SpawnEnemyController : MonoBehaviour
         Trap1Spawner.Instance.Init(scenePlayController);
         Trap2Spawner.Instance.Init(scenePlayController);
         PlaneSpanwer.Instance.Init(scenePlayController);
+        BossSpawner.Instance.Init(scenePlayController);
         BuildLineMove(dataController.dataFever);
 
         EventGamePlayManager events = scenePlayController.evenGamePlayManager;
@@ -107,13 +108,11 @@ public class SpawnEnemyController : MonoBehaviour
     }
 
     /// <summary>
-    /// The middle of the lane, the road between the car's left and right limits cut in five lanes.
+    /// The middle of the lane (LaneRacingController).
     /// </summary>
     public float GetPosLane(Lane lane)
     {
-        float left = scenePlayController.listDetectSideMap[0].transform.position.x;
-        float right = scenePlayController.listDetectSideMap[1].transform.position.x;
-        return left + ((int)lane + 0.5f) * (right - left) / 5f;
+        return scenePlayController.laneRacingController.GetPosLane(lane).x;
     }
 
     private void UpdateBonusLevel()
@@ -143,6 +142,8 @@ public class SpawnEnemyController : MonoBehaviour
             return;
         }
         hasBoss = true;
+        float y = scenePlayController.cameraFollow.orthographicSize + Y_SPAWN_ABOVE_CAMERA;
+        Activate(BossSpawner.Instance.Spawn(), new Vector3(GetPosLane(Lane.LANE_3), y, 0f));
         if (scenePlayController.evenGamePlayManager.OnBossAppear != null)
         {
             scenePlayController.evenGamePlayManager.OnBossAppear();

@@ -113,6 +113,7 @@ public static class StringHelper
     public const string PIGGYFEATUREUNLOCK = "PiggyFeatureUnLock";
     public const string PIGGY_COOLDOWNED = "piggy_cooldowned";
     public const string LEVEL_BOSS_PATH = "01 BossData/Level ";
+    public const string BOSS_DATA_PATH = "01 BossData/";
     public const string LEVEL_DESIGN_BLOCK_PATH = "02 BlockData/Block";
 
 

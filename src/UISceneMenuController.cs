@@ -22,9 +22,15 @@ public class UISceneMenuController : MonoBehaviour
     [SerializeField] private GoToShopButton goToShopButton;
     [SerializeField] private SettingView settingView;
     public WatchVideoDailyManager watchVideoDailyManager;
+    public SpecialOfferManager specialOfferController;
     [SerializeField] private MusicController musicController;
+    [SerializeField] private MainMenuTutorialManager tutorialManager;
+    [SerializeField] private CrewController crewController;
 
     private LobbyScreenUIController lobbyController;
+    private GemShopController gemShopController;
+    private ExchangeController exchangeController;
+    private SpecialOffUnlimitController specialOffer;
     private DataController dataController;
     private readonly Dictionary<IndexExtraUIObject, AbsExtraScreenController> extraScreens = new Dictionary<IndexExtraUIObject, AbsExtraScreenController>();
 
@@ -36,6 +42,8 @@ public class UISceneMenuController : MonoBehaviour
     private void Start()
     {
         dataController = DataController.instance;
+        // Back from the tutorial's first run, the saved profile replaces the made-up one.
+        if (MainMenuTutorialManager.IsFirstTimeTutorial) dataController.UserProfile.Init(dataController.dataInput);
         eventMainMenuManager.Init();
         LayOut();
 
@@ -55,6 +63,7 @@ public class UISceneMenuController : MonoBehaviour
             screen.InitConstant();
             screen.SetActivePanel(false);
         }
+        HideGaragePrefabs();
         EventMainMenuManager.instance.delegateOnClickOpenExtraPanel += OpenExtraPanel;
         PlayerPrefManager.UpdateData += UpdateUpperCanvas;
         UpdateUpperCanvas(USER_DATA_SIMPLE.FUEL);
@@ -62,6 +71,66 @@ public class UISceneMenuController : MonoBehaviour
         EventGlobalManager.Instance.OnCompletedShowVideoReward += OnCompletedShowVideoReward;
         EventGlobalManager.Instance.delegateGetRewardTrans += GetRewardTransform;
         ShowVideoRewardOffer();
+        gemShopController.InitConstant();
+        gemShopController.InitState();
+        exchangeController.InitConstant();
+        exchangeController.gameObject.SetActive(false);
+        EventMainMenuManager.instance.delegateChangeTabIndex += ShowShop;
+        ShowShop((int)IndexTabMainMenu.GARAGE);
+        extraScreens[IndexExtraUIObject.SPECIAL_OFFER_ENERGY_UNLIMITED] = specialOffer;
+        specialOfferController.Init(specialOffer);
+        crewController.gameObject.AddComponent<CrewView>();
+        crewController.InitConstant();
+        tutorialManager.InitConstant();
+    }
+
+    /// <summary>
+    /// The shop tab's page (its pack element prefabs kept in a hidden holder), the exchange pop-up
+    /// and the special offer pop-up.
+    /// </summary>
+    private void AddShop()
+    {
+        GameObject shop = new GameObject("GemShop");
+        shop.AddComponent<GemShopView>();
+        GameObject prefabs = new GameObject("prefabs");
+        prefabs.transform.SetParent(shop.transform, false);
+        prefabs.SetActive(false);
+        foreach (string prefab in new[] { "shopBigPackElement", "shopSmallPackElement", "shopSpeacialPackElement", "shopMiddlePackElement", "prefabFreezePackController" })
+        {
+            shop.transform.Find(prefab).SetParent(prefabs.transform, false);
+        }
+        shop.AddComponent<CanvasGroup>();
+        gemShopController = shop.AddComponent<GemShopController>();
+        shop.transform.SetParent(transform, false);
+
+        GameObject exchange = new GameObject("Exchange");
+        exchange.AddComponent<ExchangeViewer>();
+        exchangeController = exchange.AddComponent<ExchangeController>();
+        exchange.transform.SetParent(transform, false);
+
+        // The offer's prefab is set up only once it may show.
+        GameObject offer = new GameObject(IndexExtraUIObject.SPECIAL_OFFER_ENERGY_UNLIMITED.ToString());
+        offer.SetActive(false);
+        offer.AddComponent<SpecialOfferUnlimitView>();
+        specialOffer = offer.AddComponent<SpecialOffUnlimitController>();
+        specialOffer.indexUI = IndexExtraUIObject.SPECIAL_OFFER_ENERGY_UNLIMITED;
+        offer.transform.SetParent(transform, false);
+    }
+
+    /// <summary>
+    /// The shop's page is seen and pressable only while the shop tab is chosen, as the tabs' scroll
+    /// view shows one page at a time.
+    /// </summary>
+    private void ShowShop(int index)
+    {
+        bool isShop = index == (int)IndexTabMainMenu.SHOP;
+        CanvasGroup page = gemShopController.GetComponent<CanvasGroup>();
+        page.alpha = isShop ? 1f : 0f;
+        page.interactable = isShop;
+        if (isShop)
+        {
+            gemShopController.InitState();
+        }
     }
 
     private void Update()
@@ -92,6 +161,8 @@ public class UISceneMenuController : MonoBehaviour
             part.transform.SetParent(upperCanvas.transform, false);
         }
         extraScreens[IndexExtraUIObject.SETTING] = settingView.gameObject.AddComponent<SettingController>();
+        AddShop();
+        LayOutGarage();
         LayOutPiggy();
         AddVideoRewardOffer<UI_VideoRewardOffer1Controller>(IndexExtraUIObject.VIDEO_REWARD_OFFER_1, AdsType.offer_1);
         AddVideoRewardOffer<UI_VideoRewardOffer2Controller>(IndexExtraUIObject.VIDEO_REWARD_OFFER_2, AdsType.offer_2).GEM_REWARD_FOLLOW_NUMBER_CLICK = new[] { 5, 10, 20 };
@@ -128,6 +199,44 @@ public class UISceneMenuController : MonoBehaviour
         foreach (GameObject panel in new[] { detail, upgrade, upgradeDone })
         {
             panel.transform.SetParent(transform, false);
+        }
+    }
+
+    /// <summary>
+    /// The garage panel: its four upgrade rows (armour, main gun, side gun, advance gun) on the
+    /// upgrade panel, and its back button.
+    /// </summary>
+    private void LayOutGarage()
+    {
+        GameObject garage = new GameObject("garageView");
+        garage.transform.SetParent(transform, false);
+        garage.AddComponent<BackObj>();
+        GarageView view = garage.AddComponent<GarageView>();
+        foreach (string row in new[] { "upgradeArmor", "upgradeMainGun", "upgradeSideGun", "upgradeAdvanceGun" })
+        {
+            GameObject element = new GameObject(row);
+            element.transform.SetParent(garage.transform.Find("upgradePanel"), false);
+            view.listElement.Add(element.AddComponent<GarageUpgradeElement>());
+        }
+        extraScreens[IndexExtraUIObject.GARAGE] = garage.AddComponent<GarageController>();
+    }
+
+    /// <summary>
+    /// The garage's car page, gun set and skin card are prefabs the view copies: once copied they
+    /// are put away, and each copy is named after its place.
+    /// </summary>
+    private void HideGaragePrefabs()
+    {
+        Transform garage = extraScreens[IndexExtraUIObject.GARAGE].transform;
+        string[,] prefabs = { { "garageDemo", "scroller" }, { "gunSetUpgradeElement", "transfParentGunSet" }, { "skinSetUpgradeElement", "transfParentSkinSet" } };
+        for (int i = 0; i < prefabs.GetLength(0); i++)
+        {
+            garage.Find(prefabs[i, 0]).gameObject.SetActive(false);
+            Transform parent = garage.Find(prefabs[i, 1]);
+            for (int j = 0; j < parent.childCount; j++)
+            {
+                parent.GetChild(j).name = prefabs[i, 0] + j;
+            }
         }
     }
 

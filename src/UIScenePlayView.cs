@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The gameplay HUD: the car's HP and armour bars, the run's gems and coins, and fxOverHit, the red overlay shown once the
-/// car falls below half its HP; the run's score and the next rival it has to pass.
+/// The gameplay HUD: the car's HP and armour bars, the run's gems and coins, and fxOverHit, the red
+/// overlay shown once the car falls below half its HP; the run's score and the next rival it has to pass.
 /// </summary>
 public class UIScenePlayView : MonoBehaviour
 {

@@ -176,6 +176,65 @@ public class UserProfileController
         return dataPlayer.listDroneInventory.Find(drone => drone.id == id);
     }
 
+    public bool IsThisDroneUnlocked(int id)
+    {
+        return GetDataDrone(id) != null;
+    }
+
+    /// <summary>
+    /// A new drone starts at level 1 and rank 1.
+    /// </summary>
+    public void UnlockNewDrone(int id)
+    {
+        if (IsThisDroneUnlocked(id)) return;
+        PlayerPrefManager.SetQuantityDrone(id, 1);
+        dataPlayer.listDroneInventory.Add(new DroneInventory { id = id, quantity = 1, level = 1, rankMax = 1 });
+    }
+
+    /// <summary>
+    /// Adds experience; reaching listExpLevel[level] of it takes the player to the next level.
+    /// </summary>
+    public void UpdateExp(int amount)
+    {
+        UpdateReward(TypeGift.EXP, amount);
+        List<int> listExpLevel = DataController.instance.dataInput.listExpLevel;
+        while (dataPlayer.level < listExpLevel.Count && dataPlayer.exp >= listExpLevel[dataPlayer.level])
+        {
+            dataPlayer.exp -= listExpLevel[dataPlayer.level];
+            dataPlayer.level++;
+            PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.EXP, dataPlayer.exp);
+            PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.PLAYER_LEVEL, dataPlayer.level);
+            Analystics.LogUserLevelExp(dataPlayer.level);
+        }
+    }
+
+    /// <summary>
+    /// Keeps a run's rep when it beats the best of the level and the best ever.
+    /// </summary>
+    public void UpdateRep(int rep)
+    {
+        dataPlayer.RepInOneLevel = Mathf.Max(dataPlayer.RepInOneLevel, rep);
+        dataPlayer.RepMax = Mathf.Max(dataPlayer.RepMax, rep);
+        PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.REP_IN_ONE_LEVEL, dataPlayer.RepInOneLevel);
+        PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.REP_MAX, dataPlayer.RepMax);
+    }
+
+    /// <summary>
+    /// A beaten boss opens the next level, whose best rep starts again.
+    /// </summary>
+    public void UpdateLevelBoss()
+    {
+        dataPlayer.levelBoss++;
+        dataPlayer.RepInOneLevel = 0;
+        PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.LEVEL_BOSS, dataPlayer.levelBoss);
+        PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.REP_IN_ONE_LEVEL, 0);
+    }
+
+    public void UpdateGoldCash(int amount)
+    {
+        UpdateReward(TypeGift.GOLD_CASH, amount);
+    }
+
     /// <summary>
     /// Adds to the current mission's collected amount and saves it.
     /// </summary>
@@ -236,6 +295,45 @@ public class UserProfileController
                 dataPlayer.goldCash += amount;
                 PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.GOLD_CASH, dataPlayer.goldCash);
                 break;
+            case TypeGift.MAX_FUEL:
+                dataPlayer.fuelMax += amount;
+                PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.MAX_FUEL, dataPlayer.fuelMax);
+                break;
+            case TypeGift.UNLIMITED_FUEL:
+                dataPlayer.isUnlimitedEnergy = true;
+                PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.IS_UNLIMITED_ENERGY, 1);
+                break;
+            case TypeGift.X2_COIN:
+                dataPlayer.isBuyX2Coin = true;
+                PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.IS_BUY_X2_COIN, 1);
+                break;
         }
+    }
+
+    public void UnlockAvatar(int id)
+    {
+        if (IsThisAvatarUnlocked(id))
+            return;
+        dataPlayer.listAvatarInventory.Add(new DataInventoryAvatar { id = id, quantity = 1 });
+        PlayerPrefManager.SetQuantityAvatar(id, 1);
+    }
+
+    public void UpdateRankDrone(int id, int amount)
+    {
+        DroneInventory drone = dataPlayer.listDroneInventory.Find(item => item.id == id);
+        drone.rankMax += amount;
+        PlayerPrefManager.SetRankDrone(id, drone.rankMax);
+    }
+
+    public void UpdateBought3DronePack()
+    {
+        dataPlayer.isBought3DronePack = true;
+        PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.IS_BOUGHT_3_DRONE, 1);
+    }
+
+    public void UpdateBoughtTimeVoyager()
+    {
+        dataPlayer.isBoughtTimeVoyagerPack = true;
+        PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.IS_BOUGHT_TIME_VOYAGER_PACK, 1);
     }
 }

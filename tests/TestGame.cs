@@ -15,8 +15,18 @@ public static class TestGame
         return Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
     }
 
-    public static string Boot(string saveFolder = null)
+    /// <summary>
+    /// A fresh save has the first-time tutorial done (saved under the game's own key), unless the
+    /// test is about it.
+    /// </summary>
+    public static string Boot(string saveFolder = null, bool tutorial = false)
     {
+        if (saveFolder == null && !tutorial)
+        {
+            Engine.Reset();
+            Application.persistentDataPath = saveFolder = NewSaveFolder();
+            PlayerPrefs.SetInt(StringHelper.KEY_FIRST_TIME_TUTO, 0);
+        }
         saveFolder = saveFolder ?? NewSaveFolder();
         GameHost.Boot(saveFolder);
         return saveFolder;

@@ -1,0 +1,120 @@
+using UnityEngine;
+using Xunit;
+
+public class EndOfRunTests
+{
+    /// <summary>
+    /// A player past the tutorial starts a run and drives it a while.
+    /// </summary>
+    private static ScenePlayController StartRun(float drive = 6f)
+    {
+        string save = TestGame.Boot();
+        PlayerPrefs.SetInt(StringHelper.KEY_FIRST_TIME_TUTO, 0);
+        PlayerPrefs.Save();
+        TestGame.Boot(save);
+        DataController.instance.GoToNextScene();
+        Engine.Frame();
+        Engine.Frame();
+        GameHost.Run("touch 360 1000");
+        GameHost.Run("wait " + drive);
+        return ScenePlayController.instance;
+    }
+
+    private static void Die(ScenePlayController scene)
+    {
+        scene.shipController.HP(scene.shipController.infoParameterShip.hpMax * 10f);
+    }
+
+    private static DataPlayer Player
+    {
+        get { return DataController.instance.UserProfile.dataPlayer; }
+    }
+
+    [Fact]
+    public void GemsReviveThenTimeoutShowsResultsAndMenuShowsEarnings()
+    {
+        ScenePlayController scene = StartRun();
+        DataController.instance.UserProfile.UpdateDiamond(4);
+        ResultCollection.Instance.AddGem(3);
+        ResultCollection.Instance.AddMoney(40);
+        Die(scene);
+        Assert.Contains("Text txtPlayContinue \"5\"", Engine.Screen());
+        Assert.Equal(7, Player.diamond);
+        Assert.Null(GameHost.Run("tap btnPlayContinue"));
+        Assert.Equal(2, Player.diamond);
+        Assert.Equal(1, ResultCollection.Instance.numberClickContinues);
+        Assert.False(scene.panelPlayContinue.gameObject.activeSelf);
+        Assert.Equal(scene.shipController.infoParameterShip.hpMax, scene.shipController.infoParameterShip.hpCurrent);
+        Assert.Empty(scene.listEnemyController);
+        Assert.True(scene.shipController.stateParameterShip.isBoosting);
+
+        GameHost.Run("wait 3");
+        Die(scene);
+        Assert.Contains("Text txtPlayContinue \"10\"", Engine.Screen());
+        Assert.Null(GameHost.Run("tap btnPlayContinue"));
+        Assert.True(scene.panelPlayContinue.transform.Find("buyGemContinue").gameObject.activeSelf);
+        GameHost.Run("wait 6");
+        Assert.False(scene.gameOverController.gameObject.activeSelf);
+        Assert.Null(GameHost.Run("tap buyGemContinue/btnBack"));
+        GameHost.Run("wait 6");
+        Assert.True(scene.gameOverController.gameObject.activeSelf);
+        GameHost.Run("wait 3");
+        ResultCollection result = ResultCollection.Instance;
+        Assert.True(result.distance > 0);
+        Assert.Equal(scene.scoreGame.Score, result.rep);
+        Assert.Contains("Text txtDistance \"" + result.distance + "\"", Engine.Screen());
+        Assert.Contains("Text txtRep \"" + result.rep + "\"", Engine.Screen());
+
+        Assert.Null(GameHost.Run("tap btnProcess"));
+        Engine.Frame();
+        Engine.Frame();
+        Assert.NotNull(UISceneMenuController.instance);
+        Assert.Contains("Text txtCoin \"40\"", Engine.Screen());
+        Assert.Contains("Text txtDiamond \"2\"", Engine.Screen());
+        Assert.Equal("40", PlayerPrefs.GetString(USER_DATA_SIMPLE.COIN.ToString()));
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void UnpaidVideoGivesNoReviveAndQuitEndsTheGame()
+    {
+        ScenePlayController scene = StartRun();
+        Die(scene);
+        Assert.Null(GameHost.Run("tap btn_AdsToContinue"));
+        Engine.Frame();
+        Assert.True(scene.panelPlayContinue.gameObject.activeSelf);
+        Assert.True(scene.shipController.stateParameterShip.isDie);
+        GameHost.Run("wait 1");
+        Assert.Null(GameHost.Run("tap btnEndContinue"));
+        Assert.True(scene.gameOverController.gameObject.activeSelf);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void BeatingTheBossClearsTheStageLevelsUpAndFillsThePig()
+    {
+        ScenePlayController scene = StartRun(0f);
+        ResultCollection.Instance.AddXp(12);
+        ResultCollection.Instance.AddGem(10);
+        ResultCollection.Instance.hasDefeatedBoss = true;
+        scene.shipController.Win();
+        scene.evenGamePlayManager.OnWin();
+        Assert.Contains("Text txtStage \"Stage 2\"", Engine.Screen());
+        Assert.Contains("Text txtLevel \"Level 1\"", Engine.Screen());
+        Assert.Equal(1, PlayerPrefManager.GetDataUserSimple(USER_DATA_SIMPLE.LEVEL_BOSS, 0));
+        Assert.Equal(2, Player.exp);
+        Assert.Equal(scene.scoreGame.Score, PlayerPrefManager.GetScoreBoss(0));
+
+        Assert.Null(GameHost.Run("tap btnNext"));
+        GameHost.Run("wait 1");
+        Assert.True(scene.gameOverController.transform.Find("analyticController/analyticViewer/objComplete").gameObject.activeSelf);
+        Assert.Equal(10, DataController.instance.PiggyProfile.CurrentPercentToReward);
+        Assert.Null(GameHost.Run("tap btnProcess"));
+        GameHost.Run("wait 1");
+        Assert.Contains("Text valueReward_Text \"100\"", Engine.Screen());
+        Assert.Null(GameHost.Run("tap btnProcess"));
+        Engine.Frame();
+        Assert.NotNull(UISceneMenuController.instance);
+        TestGame.NoErrors();
+    }
+}

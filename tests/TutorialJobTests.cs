@@ -1,0 +1,95 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class TutorialJobTests
+{
+    /// <summary>
+    /// Taps the talk panel's next button once each line has been typed (it is locked meanwhile),
+    /// up to its last line.
+    /// </summary>
+    private static void TalkToTheEnd(int lines)
+    {
+        for (int i = 1; i < lines; i++)
+        {
+            GameHost.Run("wait 1");
+            Assert.Null(GameHost.Run("tap btnNextTalk"));
+            Assert.NotNull(GameHost.Run("tap btnNextTalk"));
+        }
+        GameHost.Run("wait 1");
+    }
+
+    [Fact]
+    public void FirstStartWalksTheTutorialAndASecondStartSkipsIt()
+    {
+        string save = TestGame.Boot(tutorial: true);
+        GameHost.Run("wait 1");
+        Assert.Contains("Welcome, driver!", Engine.Screen());
+        Assert.DoesNotContain("btnGoToUpgrade", Engine.Screen());
+        TalkToTheEnd(2);
+        Assert.Contains("Tap Start", Engine.Screen());
+        Assert.Equal(1, MainMenuTutorialManager.TutorialProcess);
+        Assert.Null(GameHost.Run("tap btnPlay"));
+        Engine.Wait(0.5f);
+        Assert.Equal(18, DataController.instance.UserProfile.dataPlayer.idVehicleSelect);
+        Assert.Equal(DataController.instance.dataInput.listDataDrone.Count, DataController.instance.UserProfile.dataPlayer.listDroneInventory.Count);
+
+        TestGame.Boot(save);
+        Assert.Equal(10, DataController.instance.UserProfile.dataPlayer.idVehicleSelect);
+        DataPlayer dataPlayer = DataController.instance.UserProfile.dataPlayer;
+        Assert.True(dataPlayer.exp > 0 || dataPlayer.level > 0);
+        Assert.Equal(TUTORIAL_PROCESS.TUT_2, MainMenuTutorialManager.TutProcess);
+        Assert.Null(GameHost.Run("tap btnClose"));
+        GameHost.Run("wait 2");
+        Assert.Contains("Well driven!", Engine.Screen());
+        TalkToTheEnd(3);
+        Assert.Equal(3, MainMenuTutorialManager.TutorialProcess);
+        Assert.Null(GameHost.Run("tap btnGoToUpgrade"));
+        Assert.DoesNotContain("Tap the garage.", Engine.Screen());
+        GameHost.Run("wait 0.1");
+        Assert.Null(GameHost.Run("tap garageView/upgradePanel/upgradeSideGun/btnUpgrade"));
+        Assert.Equal(TUTORIAL_PROCESS.TUT_2_1, MainMenuTutorialManager.TutProcess);
+        TalkToTheEnd(2);
+        Assert.Equal(5, MainMenuTutorialManager.TutorialProcess);
+        Assert.Null(GameHost.Run("tap btnGoToMap"));
+        Assert.DoesNotContain("Tap the map", Engine.Screen());
+
+        // The crew step's open box (Tut_ThirdController.OnClickOpenBox) ends the tutorial.
+        MainMenuTutorialManager.TutorialProcess++;
+        Object.FindObjectOfType<MainMenuTutorialManager>().ShowTuts();
+        Assert.False(MainMenuTutorialManager.IsFirstTimeTutorial);
+        TestGame.Boot(save);
+        Assert.DoesNotContain("txtTalkContent", Engine.Screen());
+        Assert.Contains("btnGoToUpgrade", Engine.Screen());
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void RunKillsAndGemsRaiseTheirJobsWhichAreSavedAndShown()
+    {
+        string save = TestGame.Boot();
+        DataController.instance.GoToNextScene();
+        Engine.Frame();
+        Engine.Frame();
+        ScenePlayController scene = ScenePlayController.instance;
+        GameHost.Run("touch 360 1000");
+        Assert.DoesNotContain("txtJobs", Engine.Screen());
+        int kills = 0;
+        scene.evenGamePlayManager.OnEnemyDie += (enemy, score) => kills++;
+        GameHost.Run("wait 11");
+        Assert.True(kills > 0);
+        scene.itemController.SpawnItem(IdItemInGame.GEM, scene.shipController.transform.position + Vector3.up * 3f, null);
+        AbsItemInGame gem = scene.listItem.Last();
+        GameHost.Run("wait 0.35");
+        gem.transform.position = scene.shipController.transform.position;
+        GameHost.Run("wait 0.1");
+        GameHost.Run("release");
+        Assert.Contains("Text txtJobs", Engine.Screen());
+
+        TestGame.Boot(save);
+        DataPlayer dataPlayer = DataController.instance.UserProfile.dataPlayer;
+        Assert.Equal(kills, dataPlayer.listJobInventory.Find(job => job.id == 200 + (int)IndexJobBase.DESTROY_ENEMIES).quantity);
+        Assert.Equal(1, dataPlayer.listJobInventory.Find(job => job.id == 200 + (int)IndexJobBase.COLLECT_GEM).quantity);
+        TestGame.NoErrors();
+    }
+}
