@@ -8,8 +8,7 @@ using UnityEngine;
 /// </summary>
 public class GarageController : AbsExtraScreenController
 {
-    // Joins once ExchangeController is in the build (issue 5):
-    // [SerializeField] private ExchangeController exchangeController;
+    [SerializeField] private ExchangeController exchangeController;
 
     private GarageView garageView;
     private List<ShopDataVehicle> listDataVehicle;
@@ -52,11 +51,10 @@ public class GarageController : AbsExtraScreenController
         for (int i = 0; i < listGunSet.Count; i++)
         {
             garageView.SetStateUnlockGunSet(i, dataController.UserProfile.IsThisGunSetUnlocked(listGunSet[i].id));
-            // Joins once DataController.inAppController is in the build (issue 5):
-            // if (i > 0)
-            // {
-            //     garageView.SetPriceGunSet(i, dataController.inAppController.CheckPrice(GetPackGunSet(i)));
-            // }
+            if (i > 0)
+            {
+                garageView.SetPriceGunSet(i, dataController.inAppController.CheckPrice(GetPackGunSet(i)));
+            }
         }
     }
 
@@ -138,8 +136,7 @@ public class GarageController : AbsExtraScreenController
         {
             if (dataController.UserProfile.dataPlayer.coin < prices[level])
             {
-                // Joins once ExchangeController is in the build (issue 5):
-                // exchangeController.ShowPopUpExchange(prices[level], TypeGift.COIN);
+                exchangeController.ShowPopUpExchange(prices[level], TypeGift.COIN);
                 return;
             }
             dataController.UserProfile.UpdateReward(TypeGift.COIN, -prices[level]);
@@ -170,8 +167,7 @@ public class GarageController : AbsExtraScreenController
     /// </summary>
     public void BuyGunSet(int index)
     {
-        // Joins once DataController.inAppController is in the build (issue 5):
-        // dataController.inAppController.BuyProductID(GetPackGunSet(index));
+        dataController.inAppController.BuyProductID(GetPackGunSet(index));
     }
 
     /// <summary>

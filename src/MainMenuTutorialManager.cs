@@ -14,8 +14,7 @@ public class MainMenuTutorialManager : MonoBehaviour
     [SerializeField] private Tut_Banner tutBanner;
     [SerializeField] private Tut_SecondController tutSecond;
     [SerializeField] private Tut_SecondPartTwoController tutSecondPartTwo;
-    // Joins with Tut_ThirdController once DataController.inAppController is in the build (issue 5):
-    // [SerializeField] private Tut_ThirdController tutThird;
+    [SerializeField] private Tut_ThirdController tutThird;
 
     public static bool IsFirstTimeTutorial
     {
@@ -44,9 +43,9 @@ public class MainMenuTutorialManager : MonoBehaviour
         JsonUtility.FromJsonOverwrite("{\"listTalk\":[\"Welcome, driver! The road is full of enemies.\",\"Tap Start to take your first ride!\"]}", tutFirstTime);
         JsonUtility.FromJsonOverwrite("{\"listTalk\":[\"Well driven!\",\"Now your own car needs better guns.\",\"Tap the garage.\"]}", tutSecond);
         JsonUtility.FromJsonOverwrite("{\"listTalk\":[\"Your side guns are ready.\",\"Tap the map to see where to race.\"]}", tutSecondPartTwo);
-        // JsonUtility.FromJsonOverwrite("{\"listTalk\":[\"Drones fight at your side.\",\"Open the crew tab.\",\"Open a box to get a drone!\"]}", tutThird);
+        JsonUtility.FromJsonOverwrite("{\"listTalk\":[\"Drones fight at your side.\",\"Open the crew tab.\",\"Open a box to get a drone!\"]}", tutThird);
         tutBanner.GetComponentInChildren<Animation>().AddClip(new AnimationClip { name = "Banner_Hide", length = 0.5f }, "Banner_Hide");
-        foreach (AbsController tut in new AbsController[] { tutFirstTime, tutBanner, tutSecond, tutSecondPartTwo })
+        foreach (AbsController tut in new AbsController[] { tutFirstTime, tutBanner, tutSecond, tutSecondPartTwo, tutThird })
         {
             tut.SetActivePanel(false);
         }
@@ -79,7 +78,7 @@ public class MainMenuTutorialManager : MonoBehaviour
                 Show(tutSecondPartTwo);
                 break;
             case 5:
-                // Show(tutThird);
+                Show(tutThird);
                 break;
             default:
                 IsFirstTimeTutorial = false;

@@ -190,9 +190,8 @@ public class UISceneMenuController : MonoBehaviour
         GameObject upgrade = new GameObject("piggyUpgrade");
         GameObject upgradeDone = new GameObject("piggyUpgradeDone");
         extraScreens[IndexExtraUIObject.PIGGY_DETAIL] = detail.AddComponent<PiggyDetailController>();
-        // The upgrade panel joins once InAppController is in the build (issue 5):
-        // extraScreens[IndexExtraUIObject.PIGGY_UPFRADE_OPTION] = upgrade.AddComponent<PiggyUpgradeController>();
-        // JsonUtility.FromJsonOverwrite(skins, upgrade.AddComponent<PiggyUpgradeView>());
+        extraScreens[IndexExtraUIObject.PIGGY_UPFRADE_OPTION] = upgrade.AddComponent<PiggyUpgradeController>();
+        JsonUtility.FromJsonOverwrite(skins, upgrade.AddComponent<PiggyUpgradeView>());
         JsonUtility.FromJsonOverwrite(skins, upgradeDone.AddComponent<PiggyUpgradeDoneView>());
         extraScreens[IndexExtraUIObject.PIGGY_UPGRADE_DONE] = upgradeDone.AddComponent<PiggyUpgradeDoneController>();
         JsonUtility.FromJsonOverwrite(skins, extraScreens[IndexExtraUIObject.PIGGY_DETAIL]);

@@ -45,7 +45,8 @@ public class EndOfRunTests
         Assert.Equal(1, ResultCollection.Instance.numberClickContinues);
         Assert.False(scene.panelPlayContinue.gameObject.activeSelf);
         Assert.Equal(scene.shipController.infoParameterShip.hpMax, scene.shipController.infoParameterShip.hpCurrent);
-        Assert.Empty(scene.listEnemyController);
+        // A destroyed trap stays on the road: every other enemy is gone.
+        Assert.All(scene.listEnemyController, enemy => Assert.IsType<TrapEnemy>(enemy));
         Assert.True(scene.shipController.stateParameterShip.isBoosting);
 
         GameHost.Run("wait 3");
@@ -68,7 +69,7 @@ public class EndOfRunTests
         Assert.Null(GameHost.Run("tap btnProcess"));
         Engine.Frame();
         Engine.Frame();
-        Assert.NotNull(UISceneMenuController.instance);
+        Assert.Contains("[Button btnPlay]", Engine.Screen());
         Assert.Contains("Text txtCoin \"40\"", Engine.Screen());
         Assert.Contains("Text txtDiamond \"2\"", Engine.Screen());
         Assert.Equal("40", PlayerPrefs.GetString(USER_DATA_SIMPLE.COIN.ToString()));
@@ -114,7 +115,7 @@ public class EndOfRunTests
         Assert.Contains("Text valueReward_Text \"100\"", Engine.Screen());
         Assert.Null(GameHost.Run("tap btnProcess"));
         Engine.Frame();
-        Assert.NotNull(UISceneMenuController.instance);
+        Assert.Contains("[Button btnPlay]", Engine.Screen());
         TestGame.NoErrors();
     }
 }

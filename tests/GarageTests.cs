@@ -46,20 +46,25 @@ public class GarageTests
     }
 
     /// <summary>
-    /// Too few coins opens the exchange pop-up and too few gems (the side gun's first level) asks to
-    /// go to the shop; neither changes the profile.
+    /// Too few coins opens the exchange pop-up, whose gems buy the coins lacking; too few gems (the
+    /// side gun's first level) asks to go to the shop; neither changes the profile.
     /// </summary>
     [Fact]
     public void TooFewCoinsOpensTheExchangeAndTooFewGemsTheShop()
     {
         TestGame.Boot();
         Profile.UpdateReward(TypeGift.COIN, 150);
+        Profile.UpdateDiamond(15);
         GameHost.Run("tap btnGoToUpgrade");
         Assert.Null(GameHost.Run("tap upgradeMainGun/btnUpgrade"));
         Assert.Equal(150, Profile.dataPlayer.coin);
         Assert.Equal(1, Profile.GetDataVehicle(10).levelMachineGun);
-        // Joins once ExchangeController is in the build (issue 5):
-        // Assert.True(Object.FindObjectOfType<ExchangeController>().gameObject.activeInHierarchy);
+        Assert.True(Object.FindObjectOfType<ExchangeController>().gameObject.activeInHierarchy);
+        Assert.Null(GameHost.Run("tap Exchange/btnBuy"));
+        Assert.Equal(1150, Profile.dataPlayer.coin);
+        Assert.Equal(5, Profile.dataPlayer.diamond);
+        Assert.Null(GameHost.Run("tap upgradeMainGun/btnUpgrade"));
+        Assert.Equal(2, Profile.GetDataVehicle(10).levelMachineGun);
 
         int tab = -1;
         EventMainMenuManager.instance.delegateChangeTabIndex += index => tab = index;
@@ -105,7 +110,7 @@ public class GarageTests
 
     /// <summary>
     /// A gun set's card previews it: the demo car fires that set until the preview is closed; a
-    /// set not owned is not equipped.
+    /// set not owned is not equipped; buying one waits for payment, then unlocks and equips it.
     /// </summary>
     [Fact]
     public void GunSetPreviewFiresTheChosenSet()
@@ -119,6 +124,13 @@ public class GarageTests
         Assert.Equal(IndexGunSet.NONE, Profile.GetDataVehicle(10).indexGunAdvance);
         Assert.Null(GameHost.Run("tap btnExit"));
         Assert.Null(Object.FindObjectOfType<AbsVehicleDemoController>());
+
+        Assert.Null(GameHost.Run("tap gunSetUpgradeElement1/btnUpgrade"));
+        Assert.False(Profile.IsThisGunSetUnlocked(1501));
+        try { AdsManagerInfo.IsPaid = true; Assert.Null(GameHost.Run("tap gunSetUpgradeElement1/btnUpgrade")); }
+        finally { AdsManagerInfo.IsPaid = false; }
+        Assert.Equal(1, PlayerPrefManager.GetQuantityGunSet(1501, 0));
+        Assert.Equal((int)IndexGunSet.PIERCING, PlayerPrefManager.GetIndexGunSetVehicle(10));
         TestGame.NoErrors();
     }
 

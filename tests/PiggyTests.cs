@@ -108,4 +108,23 @@ public class PiggyTests
         Assert.Equal(2, Profile.CurrentlevelPiggy);
         TestGame.NoErrors();
     }
+
+    [Fact]
+    public void UpgradeWaitsUnpaidAndPaidRaisesLevelAndShowsNewPig()
+    {
+        BootUnlocked();
+        GameHost.Run("tap btnPiggy");
+        Assert.Null(GameHost.Run("tap btnUpgradePiggy"));
+        Assert.Contains("[Button btnUpgrade] (disabled)", Engine.Screen());
+        PiggyUpgradeController upgrade = UnityEngine.Object.FindObjectOfType<PiggyUpgradeController>();
+        upgrade.BuyPack();
+        Assert.Equal(0, Profile.CurrentlevelPiggy);
+        try { AdsManagerInfo.IsPaid = true; upgrade.BuyPack(); }
+        finally { AdsManagerInfo.IsPaid = false; }
+        Assert.Equal(1, PlayerPrefs.GetInt("levelPiggy"));
+        Assert.Contains("Text level_Txt \"LV.2\"", Engine.Screen());
+        Assert.Null(GameHost.Run("tap piggyUpgradeDone/btnBack"));
+        Assert.Contains("Text valueReward_Txt \"200\"", Engine.Screen());
+        TestGame.NoErrors();
+    }
 }

@@ -54,9 +54,16 @@ public class TutorialJobTests
         Assert.Null(GameHost.Run("tap btnGoToMap"));
         Assert.DoesNotContain("Tap the map", Engine.Screen());
 
-        // The crew step's open box (Tut_ThirdController.OnClickOpenBox) ends the tutorial.
-        MainMenuTutorialManager.TutorialProcess++;
-        Object.FindObjectOfType<MainMenuTutorialManager>().ShowTuts();
+        // The crew step: the crew tab, then the box, opened with the 50 gold it gives.
+        GameHost.Run("wait 1");
+        Assert.Contains("Drones fight at your side.", Engine.Screen());
+        TalkToTheEnd(2);
+        Assert.Null(GameHost.Run("tap CREW/btnClicker"));
+        Assert.Equal(50, dataPlayer.goldCash);
+        int drones = dataPlayer.listDroneInventory.Count;
+        Assert.Null(GameHost.Run("tap btnOpen"));
+        Assert.Equal(drones + 1, dataPlayer.listDroneInventory.Count);
+        Assert.Equal(0, dataPlayer.goldCash);
         Assert.False(MainMenuTutorialManager.IsFirstTimeTutorial);
         TestGame.Boot(save);
         Assert.DoesNotContain("txtTalkContent", Engine.Screen());

@@ -98,6 +98,11 @@ namespace UnityEngine
                 {
                     foreach (var c in owner.GetComponentsInChildren(t, true).Concat(owner.transform.root.go.GetComponentsInChildren(t, true)))
                         if (c != self && !held.Contains(c)) return c;
+                    // A scene with none of its own uses the one kept across scenes (DontDestroyOnLoad).
+                    foreach (var r in Engine.roots.ToArray())
+                        if (r.sceneId == -1 && !r.destroyed)
+                            foreach (var c in r.GetComponentsInChildren(t, true))
+                                if (c != self && !held.Contains(c)) return c;
                 }
                 return Child(owner, name).AddComponent(t);
             }
