@@ -151,6 +151,8 @@ public class AbsVehicleController : MonoBehaviour, IHealth
         scenePlayController.evenGamePlayManager.OnPlayContinues += OnPlayContinues;
         scenePlayController.evenGamePlayManager.OnStartBonusLevel += StartTempestLevel;
         scenePlayController.evenGamePlayManager.OnEndBonusLevel += EndTempestLevel;
+        // While a freeze drone slows the road, the car fires faster by the drone's factor (1.2, then 0.83 back).
+        scenePlayController.evenGamePlayManager.OnDroneFreezeChangeSpeed += factor => infoParameterShip.fireRateNormal /= factor;
         scenePlayController.evenGamePlayManager.OnStartBonusLevel += delegate (IdBonusLevel idBonus)
         {
             canShoot = false;

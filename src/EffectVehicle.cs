@@ -14,6 +14,10 @@ public class EffectVehicle : MonoBehaviour
             GameObject fx = new GameObject(idEffect.ToString());
             fx.transform.SetParent(transform, false);
             fx.SetActive(false);
+            if (idEffect == IdEffectVehicle.FX_BODY_GUN_TEMPEST)
+            {
+                fx.AddComponent<LightingFiver>();
+            }
             fxVehicle[idEffect] = fx;
         }
     }

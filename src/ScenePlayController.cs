@@ -238,7 +238,10 @@ public class ScenePlayController : MonoBehaviour
             element.gameObject.SetActive(false);
             droneViewer.droneElements[i] = element;
         }
-        uiItemCollectionController.gameObject.AddComponent<UI_ItemCollectionViewer>();
+        // As the prefab holds it: the mission tick has its art and stays hidden until the target is reached.
+        UnityEngine.UI.Image tick = uiItemCollectionController.gameObject.AddComponent<UI_ItemCollectionViewer>().transform.Find("tickItemCompleted").GetComponent<UnityEngine.UI.Image>();
+        tick.sprite = Resources.Load<Sprite>("tick_item_completed");
+        tick.enabled = false;
     }
 
     /// <summary>
@@ -326,7 +329,11 @@ public class ScenePlayController : MonoBehaviour
 
         GunWeaponController gun = new GameObject("weaponController").AddComponent<GunWeaponController>();
         gun.transform.SetParent(ship.transform, false);
-        gun.listWave = new List<UbhBaseShot> { CreateWave<MainGunBulletWave>(gun.transform), CreateWave<MainGunBulletWave>(gun.transform) };
+        // Waves 1 and 2 are the side guns; wave 3 holds fever 1's two missile pods.
+        TempestGunBullet tempest = CreateWave<TempestGunBullet>(gun.transform);
+        tempest.gameObject.AddComponent<Animation>();
+        tempest.idWeapon = IdWeapon.BULLET_TEMPEST;
+        gun.listWave = new List<UbhBaseShot> { CreateWave<MainGunBulletWave>(gun.transform), CreateWave<MainGunBulletWave>(gun.transform), CreateWave<MainGunBulletWave>(gun.transform), tempest };
         vehicle.weaponController = gun;
 
         AdvanceWeaponController advance = new GameObject("weaponAdvanceController").AddComponent<AdvanceWeaponController>();

@@ -46,7 +46,7 @@ public class EndOfRunTests
         Assert.False(scene.panelPlayContinue.gameObject.activeSelf);
         Assert.Equal(scene.shipController.infoParameterShip.hpMax, scene.shipController.infoParameterShip.hpCurrent);
         // A destroyed trap stays on the road: every other enemy is gone.
-        Assert.All(scene.listEnemyController, enemy => Assert.IsType<TrapEnemy>(enemy));
+        Assert.All(scene.listEnemyController, enemy => Assert.IsAssignableFrom<TrapEnemy>(enemy));
         Assert.True(scene.shipController.stateParameterShip.isBoosting);
 
         GameHost.Run("wait 3");

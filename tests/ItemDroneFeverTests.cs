@@ -7,7 +7,7 @@ public class ItemDroneFeverTests
     /// <summary>
     /// Boots, lets the profile own what the test needs, starts a run and holds the finger down.
     /// </summary>
-    private static ScenePlayController StartRun(bool ownDrone = false, bool unlockFever = false)
+    private static ScenePlayController StartRun(bool ownDrone = false, bool unlockFever = false, IdDrone drone = IdDrone.DRONE_NORMAL)
     {
         TestGame.Boot();
         DataController.instance.GoToNextScene();
@@ -16,7 +16,7 @@ public class ItemDroneFeverTests
         DataPlayer dataPlayer = DataController.instance.UserProfile.dataPlayer;
         if (ownDrone)
         {
-            dataPlayer.listDroneInventory.Add(new DroneInventory { id = (int)IdDrone.DRONE_NORMAL, quantity = 1, level = 1 });
+            dataPlayer.listDroneInventory.Add(new DroneInventory { id = (int)drone, quantity = 1, level = 1 });
         }
         if (unlockFever)
         {
@@ -57,8 +57,10 @@ public class ItemDroneFeverTests
         AbsItemInGame money = scene.listItem.Last();
         Assert.IsType<BankItem>(money);
         Assert.True(money.moveLikeMagnet);
+        int coins = ResultCollection.Instance.coin;
         GameHost.Run("wait 2");
         Assert.False(money.gameObject.activeSelf);
+        Assert.Equal(coins + 10, ResultCollection.Instance.coin);
 
         GameHost.Run("wait 5");
         Assert.False(scene.shipController.stateParameterShip.isMagnetting);
@@ -99,6 +101,21 @@ public class ItemDroneFeverTests
     }
 
     [Fact]
+    public void OwnedFreezeDroneSlowsTheRoadAndEnemiesThenExpires()
+    {
+        ScenePlayController scene = StartRun(ownDrone: true, drone: IdDrone.DRONE_FREEZE);
+        DropAndCollect(scene, IdItemInGame.DRONE);
+        Assert.IsType<FreezeDroneController>(Assert.Single(scene.listDroneController));
+        GameHost.Run("wait 2");
+        Assert.True(scene.gameSpeedWithFreezeDrone < 1f);
+        Assert.True(scene.shipController.stateParameterShip.isBoostingFreeze);
+        GameHost.Run("wait 10");
+        Assert.Empty(scene.listDroneController);
+        Assert.Equal(1f, scene.gameSpeedWithFreezeDrone);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
     public void FeverStartsAndEnds()
     {
         ScenePlayController scene = StartRun(unlockFever: true);
@@ -109,9 +126,14 @@ public class ItemDroneFeverTests
         Assert.Equal(IdBonusLevel.FEVER1, started);
         Assert.True(scene.shipController.stateParameterShip.isFever1);
         Assert.True(scene.shipController.stateParameterShip.isMagnetting);
-        GameHost.Run("wait 6");
+        GameHost.Run("wait 3");
+        Assert.Contains(Engine.AllObjects(), obj => obj.activeInHierarchy && obj.GetComponent<TempestBullet>() != null);
+        GameHost.Run("wait 3");
         Assert.Equal(IdBonusLevel.FEVER1, ended);
         Assert.False(scene.shipController.stateParameterShip.isFever1);
+        // The pods stop with the fever: no missile is left or launched.
+        GameHost.Run("wait 3");
+        Assert.DoesNotContain(Engine.AllObjects(), obj => obj.activeInHierarchy && obj.GetComponent<TempestBullet>() != null);
         TestGame.NoErrors();
     }
 }

@@ -99,4 +99,39 @@ public class TutorialJobTests
         Assert.Equal(1, dataPlayer.listJobInventory.Find(job => job.id == 200 + (int)IndexJobBase.COLLECT_GEM).quantity);
         TestGame.NoErrors();
     }
+
+    [Fact]
+    public void ASavedCollectionMissionCountsARunsItemsUpToItsTarget()
+    {
+        // As the mission list would leave it: mission 1 (target 10 at level 0) taken, 8 collected.
+        string save = TestGame.Boot();
+        PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.CURRENT_MISSION, 1);
+        PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.IS_ACTIVE_MISSION, 1);
+        TestGame.Boot(save);
+        DataController.instance.UserProfile.UpdateCurrentMissionAmount(8);
+        DataController.instance.GoToNextScene();
+        Engine.Frame();
+        Engine.Frame();
+        ScenePlayController scene = ScenePlayController.instance;
+        GameHost.Run("touch 360 1000");
+        Assert.Contains("Text txtItemCollect \"8/10\"", Engine.Screen());
+        Assert.DoesNotContain("tickItemCompleted", Engine.Screen());
+        for (int i = 0; i < 3; i++)
+        {
+            scene.itemController.SpawnItem(IdItemInGame.BASE_ITEM, scene.shipController.transform.position + Vector3.up * 3f, null);
+            AbsItemInGame item = scene.listItem.Last();
+            GameHost.Run("wait 0.35");
+            item.transform.position = scene.shipController.transform.position;
+            GameHost.Run("wait 0.1");
+        }
+        // The third pickup is past the target and adds nothing.
+        Assert.Contains("Text txtItemCollect \"10/10\"", Engine.Screen());
+        Assert.Contains("<Image tickItemCompleted: tick_item_completed>", Engine.Screen());
+        Assert.Equal(2, ResultCollection.Instance.itemCollect);
+        GameHost.Run("wait 10");
+        TestGame.NoErrors();
+
+        TestGame.Boot(save);
+        Assert.Equal(10, DataController.instance.UserProfile.dataPlayer.currentMissionAmountCollection);
+    }
 }
