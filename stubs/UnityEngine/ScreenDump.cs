@@ -154,7 +154,22 @@ namespace UnityEngine
                 string fill = image.fillAmount < 1f ? " fill " + Num(image.fillAmount) : "";
                 parts.Add(parts.Count == 0 ? "<Image " + go.name + ": " + image.sprite.name + fill + ">" : "<" + image.sprite.name + fill + ">");
             }
+            SpriteRenderer sprite = go.GetComponent<SpriteRenderer>();
+            if (parts.Count == 0 && sprite != null && sprite.enabled && sprite.sprite != null && sprite.color.a > 0f)
+            {
+                parts.Add("<Sprite " + go.name + ": " + sprite.sprite.name + " at " + At(go) + ">");
+            }
+            Spine.Unity.SkeletonAnimation skeleton = go.GetComponent<Spine.Unity.SkeletonAnimation>();
+            if (parts.Count == 0 && skeleton != null && skeleton.enabled && skeleton.skeletonDataAsset != null)
+            {
+                parts.Add("<Skeleton " + go.name + ": " + skeleton.skeletonDataAsset.name + " at " + At(go) + ">");
+            }
             return parts.Count == 0 ? null : string.Join(" ", parts) + off;
+        }
+
+        private static string At(GameObject go)
+        {
+            return Num(go.transform.position.x) + "," + Num(go.transform.position.y);
         }
 
         private static string Num(float v)
