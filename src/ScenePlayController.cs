@@ -343,7 +343,7 @@ public class ScenePlayController : MonoBehaviour
         return vehicle;
     }
 
-    private T CreateWave<T>(Transform parent) where T : MainGunBulletWave
+    public static T CreateWave<T>(Transform parent) where T : MainGunBulletWave
     {
         T wave = new GameObject(typeof(T).Name).AddComponent<T>();
         wave.transform.SetParent(parent, false);

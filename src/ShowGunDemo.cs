@@ -48,12 +48,12 @@ public class ShowGunDemo : MonoBehaviour
 
         GunWeaponController gun = new GameObject("weaponController").AddComponent<GunWeaponController>();
         gun.transform.SetParent(ship.transform, false);
-        gun.listWave = new List<UbhBaseShot> { CreateWave<MainGunBulletWave>(gun.transform), CreateWave<MainGunBulletWave>(gun.transform) };
+        gun.listWave = new List<UbhBaseShot> { ScenePlayController.CreateWave<MainGunBulletWave>(gun.transform), ScenePlayController.CreateWave<MainGunBulletWave>(gun.transform) };
         vehicle.weaponController = gun;
 
         AdvanceWeaponController advance = new GameObject("weaponAdvanceController").AddComponent<AdvanceWeaponController>();
         advance.transform.SetParent(ship.transform, false);
-        MainGunAdvanceDemo advanceWave = CreateWave<MainGunAdvanceDemo>(advance.transform);
+        MainGunAdvanceDemo advanceWave = ScenePlayController.CreateWave<MainGunAdvanceDemo>(advance.transform);
         advanceWave.targets = new Transform[3];
         for (int i = 0; i < advanceWave.targets.Length; i++)
         {
@@ -64,13 +64,5 @@ public class ShowGunDemo : MonoBehaviour
         advance.listWave = new List<UbhBaseShot> { advanceWave };
         vehicle.weaponAdvanceController = advance;
         return vehicle;
-    }
-
-    private T CreateWave<T>(Transform parent) where T : MainGunBulletWave
-    {
-        T wave = new GameObject(typeof(T).Name).AddComponent<T>();
-        wave.transform.SetParent(parent, false);
-        wave.effectGuns = new GameObject[0];
-        return wave;
     }
 }
