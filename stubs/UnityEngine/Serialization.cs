@@ -299,7 +299,7 @@ namespace UnityEngine
                 if (el.ValueKind == JsonValueKind.String)
                 {
                     var s = el.GetString();
-                    if (typeof(ScriptableObject).IsAssignableFrom(t)) return Resources.Load(s, t) ?? Resources.LoadByTypeName(t, s);
+                    if (typeof(ScriptableObject).IsAssignableFrom(t)) return Resources.Load(s, t) ?? Resources.LoadByTypeName(t, s) ?? Serial.Placeholder(t, Path.GetFileName(s));
                     if (typeof(Component).IsAssignableFrom(t) || t == typeof(GameObject)) return existing;
                     return Resources.Load(s, t) ?? Serial.Placeholder(t, Path.GetFileName(s));
                 }
