@@ -4,7 +4,8 @@ using UnityEngine;
 /// <summary>
 /// Turns the finger into the car's input: isSelected while it is down, OnSwipeStarted and
 /// OnSwipeEnded when it goes down and up. direction is, in SWIPE control, how far (in world units)
-/// the finger has moved since it went down, and in TOUCH control the finger's world position.
+/// the finger has moved since it went down (both ends through the camera as it is now, so the
+/// camera following the car adds nothing), and in TOUCH control the finger's world position.
 /// </summary>
 public class PlayerInput : MonoBehaviour
 {
@@ -16,6 +17,7 @@ public class PlayerInput : MonoBehaviour
 
     private ScenePlayController scenePlayController;
     private Vector3 posStartTouch;
+    private Vector3 posStartScreen;
 
     public void Init(ScenePlayController scenePlayController)
     {
@@ -31,7 +33,8 @@ public class PlayerInput : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
             isSelected = true;
-            posStartTouch = ToWorld(Input.mousePosition);
+            posStartScreen = Input.mousePosition;
+            posStartTouch = ToWorld(posStartScreen);
             direction = scenePlayController.typeControlShip == TypeControl.SWIPE ? Vector3.zero : posStartTouch;
             if (OnSwipeStarted != null)
             {
@@ -53,7 +56,7 @@ public class PlayerInput : MonoBehaviour
         else if (isSelected)
         {
             Vector3 pos = ToWorld(Input.mousePosition);
-            direction = scenePlayController.typeControlShip == TypeControl.SWIPE ? pos - posStartTouch : pos;
+            direction = scenePlayController.typeControlShip == TypeControl.SWIPE ? pos - ToWorld(posStartScreen) : pos;
         }
     }
 

@@ -5,11 +5,17 @@ using Xunit;
 public class GamePlayTests
 {
     /// <summary>
-    /// Boots and starts a run as the lobby's Play button does.
+    /// Boots and starts a run as the lobby's Play button does; savedProfile sets PlayerPrefs keys
+    /// before a second boot, as a saved profile holds them.
     /// </summary>
-    private static ScenePlayController StartRun()
+    private static ScenePlayController StartRun(System.Action savedProfile = null)
     {
-        TestGame.Boot();
+        string save = TestGame.Boot();
+        if (savedProfile != null)
+        {
+            savedProfile();
+            TestGame.Boot(save);
+        }
         DataController.instance.GoToNextScene();
         Engine.Frame();
         Engine.Frame();
@@ -58,6 +64,20 @@ public class GamePlayTests
         GameHost.Run("drag 720 1000");
         GameHost.Run("wait 1");
         Assert.Equal(scene.listDetectSideMap[1].transform.position.x, scene.shipController.transform.position.x, 3);
+        TestGame.NoErrors();
+    }
+
+    [Theory]
+    [InlineData(1f, 0.3f)]
+    [InlineData(2f, 0.6f)]
+    public void ASwipeMovesTheCarTheFingersMoveTimesTheSensitivity(float sensitivity, float move)
+    {
+        ScenePlayController scene = StartRun(() => PlayerPrefs.SetFloat(USER_DATA_SIMPLE.SENSITIVITY.ToString(), sensitivity));
+        GameHost.Run("touch 360 1000");
+        GameHost.Run("wait 1");
+        GameHost.Run("drag 330 1000");
+        GameHost.Run("wait 1");
+        Assert.Equal(-move, scene.shipController.transform.position.x, 3);
         TestGame.NoErrors();
     }
 
