@@ -1,4 +1,6 @@
+using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -78,6 +80,22 @@ public class GamePlayTests
         GameHost.Run("drag 330 1000");
         GameHost.Run("wait 1");
         Assert.Equal(-move, scene.shipController.transform.position.x, 3);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void ThreeBulletsLeaveCentredOnTheCarAndTheSideGunsBesideIt()
+    {
+        StartRun(() =>
+        {
+            PlayerPrefManager.SetLevelMachineGunVehicle(DataController.instance.UserProfile.dataPlayer.idVehicleSelect, 2);
+            PlayerPrefManager.SetLevelExtraGunVehicle(DataController.instance.UserProfile.dataPlayer.idVehicleSelect, 1);
+        });
+        GameHost.Run("touch 360 1000");
+        GameHost.Run("wait 4");
+        float[] xs = Regex.Matches(GameHost.Run("screen"), @"mSpriteBullet: \w+ at (-?[\d.]+),")
+            .Select(m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).Distinct().OrderBy(x => x).ToArray();
+        Assert.Equal(new[] { -0.5f, -0.25f, 0f, 0.25f, 0.5f }, xs);
         TestGame.NoErrors();
     }
 
