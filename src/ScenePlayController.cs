@@ -87,7 +87,13 @@ public class ScenePlayController : MonoBehaviour
         }
         listDetectLaneRoad.Add(CreatePart<Transform>("laneLeft", new Vector3(-LANE_HALF_WIDTH, 0f, 0f)));
         listDetectLaneRoad.Add(CreatePart<Transform>("laneRight", new Vector3(LANE_HALF_WIDTH, 0f, 0f)));
-        detechWhereCol.mTranLands = new[] { listDetectSideMap[0].transform, listDetectLaneRoad[0], listDetectLaneRoad[1] };
+        // The road's left side and the lines between its five lanes, a unit wide each.
+        detechWhereCol.mTranLands = new Transform[5];
+        detechWhereCol.mTranLands[0] = listDetectSideMap[0].transform;
+        for (int i = 1; i < detechWhereCol.mTranLands.Length; i++)
+        {
+            detechWhereCol.mTranLands[i] = CreatePart<Transform>("laneLine" + i, new Vector3(i - ROAD_HALF_WIDTH, 0f, 0f));
+        }
         BuildBackground();
         BuildSpawnDecorate();
         shipController = CreateShip();

@@ -100,6 +100,22 @@ public class GamePlayTests
     }
 
     [Fact]
+    public void ACarInEachOfTheFiveLanesIsReportedInItsOwnLane()
+    {
+        ScenePlayController scene = StartRun();
+        GameHost.Run("touch 360 1000");
+        for (int lane = 0; lane < 5; lane++)
+        {
+            GameHost.Run("drag " + (160 + lane * 100) + " 1000");
+            GameHost.Run("wait 0.5");
+            float x = scene.shipController.transform.position.x;
+            Assert.Equal(lane - 2f, x, 2);
+            Assert.Equal((Lane)lane, (Lane)scene.detechWhereCol.DetectWhereLane(x));
+        }
+        TestGame.NoErrors();
+    }
+
+    [Fact]
     public void DamageTakesArmourFirstAndDeathEndsTheRun()
     {
         ScenePlayController scene = StartRun();
