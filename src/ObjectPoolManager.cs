@@ -78,6 +78,10 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
         {
             bullet = (UbhBullet)Create(BULLET_TYPES[id], "Bullet" + id);
             bullet.gameObject.AddComponent<BoxCollider>().isTrigger = true;
+            if (bullet is AoeBullet)
+            {
+                bullet.gameObject.AddComponent<SpriteRenderer>().sprite = DataController.instance.dataResource.spriteGuns[IndexGunSet.AOE][IdWeapon.BULLET_AOE];
+            }
             if (bullet is ShipBullet)
             {
                 ((ShipBullet)bullet).idWeapon = (IdWeapon)id;
@@ -193,6 +197,11 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
                 enemy.canUpdateAngleGun = true;
             }
             enemy.InitFisrt(id);
+            if (!(enemy is TrapEnemy))
+            {
+                // The body sprite its prefab holds; a trap's look is its road sprite (TrapEnemy.Init).
+                enemy.publicInfoEnemy.SetSprite(Resources.Load<Sprite>("enemy_" + ((IdEnemy)id).ToString().ToLower()));
+            }
         }
         return enemy;
     }
@@ -307,6 +316,8 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
         if (decorate == null)
         {
             decorate = (AbsDecorateController)Create(DECORATE_TYPES[id], "Decorate" + id);
+            decorate.gameObject.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("decorate_" + id);
+            decorate.edgeSpawn = decorate is DecorateLeft ? EDGE_SPAWN.EDGE_LEFT : decorate is DecorateRight ? EDGE_SPAWN.EDGE_RIGHT : EDGE_SPAWN.MID;
             decorate.InitFisrt(id, this);
         }
         return decorate;

@@ -18,6 +18,9 @@ public class UIScenePlayView : MonoBehaviour
     public void InitConstant(ScenePlayController scenePlayController)
     {
         fxOverHit.SetActive(false);
+        // As the prefab holds them: the bars are filled images with their art.
+        imgHpBar.sprite = Resources.Load<Sprite>("hp_bar");
+        imgAmorBar.sprite = Resources.Load<Sprite>("amor_bar");
         imgAmorBar.fillAmount = 0f;
         SetUpRival(0);
         scenePlayController.evenGamePlayManager.OnPlayerHPChange += (hpMax, hp) => imgHpBar.fillAmount = hp / hpMax;

@@ -116,6 +116,26 @@ public class GamePlayTests
     }
 
     [Fact]
+    public void TheScreenShowsTheCarEnemiesAoeBulletsHpBarAndDecorationsAtTheirEdges()
+    {
+        StartRun(() => PlayerPrefManager.SetIndexGunSetVehicle(DataController.instance.UserProfile.dataPlayer.idVehicleSelect, (int)IndexGunSet.AOE));
+        GameHost.Run("touch 360 1000");
+        string seen = "";
+        for (int i = 0; i < 180 && !seen.Contains("decorate_5 at "); i++)
+        {
+            GameHost.Run("wait 1");
+            seen += GameHost.Run("screen");
+        }
+        Assert.Contains("<Skeleton Vehicle: car_play_0 at ", seen);
+        Assert.Matches(@"<Sprite srEnemy: enemy_\w+ at -?[\d.]+,-?[\d.]+>", seen);
+        Assert.Matches(@"<Image imgHpBar: hp_bar fill 0\.\d+>", seen);
+        Assert.Contains(": bullet_aoe at ", seen);
+        Assert.Contains("decorate_5 at 3.5,", seen);
+        Assert.DoesNotMatch(@"decorate_5 at (?!3\.5,)|decorate_[47] at (?!-3\.5,)", seen);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
     public void DamageTakesArmourFirstAndDeathEndsTheRun()
     {
         ScenePlayController scene = StartRun();
