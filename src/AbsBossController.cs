@@ -131,6 +131,7 @@ public class AbsBossController : AbsEnemyController
 
         public override void Die(bool canSpawnItem)
         {
+            stateParameter.isDie = true;
             ResultCollection.Instance.hasDefeatedBoss = true;
             stateController.currentState.EndState();
             sceneController.shipController.Win();

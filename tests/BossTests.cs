@@ -23,6 +23,26 @@ public class BossTests
         return (AbsBossController)scene.listEnemyController.Single(enemy => enemy is AbsBossController);
     }
 
+    /// <summary>
+    /// A saved profile with a strong car at the boss level, whose boss shows at a score of 150: the
+    /// run starts from the lobby's Play button and the car drives, idle, until the boss is out.
+    /// </summary>
+    private static void DriveToBoss(int levelBoss)
+    {
+        string save = TestGame.Boot();
+        PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.LEVEL_BOSS, levelBoss);
+        PlayerPrefManager.SetScoreBoss(levelBoss, 150);
+        PlayerPrefManager.SetLevelArmorVehicle(10, 4);
+        PlayerPrefManager.SetLevelMachineGunVehicle(10, 4);
+        PlayerPrefManager.SetLevelExtraGunVehicle(10, 3);
+        TestGame.Boot(save);
+        GameHost.Run("tap btnPlay");
+        GameHost.Run("wait 1");
+        GameHost.Run("touch 360 1000");
+        GameHost.Run("wait 25");
+        Assert.Contains(ScenePlayController.instance.listEnemyController, enemy => enemy is AbsBossController);
+    }
+
     private static float Alpha(Component panel)
     {
         return panel.GetComponentInChildren<CanvasGroup>().alpha;
@@ -88,6 +108,20 @@ public class BossTests
         Assert.True(scene.shipController.stateParameterShip.isWin);
         GameHost.Run("wait 0.1");
         Assert.Equal(0.5f, Time.timeScale);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void TheCarBeatsTheFirstBossOnceAndClearsStageTwoWithItsOwnFigures()
+    {
+        DriveToBoss(0);
+        ScenePlayController scene = ScenePlayController.instance;
+        GameHost.Run("wait 15");
+        Assert.Equal(1, PlayerPrefManager.GetDataUserSimple(USER_DATA_SIMPLE.LEVEL_BOSS, 0));
+        Assert.Contains("Text txtStage \"Stage 2\"", Engine.Screen());
+        Assert.Null(GameHost.Run("tap btnNext"));
+        GameHost.Run("wait 1");
+        Assert.Contains("Text txtRep \"" + scene.scoreGame.Score + "\"", Engine.Screen());
         TestGame.NoErrors();
     }
 
