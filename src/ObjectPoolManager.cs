@@ -247,6 +247,8 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
         {
             ((BossHelios)boss).droneLeft = drones[0];
             ((BossHelios)boss).droneRight = drones[1];
+            // The animation event of the boss's looping clip: the drones fire each time it comes round.
+            ani.skeletonAnimation.AnimationState.Complete += entry => { if (!boss.stateParameter.isDie) ((BossHelios)boss).ShootNormalBullet(); };
         }
         else if (boss is BossHeliosH)
         {

@@ -132,11 +132,21 @@ public class BossTests
         GameHost.Run("wait 3");
         Assert.Same(boss.droneLeftSpawn.posConnectMainBoss, boss.lightningBoltScript1.EndObject);
         Assert.True(Vector3.Distance(boss.droneLeftSpawn.transform.position, boss.posDroneLeft.position) < 0.5f);
-        boss.ShootNormalBullet();
-        GameHost.Run("wait 0.1");
+        GameHost.Run("wait 3");
         Assert.Contains(Engine.AllObjects(), obj => obj.activeInHierarchy && obj.GetComponent<UbhBulletEnemy>() != null);
         boss.HP(boss.infoParameter.hpMax);
         Assert.False(boss.droneLeftSpawn.gameObject.activeSelf);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void HeliosDronesFireAtAnIdleCar()
+    {
+        DriveToBoss(1);
+        InfoParameterVehicle car = ScenePlayController.instance.shipController.infoParameterShip;
+        float hp = car.hpCurrent;
+        GameHost.Run("wait 6");
+        Assert.True(car.hpCurrent < hp);
         TestGame.NoErrors();
     }
 
