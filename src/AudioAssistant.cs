@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -47,6 +48,7 @@ public class AudioAssistant : MonoBehaviour
 
     public void ChangeMusicVolume(float volume)
     {
+        StopAllCoroutines();
         music.volume = volume;
     }
 
@@ -55,7 +57,25 @@ public class AudioAssistant : MonoBehaviour
         MusicTrack track = tracks.Find(x => x.name == trackName);
         if (track == null) return;
         music.clip = track.track;
-        music.Play();
+        music.PlayDelayed(delay);
+        StopAllCoroutines();
+        StartCoroutine(FadeIn(fadeIn, delay));
+    }
+
+    /// <summary>
+    /// The track starts silent after its delay and rises to full volume over fadeIn seconds, on
+    /// unscaled time like the playlist.
+    /// </summary>
+    private IEnumerator FadeIn(float fadeIn, float delay)
+    {
+        music.volume = 0f;
+        yield return new WaitForSecondsRealtime(delay);
+        for (float time = 0f; time < fadeIn; time += Time.unscaledDeltaTime)
+        {
+            music.volume = time / fadeIn;
+            yield return null;
+        }
+        music.volume = 1f;
     }
 
     public void Pause()

@@ -126,6 +126,22 @@ public class BossTests
     }
 
     [Fact]
+    public void TheMenusMusicAfterABossIsBackAtFullVolume()
+    {
+        DriveToBoss(0);
+        GameHost.Run("wait 15");
+        AudioSource music = AudioAssistant.instance.GetComponent<AudioSource>();
+        Assert.Equal(0.3f, music.volume);
+        Assert.Null(GameHost.Run("tap btnNext"));
+        GameHost.Run("wait 1");
+        Assert.Null(GameHost.Run("tap btnProcess"));
+        GameHost.Run("wait 1");
+        Assert.Contains("[Button btnPlay]", Engine.Screen());
+        Assert.Equal(1f, music.volume);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
     public void HeliosBringsTwoDronesTiedByLightningThatFollowIt()
     {
         BossHelios boss = (BossHelios)StartAtBoss(1);
