@@ -39,6 +39,12 @@ public static class GameHost
                 string error = Engine.Tap(arg);
                 Engine.Frame();
                 return error;
+            case "slide":
+                int space = arg.LastIndexOf(' ');
+                if (space < 0) return "slide needs NAME VALUE";
+                error = Engine.Slide(arg.Substring(0, space).Trim(), float.Parse(arg.Substring(space + 1), CultureInfo.InvariantCulture));
+                Engine.Frame();
+                return error;
             case "touch":
                 Engine.Touch(X(arg), Y(arg));
                 Engine.Frame();

@@ -2,7 +2,7 @@ using System;
 
 /// <summary>
 /// The start: `dotnet run --project player [-- --save FOLDER]`, then one command a line on
-/// standard input (tap NAME, touch X Y, drag X Y, release, wait SECONDS, screen, quit).
+/// standard input (tap NAME, slide NAME VALUE, touch X Y, drag X Y, release, wait SECONDS, screen, quit).
 /// </summary>
 public static class Program
 {

@@ -40,6 +40,22 @@ public class SettingsTests
     }
 
     /// <summary>
+    /// The settings panel's sensitivity slider, moved from the start as a finger would, saves the
+    /// sensitivity (one above the slider's value) under the game's own key.
+    /// </summary>
+    [Fact]
+    public void SlidingTheSensitivitySliderSavesTheSensitivity()
+    {
+        TestGame.Boot();
+        Assert.Null(GameHost.Run("tap btnSetting"));
+        Assert.Null(GameHost.Run("slide controlSensitivity 1"));
+        Assert.Contains("controlSensitivity = 1", GameHost.Run("screen"));
+        Assert.Equal(2f, PlayerPrefManager.GetDataUserSimpleFloat(USER_DATA_SIMPLE.SENSITIVITY, 1));
+        Assert.Equal(2f, DataController.instance.UserProfile.dataPlayer.sensitivity);
+        TestGame.NoErrors();
+    }
+
+    /// <summary>
     /// The menu's playlist starts a track, moves on when it ends or on Next/Prev (wrapping), and
     /// leaves the boss track alone until the fight ends.
     /// </summary>

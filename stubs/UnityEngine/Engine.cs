@@ -71,5 +71,7 @@ namespace UnityEngine
         public static string Screen() => ScreenDump.Dump();
         /// <summary>Presses the active, pressable button named so (or at a path suffix Parent/Child); null on success, else the error.</summary>
         public static string Tap(string nameOrPath) => ScreenDump.Tap(nameOrPath);
+        /// <summary>Sets the active, interactable slider named so (or at a path suffix) to the value, firing its onValueChanged; null on success, else the error.</summary>
+        public static string Slide(string nameOrPath, float value) => ScreenDump.Slide(nameOrPath, value);
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the renderer: the screen as text (what is active and visible, in hierarchy order) and taps on its buttons.
+// Stand-in for the renderer: the screen as text (what is active and visible, in hierarchy order), taps on its buttons and moves of its sliders.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -28,24 +28,8 @@ namespace UnityEngine
 
         public static string Tap(string nameOrPath)
         {
-            Selectable found = null;
-            bool blocked = false;
-            Walk((go, depth, canPress, seen) =>
-            {
-                Selectable s = (Selectable)go.GetComponent<Button>() ?? go.GetComponent<Toggle>();
-                if (found == null && s != null && s.enabled && Matches(go, nameOrPath))
-                {
-                    if (seen && Pressable(s, canPress))
-                    {
-                        found = s;
-                    }
-                    else
-                    {
-                        blocked = true;
-                    }
-                }
-                return false;
-            });
+            bool blocked;
+            Selectable found = Find(nameOrPath, go => (Selectable)go.GetComponent<Button>() ?? go.GetComponent<Toggle>(), out blocked);
             if (found == null)
             {
                 return blocked ? "button " + nameOrPath + " cannot be pressed" : "no button " + nameOrPath;
@@ -60,6 +44,43 @@ namespace UnityEngine
                 toggle.isOn = !toggle.isOn;
             }
             return null;
+        }
+
+        /// <summary>Moves the active, interactable slider named so (or at a path suffix) to the value through its own setter, as a finger does.</summary>
+        public static string Slide(string nameOrPath, float value)
+        {
+            bool blocked;
+            Slider found = (Slider)Find(nameOrPath, go => go.GetComponent<Slider>(), out blocked);
+            if (found == null)
+            {
+                return blocked ? "slider " + nameOrPath + " cannot be moved" : "no slider " + nameOrPath;
+            }
+            found.value = value;
+            return null;
+        }
+
+        private static Selectable Find(string nameOrPath, Func<GameObject, Selectable> pick, out bool blocked)
+        {
+            Selectable found = null;
+            bool stopped = false;
+            Walk((go, depth, canPress, seen) =>
+            {
+                Selectable s = pick(go);
+                if (found == null && s != null && s.enabled && Matches(go, nameOrPath))
+                {
+                    if (seen && Pressable(s, canPress))
+                    {
+                        found = s;
+                    }
+                    else
+                    {
+                        stopped = true;
+                    }
+                }
+                return false;
+            });
+            blocked = stopped;
+            return found;
         }
 
         private static void Walk(Func<GameObject, int, bool, bool, bool> visit)
