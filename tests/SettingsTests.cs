@@ -56,6 +56,26 @@ public class SettingsTests
     }
 
     /// <summary>
+    /// Every language that the settings panel offers has a text for every English key.
+    /// </summary>
+    [Fact]
+    public void EveryOfferedLanguageHasEveryEnglishKey()
+    {
+        TestGame.Boot();
+        Assert.Null(GameHost.Run("tap btnSetting"));
+        string[] keys = Resources.Load<TextAsset>("Localization/English").text.Split('\n')
+            .Where(line => line.Contains('=')).Select(line => line.Substring(0, line.IndexOf('='))).ToArray();
+        string[] languages = Object.FindObjectsOfType<LanguageElement>().Select(element => element.name)
+            .Where(name => System.Enum.IsDefined(typeof(Language), name)).ToArray();
+        Assert.Contains("Vietnamese", languages);
+        foreach (string language in languages)
+        {
+            Localization.language = language;
+            Assert.Empty(keys.Where(key => Localization.Get(key) == key));
+        }
+    }
+
+    /// <summary>
     /// The menu's playlist starts a track, moves on when it ends or on Next/Prev (wrapping), and
     /// leaves the boss track alone until the fight ends.
     /// </summary>
