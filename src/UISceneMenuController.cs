@@ -75,8 +75,6 @@ public class UISceneMenuController : MonoBehaviour
         gemShopController.InitState();
         exchangeController.InitConstant();
         exchangeController.gameObject.SetActive(false);
-        EventMainMenuManager.instance.delegateChangeTabIndex += ShowShop;
-        ShowShop((int)IndexTabMainMenu.GARAGE);
         extraScreens[IndexExtraUIObject.SPECIAL_OFFER_ENERGY_UNLIMITED] = specialOffer;
         specialOfferController.Init(specialOffer);
         crewController.gameObject.AddComponent<CrewView>();
@@ -99,7 +97,6 @@ public class UISceneMenuController : MonoBehaviour
         {
             shop.transform.Find(prefab).SetParent(prefabs.transform, false);
         }
-        shop.AddComponent<CanvasGroup>();
         gemShopController = shop.AddComponent<GemShopController>();
         shop.transform.SetParent(transform, false);
 
@@ -115,22 +112,6 @@ public class UISceneMenuController : MonoBehaviour
         specialOffer = offer.AddComponent<SpecialOffUnlimitController>();
         specialOffer.indexUI = IndexExtraUIObject.SPECIAL_OFFER_ENERGY_UNLIMITED;
         offer.transform.SetParent(transform, false);
-    }
-
-    /// <summary>
-    /// The shop's page is seen and pressable only while the shop tab is chosen, as the tabs' scroll
-    /// view shows one page at a time.
-    /// </summary>
-    private void ShowShop(int index)
-    {
-        bool isShop = index == (int)IndexTabMainMenu.SHOP;
-        CanvasGroup page = gemShopController.GetComponent<CanvasGroup>();
-        page.alpha = isShop ? 1f : 0f;
-        page.interactable = isShop;
-        if (isShop)
-        {
-            gemShopController.InitState();
-        }
     }
 
     private void Update()
@@ -162,6 +143,7 @@ public class UISceneMenuController : MonoBehaviour
         }
         extraScreens[IndexExtraUIObject.SETTING] = settingView.gameObject.AddComponent<SettingController>();
         AddShop();
+        LayOutPages();
         LayOutGarage();
         LayOutPiggy();
         AddVideoRewardOffer<UI_VideoRewardOffer1Controller>(IndexExtraUIObject.VIDEO_REWARD_OFFER_1, AdsType.offer_1);
@@ -173,6 +155,19 @@ public class UISceneMenuController : MonoBehaviour
         foreach (KeyLocalizationConfig key in new[] { KeyLocalizationConfig.setting_tit_setting, KeyLocalizationConfig.setting_lb_music, KeyLocalizationConfig.setting_lb_sound, KeyLocalizationConfig.setting_lb_sensitivity })
         {
             AddLabel(settingView.transform, key);
+        }
+    }
+
+    /// <summary>
+    /// The tabs' pages in their scroll snap at the tab's index (0 lab, 1 crew, 2 lobby, 3 ranking,
+    /// 4 shop); lab and ranking have no page of their own and stay empty.
+    /// </summary>
+    private void LayOutPages()
+    {
+        HorizontalScrollSnap snap = tabViewController.GetComponentInChildren<HorizontalScrollSnap>(true);
+        foreach (GameObject page in new[] { new GameObject("pageLab"), crewController.gameObject, lobbyView.gameObject, new GameObject("pageRanking"), gemShopController.gameObject })
+        {
+            snap.AddChild(page);
         }
     }
 

@@ -94,6 +94,23 @@ public class MainMenuTests
     }
 
     [Fact]
+    public void EachTabShowsOnlyItsOwnPage()
+    {
+        TestGame.Boot();
+        string[] tabs = { "LAB", "CREW", "GARAGE", "RANKING", "SHOP" };
+        for (int i = 0; i < tabs.Length; i++)
+        {
+            Assert.Null(GameHost.Run("tap " + tabs[i] + "/btnClicker"));
+            string screen = Engine.Screen();
+            Assert.Equal(i == 1, screen.Contains("[Button btnOpen]"));
+            Assert.Equal(i == 2, screen.Contains("[Button btnPlay]"));
+            Assert.Equal(i == 4, screen.Contains("Fuel Refill"));
+        }
+        Assert.Equal("button btnPlay cannot be pressed", GameHost.Run("tap btnPlay"));
+        TestGame.NoErrors();
+    }
+
+    [Fact]
     public void BadgesRecountWhenTheirKeyChanges()
     {
         TestGame.Boot();

@@ -43,7 +43,7 @@ public class ShopTests
     [Fact]
     public void GemPackOfFuelFillsTheTankAndHidesOnceFuelIsUnlimited()
     {
-        TestGame.Boot();
+        string save = TestGame.Boot();
         DataController.instance.UserProfile.UpdateDiamond(20);
         OpenShop();
         Assert.Null(GameHost.Run("tap BigPack0/btnBuy"));
@@ -52,6 +52,7 @@ public class ShopTests
         Assert.Contains("Fuel Refill", Engine.Screen());
 
         DataController.instance.UserProfile.UpdateReward(TypeGift.UNLIMITED_FUEL, -1);
+        TestGame.Boot(save);
         OpenShop();
         Assert.DoesNotContain("Fuel Refill", Engine.Screen());
         Assert.DoesNotContain("Unlimited Fuel", Engine.Screen());

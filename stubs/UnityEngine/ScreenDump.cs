@@ -91,7 +91,7 @@ namespace UnityEngine
                 depth++;
             }
             HorizontalScrollSnap snap = go.GetComponent<HorizontalScrollSnap>();
-            bool paged = snap != null && snap.enabled && snap.CurrentPage < t.childCount;
+            bool paged = snap != null && snap.CurrentPage < t.childCount;
             for (int i = 0; i < t.childCount; i++)
             {
                 Walk(t.GetChild(i), depth, canPress, seen && (!paged || i == snap.CurrentPage), visit);
