@@ -198,7 +198,8 @@ public class UISceneMenuController : MonoBehaviour
 
     /// <summary>
     /// The garage panel: its four upgrade rows (armour, main gun, side gun, advance gun) on the
-    /// upgrade panel, and its back button.
+    /// upgrade panel, its back button, the unlock button and price on the locked panel, and the
+    /// gun set and skin cards on the toggle panel.
     /// </summary>
     private void LayOutGarage()
     {
@@ -206,6 +207,11 @@ public class UISceneMenuController : MonoBehaviour
         garage.transform.SetParent(transform, false);
         garage.AddComponent<BackObj>();
         GarageView view = garage.AddComponent<GarageView>();
+        string[,] parts = { { "btnUnlock", "lockedPanel" }, { "txtUnlockPrice", "lockedPanel" }, { "transfParentGunSet", "canvasTogglePanel" }, { "transfParentSkinSet", "canvasTogglePanel" } };
+        for (int i = 0; i < parts.GetLength(0); i++)
+        {
+            garage.transform.Find(parts[i, 0]).SetParent(garage.transform.Find(parts[i, 1]), false);
+        }
         foreach (string row in new[] { "upgradeArmor", "upgradeMainGun", "upgradeSideGun", "upgradeAdvanceGun" })
         {
             GameObject element = new GameObject(row);
@@ -222,7 +228,7 @@ public class UISceneMenuController : MonoBehaviour
     private void HideGaragePrefabs()
     {
         Transform garage = extraScreens[IndexExtraUIObject.GARAGE].transform;
-        string[,] prefabs = { { "garageDemo", "scroller" }, { "gunSetUpgradeElement", "transfParentGunSet" }, { "skinSetUpgradeElement", "transfParentSkinSet" } };
+        string[,] prefabs = { { "garageDemo", "scroller" }, { "gunSetUpgradeElement", "canvasTogglePanel/transfParentGunSet" }, { "skinSetUpgradeElement", "canvasTogglePanel/transfParentSkinSet" } };
         for (int i = 0; i < prefabs.GetLength(0); i++)
         {
             garage.Find(prefabs[i, 0]).gameObject.SetActive(false);

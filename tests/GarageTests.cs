@@ -94,6 +94,7 @@ public class GarageTests
         Assert.Equal(11, PlayerPrefManager.GetDataUserSimple(USER_DATA_SIMPLE.ID_VEHICLE_SELECT, 10));
         Assert.Same(DataController.instance.dataResource.listCarUIAnim[1], Object.FindObjectOfType<LobbyScreenView>().GetComponentInChildren<SkeletonGraphic>().skeletonDataAsset);
         Assert.Contains("Text txtStatus \"Armor\"", Engine.Screen());
+        Assert.Equal("no button btnUnlock", GameHost.Run("tap btnUnlock"));
 
         Assert.Null(GameHost.Run("tap btnGoNext"));
         Assert.Null(GameHost.Run("tap btnUnlock"));
@@ -105,6 +106,22 @@ public class GarageTests
         Assert.Contains("Text txtUnlockPrice \"Reach level 5 to unlock\"", Engine.Screen());
         Assert.Equal("button btnUnlock cannot be pressed", GameHost.Run("tap btnUnlock"));
         Assert.Equal(12, Profile.dataPlayer.idVehicleSelect);
+        TestGame.NoErrors();
+    }
+
+    /// <summary>
+    /// An owned car offers no unlock; a locked car's gun set and skin cards cannot be pressed.
+    /// </summary>
+    [Fact]
+    public void LockedCarHidesItsCardsAndOwnedCarItsUnlock()
+    {
+        TestGame.Boot();
+        GameHost.Run("tap btnGoToUpgrade");
+        Assert.DoesNotContain("btnUnlock", Engine.Screen());
+        Assert.Null(GameHost.Run("tap btnGoNext"));
+        Assert.Contains("[Button btnUnlock]", Engine.Screen());
+        Assert.Equal("button gunSetUpgradeElement1/btnChoose cannot be pressed", GameHost.Run("tap gunSetUpgradeElement1/btnChoose"));
+        Assert.Equal("button skinSetUpgradeElement1/btnChoose cannot be pressed", GameHost.Run("tap skinSetUpgradeElement1/btnChoose"));
         TestGame.NoErrors();
     }
 
