@@ -42,6 +42,7 @@ public class LobbyScreenUIController : AbsMainMenuController
         EventMainMenuManager.instance.delegateOnCarChange += UpdateAvatarCar;
         EventMainMenuManager.instance.delegateOnStateAvailableDailyRewardChange += InitStateVideoRewardButton;
         EventMainMenuManager.instance.delegateOnAvatarChange += UpdateAvatarUser;
+        EventMainMenuManager.instance.delegateOnSpecialTimeChange += ShowSpecialCountDown;
 
         UpdateAvatarUser();
         InitStateVideoRewardButton();
@@ -53,6 +54,7 @@ public class LobbyScreenUIController : AbsMainMenuController
         EventMainMenuManager.instance.delegateOnCarChange                  -= UpdateAvatarCar;
         EventMainMenuManager.instance.delegateOnAvatarChange               -= UpdateAvatarUser;
         EventMainMenuManager.instance.delegateOnStateAvailableDailyRewardChange -= InitStateVideoRewardButton;
+        EventMainMenuManager.instance.delegateOnSpecialTimeChange          -= ShowSpecialCountDown;
     }
 
     public void ActivePopUpBuyCar()
@@ -94,6 +96,11 @@ public class LobbyScreenUIController : AbsMainMenuController
     {
         lobbyView.SetStateButtonWatchVideo(UISceneMenuController.instance.watchVideoDailyManager.GetStateAllowShow);
 
+    }
+    private void ShowSpecialCountDown(System.TimeSpan spanner)
+    {
+        // ex: 00:59:59, as the offer's pop-up shows it
+        lobbyView.ShowSpecialCountDown(string.Format("{0:00}:{1:00}:{2:00}", (int)spanner.TotalHours, spanner.Minutes, spanner.Seconds));
     }
     private void UpdateAvatarUser()
     {

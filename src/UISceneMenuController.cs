@@ -105,11 +105,15 @@ public class UISceneMenuController : MonoBehaviour
         exchangeController = exchange.AddComponent<ExchangeController>();
         exchange.transform.SetParent(transform, false);
 
-        // The offer's prefab is set up only once it may show.
+        // The offer's prefab is set up only once it may show. Its view and its BackObj share one
+        // back button: the mascot's sad animation plays as the pop-up closes.
         GameObject offer = new GameObject(IndexExtraUIObject.SPECIAL_OFFER_ENERGY_UNLIMITED.ToString());
         offer.SetActive(false);
-        offer.AddComponent<SpecialOfferUnlimitView>();
+        Button back = offer.AddComponent<SpecialOfferUnlimitView>().transform.Find("btnBack").GetComponent<Button>();
         specialOffer = offer.AddComponent<SpecialOffUnlimitController>();
+        Transform backObjButton = offer.transform.GetChild(offer.transform.childCount - 1);
+        back.onClick = backObjButton.GetComponent<Button>().onClick;
+        backObjButton.gameObject.SetActive(false);
         specialOffer.indexUI = IndexExtraUIObject.SPECIAL_OFFER_ENERGY_UNLIMITED;
         offer.transform.SetParent(transform, false);
     }

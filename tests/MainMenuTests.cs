@@ -110,6 +110,26 @@ public class MainMenuTests
         TestGame.NoErrors();
     }
 
+    /// <summary>
+    /// Out of fuel, the special offer opens: the lobby counts its hour down with the pop-up, and
+    /// the pop-up's back button closes it.
+    /// </summary>
+    [Fact]
+    public void OfferCountsDownInTheLobbyAndBackClosesIt()
+    {
+        string save = TestGame.Boot();
+        PlayerPrefs.SetInt(USER_DATA_SIMPLE.FUEL.ToString(), 0);
+        TestGame.Boot(save);
+        Assert.Contains("Text txtTimeRemain \"01:00:00\"", Engine.Screen());
+        Assert.Contains("Text txtSpecialCountDown \"01:00:00\"", Engine.Screen());
+        GameHost.Run("wait 2.5");
+        Assert.Contains("Text txtSpecialCountDown \"00:59:58\"", Engine.Screen());
+
+        Assert.Null(GameHost.Run("tap btnBack"));
+        Assert.DoesNotContain("txtTimeRemain", Engine.Screen());
+        TestGame.NoErrors();
+    }
+
     [Fact]
     public void BadgesRecountWhenTheirKeyChanges()
     {
