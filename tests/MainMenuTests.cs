@@ -23,6 +23,7 @@ public class MainMenuTests
         Assert.Contains("Text txtFuel \"5/5\"", screen);
         Assert.Contains("Text txtCoin \"0\"", screen);
         Assert.Contains("<Image imgAvatar: avatar_rival_0>", screen);
+        Assert.Contains("<Skeleton skeletonCarUI: car_ui_0 skin " + StringHelper.CAR_SKIN_NAME[0] + ">", screen);
         Assert.Equal(StringHelper.CAR_SKIN_NAME[0], Find<LobbyScreenView>().GetComponentInChildren<Spine.Unity.SkeletonGraphic>().initialSkinName);
         Assert.True(Slide("elementPopUpNewDrone").isActive);
         Assert.False(Slide("elementPopUpNewCar").isActive);

@@ -164,6 +164,12 @@ namespace UnityEngine
             {
                 parts.Add("<Skeleton " + go.name + ": " + skeleton.skeletonDataAsset.name + " at " + At(go) + ">");
             }
+            Spine.Unity.SkeletonGraphic graphic = go.GetComponent<Spine.Unity.SkeletonGraphic>();
+            if (parts.Count == 0 && Shown(graphic) && graphic.skeletonDataAsset != null)
+            {
+                string skin = graphic.Skeleton.Skin != null ? " skin " + graphic.Skeleton.Skin.Name : "";
+                parts.Add("<Skeleton " + go.name + ": " + graphic.skeletonDataAsset.name + skin + ">");
+            }
             return parts.Count == 0 ? null : string.Join(" ", parts) + off;
         }
 
