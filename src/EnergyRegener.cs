@@ -22,8 +22,13 @@ public class EnergyRegener : MonoBehaviour
         // One regen period is 30 minutes. ApplicationPause repeats the 30 as a literal, so the two
         // must match.
         timeSpan = new TimeSpan(0, 30,  0);
-        counter = CounterRegen.CreateACounter(keyRegen, timeSpan, OnRegenDone, transform);
         PlayerPrefManager.UpdateData += UpdateStateFuel;
+        counter = CounterRegen.CreateACounter(keyRegen, timeSpan, OnRegenDone, transform);
+    }
+
+    private void OnDestroy()
+    {
+        PlayerPrefManager.UpdateData -= UpdateStateFuel;
     }
 
     public void UpdateEachSecond()

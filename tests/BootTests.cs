@@ -37,4 +37,19 @@ public class BootTests
         Assert.Equal(5, DataController.instance.UserProfile.dataPlayer.fuel);
         TestGame.NoErrors();
     }
+
+    [Fact]
+    public void RefillToFullWhileClosedStartsAFreshPeriodOnTheNextPlay()
+    {
+        string save = TestGame.Boot();
+        PlayerPrefs.SetInt(USER_DATA_SIMPLE.FUEL.ToString(), 4);
+        PlayerPrefs.SetInt("KEY_CHECK_IS_COUNTER", 1);
+        TimerHelper.SaveTimeNext(DateTime.Now.AddMinutes(-5), "KEY_REGEN_ENERGY");
+        TestGame.Boot(save);
+        Assert.Equal(5, DataController.instance.UserProfile.dataPlayer.fuel);
+
+        Assert.Null(GameHost.Run("tap btnPlay"));
+        Assert.InRange((TimerHelper.GetTimeSave("KEY_REGEN_ENERGY") - DateTime.Now).TotalMinutes, 29.9, 30);
+        TestGame.NoErrors();
+    }
 }
