@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The back button of a pop-up: while allowBack is set, it hides the pop-up and tells
-/// delegateOnThisPopUpHide.
+/// The back button of a pop-up: while allowBack is set, it tells delegateOnThisPopUpHide and
+/// hides the pop-up (a handler that the pop-up's OnDisable removes still runs).
 /// </summary>
 public class BackObj : MonoBehaviour
 {
@@ -28,8 +28,8 @@ public class BackObj : MonoBehaviour
     public void DoOff()
     {
         AudioAssistant.Shot("UI_setting_profile");
-        gameObject.SetActive(false);
         if (delegateOnThisPopUpHide != null) delegateOnThisPopUpHide();
+        gameObject.SetActive(false);
         EventGlobalManager.Instance.OnExtraScreenClose();
     }
 }

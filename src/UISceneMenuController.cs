@@ -176,14 +176,18 @@ public class UISceneMenuController : MonoBehaviour
     }
 
     /// <summary>
-    /// The pig's prefabs: its lobby button (fill icon, lock label, badges, sleeping or awake pig) and
-    /// its detail, upgrade and upgrade-done panels, each with the pig's skin per level.
+    /// The pig's prefabs: its lobby button (fill icon, lock label, badges that start off, sleeping
+    /// or awake pig) and its detail, upgrade and upgrade-done panels, each with the pig's skin per
+    /// level.
     /// </summary>
     private void LayOutPiggy()
     {
         const string skins = "{\"skinsPig\":[{\"skinName\":\"pig_1\"},{\"skinName\":\"pig_2\"},{\"skinName\":\"pig_3\"}]}";
         GameObject btnPiggy = lobbyView.transform.Find("btnPiggy").gameObject;
-        JsonUtility.FromJsonOverwrite("{\"sleepingAnim\":\"sleeping\",\"awakingAnim\":\"awaking\"}", btnPiggy.AddComponent<PiggyNotifyMainMenu>());
+        PiggyNotifyMainMenu notify = btnPiggy.AddComponent<PiggyNotifyMainMenu>();
+        JsonUtility.FromJsonOverwrite("{\"sleepingAnim\":\"sleeping\",\"awakingAnim\":\"awaking\"}", notify);
+        notify.notifyFullPercent.SetActive(false);
+        notify.notifyOther.SetActive(false);
         new GameObject("piggyIconValue").AddComponent<PiggyIconValue>().transform.SetParent(btnPiggy.transform, false);
         GameObject detail = new GameObject("piggyDetail");
         GameObject upgrade = new GameObject("piggyUpgrade");

@@ -95,6 +95,20 @@ public class PiggyTests
     }
 
     [Fact]
+    public void BadgesStartOffAndBackFromUpgradeShowsThePigPanel()
+    {
+        BootUnlocked();
+        Assert.Null(GameObject.Find("notifyFullPercent"));
+        Assert.Null(GameObject.Find("notifyOther"));
+        GameHost.Run("tap btnPiggy");
+        Assert.Null(GameHost.Run("tap btnUpgradePiggy"));
+        Assert.Null(GameHost.Run("tap piggyUpgrade/btnBack"));
+        Assert.Contains("[Button btnUpgradePiggy]", Engine.Screen());
+        Assert.DoesNotContain("newLevel_Txt", Engine.Screen());
+        TestGame.NoErrors();
+    }
+
+    [Fact]
     public void PaidPackRaisesLevelWithinDataAndDonePanelReopensDetail()
     {
         BootUnlocked();
