@@ -75,8 +75,6 @@ public class UISceneMenuController : MonoBehaviour
         gemShopController.InitState();
         exchangeController.InitConstant();
         exchangeController.gameObject.SetActive(false);
-        EventMainMenuManager.instance.delegateChangeTabIndex += ShowShop;
-        ShowShop((int)IndexTabMainMenu.GARAGE);
         extraScreens[IndexExtraUIObject.SPECIAL_OFFER_ENERGY_UNLIMITED] = specialOffer;
         specialOfferController.Init(specialOffer);
         crewController.gameObject.AddComponent<CrewView>();
@@ -99,7 +97,6 @@ public class UISceneMenuController : MonoBehaviour
         {
             shop.transform.Find(prefab).SetParent(prefabs.transform, false);
         }
-        shop.AddComponent<CanvasGroup>();
         gemShopController = shop.AddComponent<GemShopController>();
         shop.transform.SetParent(transform, false);
 
@@ -108,29 +105,17 @@ public class UISceneMenuController : MonoBehaviour
         exchangeController = exchange.AddComponent<ExchangeController>();
         exchange.transform.SetParent(transform, false);
 
-        // The offer's prefab is set up only once it may show.
+        // The offer's prefab is set up only once it may show. Its view and its BackObj share one
+        // back button: the mascot's sad animation plays as the pop-up closes.
         GameObject offer = new GameObject(IndexExtraUIObject.SPECIAL_OFFER_ENERGY_UNLIMITED.ToString());
         offer.SetActive(false);
-        offer.AddComponent<SpecialOfferUnlimitView>();
+        Button back = offer.AddComponent<SpecialOfferUnlimitView>().transform.Find("btnBack").GetComponent<Button>();
         specialOffer = offer.AddComponent<SpecialOffUnlimitController>();
+        Transform backObjButton = offer.transform.GetChild(offer.transform.childCount - 1);
+        back.onClick = backObjButton.GetComponent<Button>().onClick;
+        backObjButton.gameObject.SetActive(false);
         specialOffer.indexUI = IndexExtraUIObject.SPECIAL_OFFER_ENERGY_UNLIMITED;
         offer.transform.SetParent(transform, false);
-    }
-
-    /// <summary>
-    /// The shop's page is seen and pressable only while the shop tab is chosen, as the tabs' scroll
-    /// view shows one page at a time.
-    /// </summary>
-    private void ShowShop(int index)
-    {
-        bool isShop = index == (int)IndexTabMainMenu.SHOP;
-        CanvasGroup page = gemShopController.GetComponent<CanvasGroup>();
-        page.alpha = isShop ? 1f : 0f;
-        page.interactable = isShop;
-        if (isShop)
-        {
-            gemShopController.InitState();
-        }
     }
 
     private void Update()
@@ -162,6 +147,7 @@ public class UISceneMenuController : MonoBehaviour
         }
         extraScreens[IndexExtraUIObject.SETTING] = settingView.gameObject.AddComponent<SettingController>();
         AddShop();
+        LayOutPages();
         LayOutGarage();
         LayOutPiggy();
         AddVideoRewardOffer<UI_VideoRewardOffer1Controller>(IndexExtraUIObject.VIDEO_REWARD_OFFER_1, AdsType.offer_1);
@@ -177,14 +163,31 @@ public class UISceneMenuController : MonoBehaviour
     }
 
     /// <summary>
-    /// The pig's prefabs: its lobby button (fill icon, lock label, badges, sleeping or awake pig) and
-    /// its detail, upgrade and upgrade-done panels, each with the pig's skin per level.
+    /// The tabs' pages in their scroll snap at the tab's index (0 lab, 1 crew, 2 lobby, 3 ranking,
+    /// 4 shop); lab and ranking have no page of their own and stay empty.
+    /// </summary>
+    private void LayOutPages()
+    {
+        HorizontalScrollSnap snap = tabViewController.GetComponentInChildren<HorizontalScrollSnap>(true);
+        foreach (GameObject page in new[] { new GameObject("pageLab"), crewController.gameObject, lobbyView.gameObject, new GameObject("pageRanking"), gemShopController.gameObject })
+        {
+            snap.AddChild(page);
+        }
+    }
+
+    /// <summary>
+    /// The pig's prefabs: its lobby button (fill icon, lock label, badges that start off, sleeping
+    /// or awake pig) and its detail, upgrade and upgrade-done panels, each with the pig's skin per
+    /// level.
     /// </summary>
     private void LayOutPiggy()
     {
         const string skins = "{\"skinsPig\":[{\"skinName\":\"pig_1\"},{\"skinName\":\"pig_2\"},{\"skinName\":\"pig_3\"}]}";
         GameObject btnPiggy = lobbyView.transform.Find("btnPiggy").gameObject;
-        JsonUtility.FromJsonOverwrite("{\"sleepingAnim\":\"sleeping\",\"awakingAnim\":\"awaking\"}", btnPiggy.AddComponent<PiggyNotifyMainMenu>());
+        PiggyNotifyMainMenu notify = btnPiggy.AddComponent<PiggyNotifyMainMenu>();
+        JsonUtility.FromJsonOverwrite("{\"sleepingAnim\":\"sleeping\",\"awakingAnim\":\"awaking\"}", notify);
+        notify.notifyFullPercent.SetActive(false);
+        notify.notifyOther.SetActive(false);
         new GameObject("piggyIconValue").AddComponent<PiggyIconValue>().transform.SetParent(btnPiggy.transform, false);
         GameObject detail = new GameObject("piggyDetail");
         GameObject upgrade = new GameObject("piggyUpgrade");
@@ -203,7 +206,8 @@ public class UISceneMenuController : MonoBehaviour
 
     /// <summary>
     /// The garage panel: its four upgrade rows (armour, main gun, side gun, advance gun) on the
-    /// upgrade panel, and its back button.
+    /// upgrade panel, its back button, the unlock button and price on the locked panel, and the
+    /// gun set and skin cards on the toggle panel.
     /// </summary>
     private void LayOutGarage()
     {
@@ -211,6 +215,11 @@ public class UISceneMenuController : MonoBehaviour
         garage.transform.SetParent(transform, false);
         garage.AddComponent<BackObj>();
         GarageView view = garage.AddComponent<GarageView>();
+        string[,] parts = { { "btnUnlock", "lockedPanel" }, { "txtUnlockPrice", "lockedPanel" }, { "transfParentGunSet", "canvasTogglePanel" }, { "transfParentSkinSet", "canvasTogglePanel" } };
+        for (int i = 0; i < parts.GetLength(0); i++)
+        {
+            garage.transform.Find(parts[i, 0]).SetParent(garage.transform.Find(parts[i, 1]), false);
+        }
         foreach (string row in new[] { "upgradeArmor", "upgradeMainGun", "upgradeSideGun", "upgradeAdvanceGun" })
         {
             GameObject element = new GameObject(row);
@@ -227,7 +236,7 @@ public class UISceneMenuController : MonoBehaviour
     private void HideGaragePrefabs()
     {
         Transform garage = extraScreens[IndexExtraUIObject.GARAGE].transform;
-        string[,] prefabs = { { "garageDemo", "scroller" }, { "gunSetUpgradeElement", "transfParentGunSet" }, { "skinSetUpgradeElement", "transfParentSkinSet" } };
+        string[,] prefabs = { { "garageDemo", "scroller" }, { "gunSetUpgradeElement", "canvasTogglePanel/transfParentGunSet" }, { "skinSetUpgradeElement", "canvasTogglePanel/transfParentSkinSet" } };
         for (int i = 0; i < prefabs.GetLength(0); i++)
         {
             garage.Find(prefabs[i, 0]).gameObject.SetActive(false);

@@ -23,6 +23,7 @@ public class MainMenuTests
         Assert.Contains("Text txtFuel \"5/5\"", screen);
         Assert.Contains("Text txtCoin \"0\"", screen);
         Assert.Contains("<Image imgAvatar: avatar_rival_0>", screen);
+        Assert.Contains("<Skeleton skeletonCarUI: car_ui_0 skin " + StringHelper.CAR_SKIN_NAME[0] + ">", screen);
         Assert.Equal(StringHelper.CAR_SKIN_NAME[0], Find<LobbyScreenView>().GetComponentInChildren<Spine.Unity.SkeletonGraphic>().initialSkinName);
         Assert.True(Slide("elementPopUpNewDrone").isActive);
         Assert.False(Slide("elementPopUpNewCar").isActive);
@@ -90,6 +91,43 @@ public class MainMenuTests
 
         UISceneMenuController.instance.GoToLobby();
         Assert.Equal(2, tab);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void EachTabShowsOnlyItsOwnPage()
+    {
+        TestGame.Boot();
+        string[] tabs = { "LAB", "CREW", "GARAGE", "RANKING", "SHOP" };
+        for (int i = 0; i < tabs.Length; i++)
+        {
+            Assert.Null(GameHost.Run("tap " + tabs[i] + "/btnClicker"));
+            string screen = Engine.Screen();
+            Assert.Equal(i == 1, screen.Contains("[Button btnOpen]"));
+            Assert.Equal(i == 2, screen.Contains("[Button btnPlay]"));
+            Assert.Equal(i == 4, screen.Contains("Fuel Refill"));
+        }
+        Assert.Equal("button btnPlay cannot be pressed", GameHost.Run("tap btnPlay"));
+        TestGame.NoErrors();
+    }
+
+    /// <summary>
+    /// Out of fuel, the special offer opens: the lobby counts its hour down with the pop-up, and
+    /// the pop-up's back button closes it.
+    /// </summary>
+    [Fact]
+    public void OfferCountsDownInTheLobbyAndBackClosesIt()
+    {
+        string save = TestGame.Boot();
+        PlayerPrefs.SetInt(USER_DATA_SIMPLE.FUEL.ToString(), 0);
+        TestGame.Boot(save);
+        Assert.Contains("Text txtTimeRemain \"01:00:00\"", Engine.Screen());
+        Assert.Contains("Text txtSpecialCountDown \"01:00:00\"", Engine.Screen());
+        GameHost.Run("wait 2.5");
+        Assert.Contains("Text txtSpecialCountDown \"00:59:58\"", Engine.Screen());
+
+        Assert.Null(GameHost.Run("tap btnBack"));
+        Assert.DoesNotContain("txtTimeRemain", Engine.Screen());
         TestGame.NoErrors();
     }
 

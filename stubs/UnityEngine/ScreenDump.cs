@@ -112,7 +112,7 @@ namespace UnityEngine
                 depth++;
             }
             HorizontalScrollSnap snap = go.GetComponent<HorizontalScrollSnap>();
-            bool paged = snap != null && snap.enabled && snap.CurrentPage < t.childCount;
+            bool paged = snap != null && snap.CurrentPage < t.childCount;
             for (int i = 0; i < t.childCount; i++)
             {
                 Walk(t.GetChild(i), depth, canPress, seen && (!paged || i == snap.CurrentPage), visit);
@@ -184,6 +184,12 @@ namespace UnityEngine
             if (parts.Count == 0 && skeleton != null && skeleton.enabled && skeleton.skeletonDataAsset != null)
             {
                 parts.Add("<Skeleton " + go.name + ": " + skeleton.skeletonDataAsset.name + " at " + At(go) + ">");
+            }
+            Spine.Unity.SkeletonGraphic graphic = go.GetComponent<Spine.Unity.SkeletonGraphic>();
+            if (parts.Count == 0 && Shown(graphic) && graphic.skeletonDataAsset != null)
+            {
+                string skin = graphic.Skeleton.Skin != null ? " skin " + graphic.Skeleton.Skin.Name : "";
+                parts.Add("<Skeleton " + go.name + ": " + graphic.skeletonDataAsset.name + skin + ">");
             }
             return parts.Count == 0 ? null : string.Join(" ", parts) + off;
         }
