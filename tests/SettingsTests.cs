@@ -41,7 +41,8 @@ public class SettingsTests
 
     /// <summary>
     /// The settings panel's sensitivity slider, moved from the start as a finger would, saves the
-    /// sensitivity (one above the slider's value) under the game's own key.
+    /// sensitivity (one above the slider's value) under the game's own key, and a 30 px swipe in the
+    /// next run moves the car twice as far as at sensitivity 1.
     /// </summary>
     [Fact]
     public void SlidingTheSensitivitySliderSavesTheSensitivity()
@@ -52,6 +53,14 @@ public class SettingsTests
         Assert.Contains("controlSensitivity = 1", GameHost.Run("screen"));
         Assert.Equal(2f, PlayerPrefManager.GetDataUserSimpleFloat(USER_DATA_SIMPLE.SENSITIVITY, 1));
         Assert.Equal(2f, DataController.instance.UserProfile.dataPlayer.sensitivity);
+        Assert.Null(GameHost.Run("tap btnBack"));
+        Assert.Null(GameHost.Run("tap btnPlay"));
+        GameHost.Run("wait 2");
+        GameHost.Run("touch 360 1000");
+        GameHost.Run("wait 1");
+        GameHost.Run("drag 330 1000");
+        GameHost.Run("wait 1");
+        Assert.Equal(-0.6f, ScenePlayController.instance.shipController.transform.position.x, 3);
         TestGame.NoErrors();
     }
 
