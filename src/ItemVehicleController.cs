@@ -3,8 +3,9 @@ using UnityEngine;
 
 /// <summary>
 /// The car's pickups: a collected item is handled, then its effect is applied by its id (nitro
-/// booster, magnet, armour, health pack, a drone in a free slot, a fever level), each effect
-/// counting down its duration from the pickup data; then the item is hidden.
+/// booster, magnet, armour, health pack, a drone in a free slot, a fever level, double score, one
+/// more main gun bullet), each effect counting down its duration from the pickup data; then the
+/// item is hidden.
 /// </summary>
 public class ItemVehicleController : MonoBehaviour
 {
@@ -15,6 +16,8 @@ public class ItemVehicleController : MonoBehaviour
     private float timeMagnet;
     private float timeAmor;
     private float timeFever;
+    private float timeRepBoost;
+    private float timePowerUp;
 
     public void Init(AbsVehicleController vehicle)
     {
@@ -60,6 +63,24 @@ public class ItemVehicleController : MonoBehaviour
                 EndFever();
             }
         }
+        if (timeRepBoost > 0f)
+        {
+            timeRepBoost -= Time.deltaTime;
+            if (timeRepBoost <= 0f)
+            {
+                vehicle.stateParameterShip.is2xCoin = false;
+                vehicle.scenePlayController.evenGamePlayManager.OnDeActiveRepBoost();
+            }
+        }
+        if (timePowerUp > 0f)
+        {
+            timePowerUp -= Time.deltaTime;
+            if (timePowerUp <= 0f)
+            {
+                vehicle.stateParameterShip.isPowerUp = false;
+                vehicle.infoParameterShip.bulletBonus = 0;
+            }
+        }
     }
 
     public void AddItem(int id, AbsItemInGame item)
@@ -82,6 +103,16 @@ public class ItemVehicleController : MonoBehaviour
                 break;
             case IdItemInGame.FEVER:
                 StartFever();
+                break;
+            case IdItemInGame.DOUBLE_COIN:
+                timeRepBoost = info.maxTimeRepBoost;
+                vehicle.stateParameterShip.is2xCoin = true;
+                vehicle.scenePlayController.evenGamePlayManager.OnActiveRepBoost();
+                break;
+            case IdItemInGame.POWER_UP:
+                timePowerUp = info.maxDamage;
+                vehicle.stateParameterShip.isPowerUp = true;
+                info.bulletBonus = 1;
                 break;
         }
         item.Die();

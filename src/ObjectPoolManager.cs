@@ -37,11 +37,11 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
         null, null, typeof(PS_Enemy), null, null, typeof(PS_Enemy), typeof(PS_Enemy), null, null,
         typeof(FxDroneFreeze), typeof(WarningMissileBoss) };
     /// <summary>
-    /// The item kind of each IdItemInGame; the pickups without a class of their own (fever, double
-    /// coin, health pack, power up) are plain items whose effect the car applies by id.
+    /// The item kind of each IdItemInGame (fever is the boxed bonus item); the pickups without a class
+    /// of their own (double coin, health pack, power up) are plain items whose effect the car applies by id.
     /// </summary>
     private static readonly Type[] ITEM_TYPES = { typeof(CollectionItem), typeof(BoosterNitroItem), typeof(AbsItemInGame), typeof(DroneItem),
-        typeof(AbsItemInGame), typeof(GemItem), typeof(AbsItemInGame), typeof(MagnetItem), typeof(BankItem), typeof(BankItem), typeof(AbsItemInGame), typeof(ExpItem) };
+        typeof(BonusItem), typeof(GemItem), typeof(AbsItemInGame), typeof(MagnetItem), typeof(BankItem), typeof(BankItem), typeof(AbsItemInGame), typeof(ExpItem) };
     private static readonly Dictionary<IdDrone, Type> DRONE_TYPES = new Dictionary<IdDrone, Type>
     {
         {IdDrone.DRONE_NORMAL, typeof(NormalDroneController)}, {IdDrone.DRONE_HOMING, typeof(HomingDroneController)},
@@ -191,6 +191,20 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
                 wave.transform.SetParent(enemy.mTransGun, false);
                 ((ShootEnemy)enemy).bulletEnemyWaves = new[] { wave };
                 enemy.canUpdateAngleGun = true;
+            }
+            else if (enemy is ExplosionEnemy)
+            {
+                ((ExplosionEnemy)enemy).radiusExplosion = 2f;
+                ((ExplosionEnemy)enemy).radiusExploStep = 0.25f;
+            }
+            else if (enemy is BoxFever2Enemy)
+            {
+                ((BoxFever2Enemy)enemy).scaleBoxMin = 0.8f;
+                ((BoxFever2Enemy)enemy).scaleBoxMax = 1.2f;
+            }
+            else if (enemy is AbsPlanesController)
+            {
+                ((AbsPlanesController)enemy).speedRotate = 90f;
             }
             enemy.InitFisrt(id);
         }
