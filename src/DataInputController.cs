@@ -22,6 +22,11 @@ public class DataInputController : ScriptableObject
 
     [Header("Gameplay")] public float timeStartGame = 3f;
     public float speedRoad = 2.3f;
+    /// <summary>
+    /// A run's game speed grows from 1 by this much a metre of road, up to gameSpeedMax.
+    /// </summary>
+    public float gameSpeedGrowPerDistance = 0.002f;
+    public float gameSpeedMax = 2f;
     public float speedWithDroneFreeze = 0.5f;
     public DataUpdateVehicle dataUpdateVehicle;
     /// <summary>

@@ -158,6 +158,8 @@ public class ScenePlayController : MonoBehaviour
             return;
         }
         musicController.UpdateFrame();
+        DataInputController dataInput = DataController.instance.dataInput;
+        gameSpeed = Mathf.Min(1f + backgroundManager.GetDistance() * dataInput.gameSpeedGrowPerDistance, dataInput.gameSpeedMax);
         stepMoveEnemyManager.UpdateFrame();
         shipController.UpdateFrame();
         backgroundManager.UpdateFrame();
@@ -333,6 +335,7 @@ public class ScenePlayController : MonoBehaviour
         TempestGunBullet tempest = CreateWave<TempestGunBullet>(gun.transform);
         tempest.gameObject.AddComponent<Animation>();
         tempest.idWeapon = IdWeapon.BULLET_TEMPEST;
+        tempest.m_bulletSpeed = 8f;
         gun.listWave = new List<UbhBaseShot> { CreateWave<MainGunBulletWave>(gun.transform), CreateWave<MainGunBulletWave>(gun.transform), CreateWave<MainGunBulletWave>(gun.transform), tempest };
         vehicle.weaponController = gun;
 

@@ -151,8 +151,8 @@ public class SpawnEnemyController : MonoBehaviour
     }
 
     /// <summary>
-    /// The planes' paths as the fever data's prefabs hold them: from above the screen down across
-    /// the road and out below it, one per concurrent wave.
+    /// The planes' paths as the fever data's prefabs hold them: from above the screen down to the
+    /// middle of the road and back out above it, clear of the car's row, one per concurrent wave.
     /// </summary>
     private void BuildLineMove(DataResourceFever dataFever)
     {
@@ -166,7 +166,7 @@ public class SpawnEnemyController : MonoBehaviour
             Spline line = new GameObject("lineMoveEnemyPlane" + i).AddComponent<Spline>();
             line.transform.SetParent(transform, false);
             float side = i % 2 == 0 ? -1f : 1f;
-            foreach (Vector3 node in new[] { new Vector3(side * 2f, 8f, 0f), new Vector3(-side * 1.5f, 2f, 0f), new Vector3(side * 2f, -8f, 0f) })
+            foreach (Vector3 node in new[] { new Vector3(side * 2f, 8f, 0f), new Vector3(0f, 1f, 0f), new Vector3(-side * 2f, 8f, 0f) })
             {
                 GameObject point = new GameObject("node");
                 point.transform.SetParent(line.transform, false);
