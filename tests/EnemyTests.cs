@@ -45,6 +45,24 @@ public class EnemyTests
     }
 
     [Fact]
+    public void AnExplodingEnemysBlastKillsTheEnemiesBesideIt()
+    {
+        ScenePlayController scene = StartRun();
+        float blast = -1f;
+        int besideDown = 0;
+        scene.evenGamePlayManager.OnEnemyDie += (enemy, score) =>
+        {
+            // The car holds the middle lane: its bullets do not reach the lanes beside it.
+            besideDown += Time.time - blast < 0.2f && enemy.transform.position.x != 0f ? 1 : 0;
+            blast = enemy is ExplosionEnemy ? Time.time : blast;
+        };
+        GameHost.Run("wait 20");
+        Assert.True(blast > 0f);
+        Assert.True(besideDown > 0);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
     public void ACrashHurtsTheCarAndKillsTheEnemy()
     {
         ScenePlayController scene = StartRun();

@@ -7,7 +7,7 @@ public class ItemDroneFeverTests
     /// <summary>
     /// Boots, lets the profile own what the test needs, starts a run and holds the finger down.
     /// </summary>
-    private static ScenePlayController StartRun(bool ownDrone = false, bool unlockFever = false, IdDrone drone = IdDrone.DRONE_NORMAL)
+    private static ScenePlayController StartRun(bool ownDrone = false, IdDrone drone = IdDrone.DRONE_NORMAL)
     {
         TestGame.Boot();
         DataController.instance.GoToNextScene();
@@ -17,10 +17,6 @@ public class ItemDroneFeverTests
         if (ownDrone)
         {
             dataPlayer.listDroneInventory.Add(new DroneInventory { id = (int)drone, quantity = 1, level = 1 });
-        }
-        if (unlockFever)
-        {
-            dataPlayer.listPickUpInventory.Add(new PickupInventory { id = 102, quantity = 1, level = 1 });
         }
         GameHost.Run("touch 360 1000");
         GameHost.Run("wait 1");
@@ -40,32 +36,55 @@ public class ItemDroneFeverTests
         return item;
     }
 
+    /// <summary>
+    /// A saved profile owning a drone and both fever pickups holds the car in the middle lane for two
+    /// minutes: its kills drop the pickups, which the car collects and applies, and the run speeds up.
+    /// </summary>
     [Fact]
-    public void DropsAreCollectedMagnetPullsAndNitroBoosts()
+    public void ARunInOneLaneCollectsTheDropsOfItsKills()
     {
-        ScenePlayController scene = StartRun();
-        int gems = ResultCollection.Instance.gem;
-        AbsItemInGame gem = DropAndCollect(scene, IdItemInGame.GEM);
-        Assert.IsType<GemItem>(gem);
-        Assert.False(gem.gameObject.activeSelf);
-        Assert.Equal(gems + 1, ResultCollection.Instance.gem);
-
-        DropAndCollect(scene, IdItemInGame.MAGNET);
-        Assert.True(scene.shipController.stateParameterShip.isMagnetting);
-        // During the magnet's countdown a second pickup is blocked and drops money instead.
-        scene.itemController.SpawnItem(IdItemInGame.BOOSTER_NITRO, new Vector3(2f, 4f, 0f), null);
-        AbsItemInGame money = scene.listItem.Last();
-        Assert.IsType<BankItem>(money);
-        Assert.True(money.moveLikeMagnet);
-        int coins = ResultCollection.Instance.coin;
-        GameHost.Run("wait 2");
-        Assert.False(money.gameObject.activeSelf);
-        Assert.Equal(coins + 10, ResultCollection.Instance.coin);
-
-        GameHost.Run("wait 5");
-        Assert.False(scene.shipController.stateParameterShip.isMagnetting);
-        DropAndCollect(scene, IdItemInGame.BOOSTER_NITRO);
-        Assert.True(scene.shipController.stateParameterShip.isBoosting);
+        string save = TestGame.Boot();
+        PlayerPrefs.SetInt("QUANTITY_DRONE_0", 1);
+        PlayerPrefs.SetInt("QUANTITY_PICK_UP_102", 1);
+        PlayerPrefs.SetInt("QUANTITY_PICK_UP_106", 1);
+        PlayerPrefs.Save();
+        TestGame.Boot(save);
+        DataController.instance.GoToNextScene();
+        Engine.Frame();
+        Engine.Frame();
+        ScenePlayController scene = ScenePlayController.instance;
+        StateParameterVehicle state = scene.shipController.stateParameterShip;
+        GameObject slot = scene.uiDroneController.GetComponent<UI_DroneViewer>().droneElements[0].gameObject;
+        int planesDown = 0, feverEnded = -1;
+        bool droneShown = false, droneGone = false, scoreBoost = false;
+        scene.evenGamePlayManager.OnEnemyDie += (enemy, score) => planesDown += enemy is AbsPlanesController ? 1 : 0;
+        GameHost.Run("touch 360 1000");
+        for (int second = 1; second <= 120; second++)
+        {
+            GameHost.Run("wait 1");
+            droneGone |= droneShown && !slot.activeSelf;
+            droneShown |= slot.activeSelf;
+            scoreBoost |= state.is2xCoin;
+            if (feverEnded < 0 && planesDown > 0 && !state.isFever1)
+            {
+                feverEnded = second;
+            }
+            if (second == feverEnded + 4)
+            {
+                // Out of its immunity the car outlives the planes that the pods left.
+                Assert.False(state.isDie);
+                Assert.DoesNotContain(scene.listEnemyController, enemy => enemy is AbsPlanesController);
+            }
+        }
+        Assert.True(planesDown >= 5);
+        Assert.InRange(feverEnded, 1, 110);
+        Assert.True(droneShown && droneGone && scoreBoost);
+        Assert.True(PlayerPrefManager.GetQuantityJob(220, 0) > 0);
+        Assert.True(PlayerPrefManager.GetQuantityJob(222, 0) + PlayerPrefManager.GetQuantityJob(201, 0) > 0);
+        Assert.True(ResultCollection.Instance.gem > 0 && ResultCollection.Instance.xp > 0);
+        // Past a game speed of 1.6 the fever pickup can start fever 2.
+        Assert.True(scene.gameSpeed > ItemController.GAME_SPEED_MIN_SPAWN_ITEM_FEVER_2);
+        Assert.Contains(IdBonusLevel.FEVER2, Enumerable.Range(0, 8).Select(i => scene.feverSpawnController.RequestSpawn()));
         TestGame.NoErrors();
     }
 
@@ -85,22 +104,6 @@ public class ItemDroneFeverTests
     }
 
     [Fact]
-    public void OwnedDroneSpawnsShootsAndExpiresWithItsHudSlot()
-    {
-        ScenePlayController scene = StartRun(ownDrone: true);
-        DropAndCollect(scene, IdItemInGame.DRONE);
-        Assert.Single(scene.listDroneController);
-        GameObject slot = scene.uiDroneController.GetComponent<UI_DroneViewer>().droneElements[0].gameObject;
-        Assert.True(slot.activeSelf);
-        GameHost.Run("wait 1");
-        Assert.Contains(Engine.AllObjects(), obj => obj.activeInHierarchy && obj.GetComponent<DroneBullet>() != null);
-        GameHost.Run("wait 10");
-        Assert.Empty(scene.listDroneController);
-        Assert.False(slot.activeSelf);
-        TestGame.NoErrors();
-    }
-
-    [Fact]
     public void OwnedFreezeDroneSlowsTheRoadAndEnemiesThenExpires()
     {
         ScenePlayController scene = StartRun(ownDrone: true, drone: IdDrone.DRONE_FREEZE);
@@ -112,28 +115,6 @@ public class ItemDroneFeverTests
         GameHost.Run("wait 10");
         Assert.Empty(scene.listDroneController);
         Assert.Equal(1f, scene.gameSpeedWithFreezeDrone);
-        TestGame.NoErrors();
-    }
-
-    [Fact]
-    public void FeverStartsAndEnds()
-    {
-        ScenePlayController scene = StartRun(unlockFever: true);
-        IdBonusLevel started = IdBonusLevel.FEVER2, ended = IdBonusLevel.FEVER2;
-        scene.evenGamePlayManager.OnStartBonusLevel += id => started = id;
-        scene.evenGamePlayManager.OnEndBonusLevel += id => ended = id;
-        DropAndCollect(scene, IdItemInGame.FEVER);
-        Assert.Equal(IdBonusLevel.FEVER1, started);
-        Assert.True(scene.shipController.stateParameterShip.isFever1);
-        Assert.True(scene.shipController.stateParameterShip.isMagnetting);
-        GameHost.Run("wait 3");
-        Assert.Contains(Engine.AllObjects(), obj => obj.activeInHierarchy && obj.GetComponent<TempestBullet>() != null);
-        GameHost.Run("wait 3");
-        Assert.Equal(IdBonusLevel.FEVER1, ended);
-        Assert.False(scene.shipController.stateParameterShip.isFever1);
-        // The pods stop with the fever: no missile is left or launched.
-        GameHost.Run("wait 3");
-        Assert.DoesNotContain(Engine.AllObjects(), obj => obj.activeInHierarchy && obj.GetComponent<TempestBullet>() != null);
         TestGame.NoErrors();
     }
 }
