@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class LobbyScreenUIController : AbsMainMenuController
@@ -83,6 +84,10 @@ public class LobbyScreenUIController : AbsMainMenuController
         UpdateStateButtonPopUpBuyCar();
         UpdateStateButtonPopUp3Drone();
         lobbyView.SetButtonNewDroneAvailable(!dataController.UserProfile.dataPlayer.isBoughtTimeVoyagerPack);
+        DataPlayer dataPlayer = dataController.UserProfile.dataPlayer;
+        List<int> listExpLevel = dataController.dataInput.listExpLevel;
+        lobbyView.SetUserLevel(dataPlayer.level.ToString());
+        lobbyView.SetUserProgress(dataPlayer.level < listExpLevel.Count ? (float)dataPlayer.exp / listExpLevel[dataPlayer.level] : 1f);
 
         if (dataController.UserProfile.dataPlayer.isUnlimitedEnergy)
         {
