@@ -6,10 +6,11 @@ public class EndOfRunTests
     /// <summary>
     /// A player past the tutorial starts a run and drives it a while.
     /// </summary>
-    private static ScenePlayController StartRun(float drive = 6f)
+    private static ScenePlayController StartRun(float drive = 6f, int diamond = 0)
     {
         string save = TestGame.Boot();
         PlayerPrefs.SetInt(StringHelper.KEY_FIRST_TIME_TUTO, 0);
+        PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.DIAMOND, diamond);
         PlayerPrefs.Save();
         TestGame.Boot(save);
         DataController.instance.GoToNextScene();
@@ -31,17 +32,14 @@ public class EndOfRunTests
     }
 
     [Fact]
-    public void GemsReviveThenTimeoutShowsResultsAndMenuShowsEarnings()
+    public void GemsReviveThenTimeoutShowsResultsAndTheMenu()
     {
-        ScenePlayController scene = StartRun();
-        DataController.instance.UserProfile.UpdateDiamond(4);
-        ResultCollection.Instance.AddGem(3);
-        ResultCollection.Instance.AddMoney(40);
+        ScenePlayController scene = StartRun(diamond: 7);
         Die(scene);
         Assert.Contains("Text txtPlayContinue \"5\"", Engine.Screen());
-        Assert.Equal(7, Player.diamond);
+        Assert.Equal(7 + ResultCollection.Instance.gem, Player.diamond);
         Assert.Null(GameHost.Run("tap btnPlayContinue"));
-        Assert.Equal(2, Player.diamond);
+        Assert.Equal(2 + ResultCollection.Instance.gem, Player.diamond);
         Assert.Equal(1, ResultCollection.Instance.numberClickContinues);
         Assert.False(scene.panelPlayContinue.gameObject.activeSelf);
         Assert.Equal(scene.shipController.infoParameterShip.hpMax, scene.shipController.infoParameterShip.hpCurrent);
@@ -49,7 +47,8 @@ public class EndOfRunTests
         Assert.All(scene.listEnemyController, enemy => Assert.IsAssignableFrom<TrapEnemy>(enemy));
         Assert.True(scene.shipController.stateParameterShip.isBoosting);
 
-        GameHost.Run("wait 3");
+        // The revive's kills drop pickups that the boosting car collects: a nitro boosts it on.
+        GameHost.Run("wait 8");
         Die(scene);
         Assert.Contains("Text txtPlayContinue \"10\"", Engine.Screen());
         Assert.Null(GameHost.Run("tap btnPlayContinue"));
@@ -70,9 +69,51 @@ public class EndOfRunTests
         Engine.Frame();
         Engine.Frame();
         Assert.Contains("[Button btnPlay]", Engine.Screen());
-        Assert.Contains("Text txtCoin \"40\"", Engine.Screen());
-        Assert.Contains("Text txtDiamond \"2\"", Engine.Screen());
-        Assert.Equal("40", PlayerPrefs.GetString(USER_DATA_SIMPLE.COIN.ToString()));
+        TestGame.NoErrors();
+    }
+
+    /// <summary>
+    /// A player whose pig is open holds the middle lane until the car is wrecked and quits: what its
+    /// kills dropped reaches the results, the saved profile once, the pig and the lobby.
+    /// </summary>
+    [Fact]
+    public void ARunsEarningsFromKillsReachTheResultsProfilePigAndLobby()
+    {
+        string save = TestGame.Boot();
+        PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.PLAYER_LEVEL, 1);
+        PlayerPrefs.Save();
+        TestGame.Boot(save);
+        DataController.instance.GoToNextScene();
+        Engine.Frame();
+        Engine.Frame();
+        ScenePlayController scene = ScenePlayController.instance;
+        GameHost.Run("touch 360 1000");
+        for (int second = 0; second < 120 && !scene.shipController.stateParameterShip.isDie; second++)
+        {
+            GameHost.Run("wait 1");
+        }
+        GameHost.Run("wait 1");
+        Assert.Null(GameHost.Run("tap btnEndContinue"));
+        GameHost.Run("wait 3");
+        ResultCollection result = ResultCollection.Instance;
+        Assert.True(result.coin > 0 && result.gem > 0 && result.xp > 0);
+        Assert.Contains("Text txtCoin \"" + result.coin + "\"", Engine.Screen());
+        Assert.Contains("Text txtGem \"" + result.gem + "\"", Engine.Screen());
+        Assert.Equal(result.coin.ToString(), PlayerPrefs.GetString(USER_DATA_SIMPLE.COIN.ToString()));
+        Assert.Equal(result.gem, PlayerPrefManager.GetDataUserSimple(USER_DATA_SIMPLE.DIAMOND, 0));
+        Assert.Equal(result.xp, PlayerPrefManager.GetDataUserSimple(USER_DATA_SIMPLE.EXP, 0));
+        // The first pig holds 100 gems: each gem of the run fills one percent.
+        Assert.Equal(result.gem, DataController.instance.PiggyProfile.CurrentPercentToReward);
+
+        Assert.Null(GameHost.Run("tap btnProcess"));
+        GameHost.Run("wait 1");
+        Assert.Null(GameHost.Run("tap btnProcess"));
+        Engine.Frame();
+        Engine.Frame();
+        Assert.Contains("Text txtCoin \"" + result.coin + "\"", Engine.Screen());
+        Assert.Contains("Text txtDiamond \"" + result.gem + "\"", Engine.Screen());
+        Assert.Contains("Text txtUserLevel \"1\"", Engine.Screen());
+        Assert.Equal(result.xp, Player.exp);
         TestGame.NoErrors();
     }
 
