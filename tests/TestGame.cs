@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -28,8 +29,25 @@ public static class TestGame
             PlayerPrefs.SetInt(StringHelper.KEY_FIRST_TIME_TUTO, 0);
         }
         saveFolder = saveFolder ?? NewSaveFolder();
+        NewProcess();
         GameHost.Boot(saveFolder);
         return saveFolder;
+    }
+
+    /// <summary>
+    /// Each boot is a start of the game in a new process: the game's plain (non-engine) singletons
+    /// of an earlier boot in this test process are dropped.
+    /// </summary>
+    private static void NewProcess()
+    {
+        foreach (Type type in typeof(ScenePlayController).Assembly.GetTypes())
+        {
+            FieldInfo field = type.GetField("instance", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+            if (field != null && !type.ContainsGenericParameters && !typeof(UnityEngine.Object).IsAssignableFrom(type) && !field.IsPublic)
+            {
+                field.SetValue(null, null);
+            }
+        }
     }
 
     public static void NoErrors()

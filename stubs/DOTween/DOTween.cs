@@ -38,6 +38,8 @@ namespace DG.Tweening
             t.timeIndependent = defaultTimeScaleIndependent;
             if (runner == null)
             {
+                // A new runner means a new start of the engine: the old one's tweens went with it.
+                tweens.Clear();
                 var go = new GameObject("DOTween");
                 runner = go.AddComponent<DOTweenComponent>();
                 UnityEngine.Object.DontDestroyOnLoad(go);
