@@ -68,6 +68,10 @@ public class AbsVehicleController : MonoBehaviour, IHealth
     #region METHOD OVERRIDE
     protected virtual void OnTriggerEnter(Collider collision)
     {
+        if (stateParameterShip.isDie)
+        {
+            return;
+        }
         if (collision.gameObject.CompareTag("Item"))
         {
             OnColliderItem(collision);

@@ -37,7 +37,7 @@ public class ItemDroneFeverTests
     }
 
     /// <summary>
-    /// A saved profile owning a drone and both fever pickups holds the car in the middle lane for two
+    /// A saved profile owning a drone, both fever pickups and an upgraded car holds the car in the middle lane for two
     /// minutes: its kills drop the pickups, which the car collects and applies, and the run speeds up.
     /// </summary>
     [Fact]
@@ -47,6 +47,9 @@ public class ItemDroneFeverTests
         PlayerPrefs.SetInt("QUANTITY_DRONE_0", 1);
         PlayerPrefs.SetInt("QUANTITY_PICK_UP_102", 1);
         PlayerPrefs.SetInt("QUANTITY_PICK_UP_106", 1);
+        PlayerPrefManager.SetLevelArmorVehicle(10, 4);
+        PlayerPrefManager.SetLevelMachineGunVehicle(10, 4);
+        PlayerPrefManager.SetLevelExtraGunVehicle(10, 3);
         PlayerPrefs.Save();
         TestGame.Boot(save);
         DataController.instance.GoToNextScene();
