@@ -24,13 +24,15 @@ public class BossTests
     }
 
     /// <summary>
-    /// A saved profile with a strong car at the boss level, whose boss shows at a score of 150: the
-    /// run starts from the lobby's Play button and the car drives, idle, until the boss is out.
+    /// A saved profile with the pig open and a strong car at the boss level, whose boss shows at a
+    /// score of 150: the run starts from the lobby's Play button and the car drives, idle, until
+    /// the boss is out.
     /// </summary>
     private static void DriveToBoss(int levelBoss)
     {
         string save = TestGame.Boot();
         PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.LEVEL_BOSS, levelBoss);
+        PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.PLAYER_LEVEL, 1);
         PlayerPrefManager.SetScoreBoss(levelBoss, 150);
         PlayerPrefManager.SetLevelArmorVehicle(10, 4);
         PlayerPrefManager.SetLevelMachineGunVehicle(10, 4);
@@ -112,31 +114,28 @@ public class BossTests
     }
 
     [Fact]
-    public void TheCarBeatsTheFirstBossOnceAndClearsStageTwoWithItsOwnFigures()
+    public void TheCarBeatsTheFirstBossOnceClearsStageTwoWithItsOwnFiguresAndTheMusicComesBack()
     {
         DriveToBoss(0);
         ScenePlayController scene = ScenePlayController.instance;
         GameHost.Run("wait 15");
         Assert.Equal(1, PlayerPrefManager.GetDataUserSimple(USER_DATA_SIMPLE.LEVEL_BOSS, 0));
         Assert.Contains("Text txtStage \"Stage 2\"", Engine.Screen());
-        Assert.Null(GameHost.Run("tap btnNext"));
-        GameHost.Run("wait 1");
-        Assert.Contains("Text txtRep \"" + scene.scoreGame.Score + "\"", Engine.Screen());
-        TestGame.NoErrors();
-    }
-
-    [Fact]
-    public void TheMenusMusicAfterABossIsBackAtFullVolume()
-    {
-        DriveToBoss(0);
-        GameHost.Run("wait 15");
+        Assert.Equal(scene.scoreGame.Score, PlayerPrefManager.GetScoreBoss(0));
         AudioSource music = AudioAssistant.instance.GetComponent<AudioSource>();
         Assert.Equal(0.3f, music.volume);
         Assert.Null(GameHost.Run("tap btnNext"));
         GameHost.Run("wait 1");
+        Assert.Contains("Text txtRep \"" + scene.scoreGame.Score + "\"", Engine.Screen());
+        Assert.True(scene.gameOverController.transform.Find("analyticController/analyticViewer/objComplete").gameObject.activeSelf);
+        Assert.True(ResultCollection.Instance.gem > 0);
+        Assert.Equal(ResultCollection.Instance.gem, DataController.instance.PiggyProfile.CurrentPercentToReward);
+        Assert.Null(GameHost.Run("tap btnProcess"));
+        GameHost.Run("wait 1");
         Assert.Null(GameHost.Run("tap btnProcess"));
         GameHost.Run("wait 1");
         Assert.Contains("[Button btnPlay]", Engine.Screen());
+        // The menu's music is back at full volume after the boss lowered it.
         Assert.Equal(1f, music.volume);
         TestGame.NoErrors();
     }

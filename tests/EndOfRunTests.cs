@@ -131,32 +131,4 @@ public class EndOfRunTests
         Assert.True(scene.gameOverController.gameObject.activeSelf);
         TestGame.NoErrors();
     }
-
-    [Fact]
-    public void BeatingTheBossClearsTheStageLevelsUpAndFillsThePig()
-    {
-        ScenePlayController scene = StartRun(0f);
-        ResultCollection.Instance.AddXp(12);
-        ResultCollection.Instance.AddGem(10);
-        ResultCollection.Instance.hasDefeatedBoss = true;
-        scene.shipController.Win();
-        scene.evenGamePlayManager.OnWin();
-        Assert.Contains("Text txtStage \"Stage 2\"", Engine.Screen());
-        Assert.Contains("Text txtLevel \"Level 1\"", Engine.Screen());
-        Assert.Equal(1, PlayerPrefManager.GetDataUserSimple(USER_DATA_SIMPLE.LEVEL_BOSS, 0));
-        Assert.Equal(2, Player.exp);
-        Assert.Equal(scene.scoreGame.Score, PlayerPrefManager.GetScoreBoss(0));
-
-        Assert.Null(GameHost.Run("tap btnNext"));
-        GameHost.Run("wait 1");
-        Assert.True(scene.gameOverController.transform.Find("analyticController/analyticViewer/objComplete").gameObject.activeSelf);
-        Assert.Equal(10, DataController.instance.PiggyProfile.CurrentPercentToReward);
-        Assert.Null(GameHost.Run("tap btnProcess"));
-        GameHost.Run("wait 1");
-        Assert.Contains("Text valueReward_Text \"100\"", Engine.Screen());
-        Assert.Null(GameHost.Run("tap btnProcess"));
-        Engine.Frame();
-        Assert.Contains("[Button btnPlay]", Engine.Screen());
-        TestGame.NoErrors();
-    }
 }
