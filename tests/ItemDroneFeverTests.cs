@@ -7,7 +7,7 @@ public class ItemDroneFeverTests
     /// <summary>
     /// Boots, lets the profile own what the test needs, starts a run and holds the finger down.
     /// </summary>
-    private static ScenePlayController StartRun(bool ownDrone = false, IdDrone drone = IdDrone.DRONE_NORMAL)
+    private static ScenePlayController StartRun(bool ownDrone = false)
     {
         TestGame.Boot();
         DataController.instance.GoToNextScene();
@@ -16,7 +16,7 @@ public class ItemDroneFeverTests
         DataPlayer dataPlayer = DataController.instance.UserProfile.dataPlayer;
         if (ownDrone)
         {
-            dataPlayer.listDroneInventory.Add(new DroneInventory { id = (int)drone, quantity = 1, level = 1 });
+            dataPlayer.listDroneInventory.Add(new DroneInventory { id = (int)IdDrone.DRONE_NORMAL, quantity = 1, level = 1 });
         }
         GameHost.Run("touch 360 1000");
         GameHost.Run("wait 1");
@@ -24,27 +24,15 @@ public class ItemDroneFeverTests
     }
 
     /// <summary>
-    /// Drops an item as a dying enemy does, and once it can be eaten puts it on the car.
-    /// </summary>
-    private static AbsItemInGame DropAndCollect(ScenePlayController scene, IdItemInGame id)
-    {
-        scene.itemController.SpawnItem(id, scene.shipController.transform.position + Vector3.up * 3f, null);
-        AbsItemInGame item = scene.listItem.Last();
-        GameHost.Run("wait 0.35");
-        item.transform.position = scene.shipController.transform.position;
-        GameHost.Run("wait 0.1");
-        return item;
-    }
-
-    /// <summary>
-    /// A saved profile owning a drone, both fever pickups and an upgraded car holds the car in the middle lane for two
-    /// minutes: its kills drop the pickups, which the car collects and applies, and the run speeds up.
+    /// A saved profile owning the freeze drone, both fever pickups and an upgraded car holds the car
+    /// in the middle lane for two minutes: its kills drop the pickups, which the car collects and
+    /// applies, and the run speeds up.
     /// </summary>
     [Fact]
     public void ARunInOneLaneCollectsTheDropsOfItsKills()
     {
         string save = TestGame.Boot();
-        PlayerPrefs.SetInt("QUANTITY_DRONE_0", 1);
+        PlayerPrefs.SetInt("QUANTITY_DRONE_6", 1);
         PlayerPrefs.SetInt("QUANTITY_PICK_UP_102", 1);
         PlayerPrefs.SetInt("QUANTITY_PICK_UP_106", 1);
         PlayerPrefManager.SetLevelArmorVehicle(10, 4);
@@ -59,7 +47,7 @@ public class ItemDroneFeverTests
         StateParameterVehicle state = scene.shipController.stateParameterShip;
         GameObject slot = scene.uiDroneController.GetComponent<UI_DroneViewer>().droneElements[0].gameObject;
         int planesDown = 0, feverEnded = -1;
-        bool droneShown = false, droneGone = false, scoreBoost = false;
+        bool droneShown = false, droneGone = false, scoreBoost = false, frozen = false;
         scene.evenGamePlayManager.OnEnemyDie += (enemy, score) => planesDown += enemy is AbsPlanesController ? 1 : 0;
         GameHost.Run("touch 360 1000");
         for (int second = 1; second <= 120; second++)
@@ -67,6 +55,7 @@ public class ItemDroneFeverTests
             GameHost.Run("wait 1");
             droneGone |= droneShown && !slot.activeSelf;
             droneShown |= slot.activeSelf;
+            frozen |= slot.activeSelf && scene.gameSpeedWithFreezeDrone < 1f && state.isBoostingFreeze;
             scoreBoost |= state.is2xCoin;
             if (feverEnded < 0 && planesDown > 0 && !state.isFever1)
             {
@@ -81,7 +70,8 @@ public class ItemDroneFeverTests
         }
         Assert.True(planesDown >= 5);
         Assert.InRange(feverEnded, 1, 110);
-        Assert.True(droneShown && droneGone && scoreBoost);
+        Assert.True(droneShown && droneGone && scoreBoost && frozen);
+        Assert.Equal(1f, scene.gameSpeedWithFreezeDrone);
         Assert.True(PlayerPrefManager.GetQuantityJob(220, 0) > 0);
         Assert.True(PlayerPrefManager.GetQuantityJob(222, 0) + PlayerPrefManager.GetQuantityJob(201, 0) > 0);
         Assert.True(ResultCollection.Instance.gem > 0 && ResultCollection.Instance.xp > 0);
@@ -103,21 +93,6 @@ public class ItemDroneFeverTests
         owned.itemController.SpawnItem(IdItemInGame.DRONE, Vector3.zero, null);
         Assert.Equal(2, owned.itemController.GetNumberItemCurrent((int)IdItemInGame.DRONE));
         Assert.False(owned.itemController.CanSpawn(IdItemInGame.FEVER));
-        TestGame.NoErrors();
-    }
-
-    [Fact]
-    public void OwnedFreezeDroneSlowsTheRoadAndEnemiesThenExpires()
-    {
-        ScenePlayController scene = StartRun(ownDrone: true, drone: IdDrone.DRONE_FREEZE);
-        DropAndCollect(scene, IdItemInGame.DRONE);
-        Assert.IsType<FreezeDroneController>(Assert.Single(scene.listDroneController));
-        GameHost.Run("wait 2");
-        Assert.True(scene.gameSpeedWithFreezeDrone < 1f);
-        Assert.True(scene.shipController.stateParameterShip.isBoostingFreeze);
-        GameHost.Run("wait 10");
-        Assert.Empty(scene.listDroneController);
-        Assert.Equal(1f, scene.gameSpeedWithFreezeDrone);
         TestGame.NoErrors();
     }
 }

@@ -80,7 +80,7 @@ public class SettingsTests
         foreach (string language in languages)
         {
             Localization.language = language;
-            Assert.Empty(keys.Where(key => Localization.Get(key) == key));
+            Assert.DoesNotContain(keys, key => Localization.Get(key) == key);
         }
     }
 
