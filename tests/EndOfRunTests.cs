@@ -79,14 +79,7 @@ public class EndOfRunTests
     [Fact]
     public void ARunsEarningsFromKillsReachTheResultsProfilePigAndLobby()
     {
-        string save = TestGame.Boot();
-        PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.PLAYER_LEVEL, 1);
-        PlayerPrefs.Save();
-        TestGame.Boot(save);
-        DataController.instance.GoToNextScene();
-        Engine.Frame();
-        Engine.Frame();
-        ScenePlayController scene = ScenePlayController.instance;
+        ScenePlayController scene = TestGame.StartRun(() => PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.PLAYER_LEVEL, 1));
         GameHost.Run("touch 360 1000");
         for (int second = 0; second < 120 && !scene.shipController.stateParameterShip.isDie; second++)
         {

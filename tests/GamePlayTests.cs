@@ -6,24 +6,6 @@ using Xunit;
 
 public class GamePlayTests
 {
-    /// <summary>
-    /// Boots and starts a run as the lobby's Play button does; savedProfile sets PlayerPrefs keys
-    /// before a second boot, as a saved profile holds them.
-    /// </summary>
-    private static ScenePlayController StartRun(System.Action savedProfile = null)
-    {
-        string save = TestGame.Boot();
-        if (savedProfile != null)
-        {
-            savedProfile();
-            TestGame.Boot(save);
-        }
-        DataController.instance.GoToNextScene();
-        Engine.Frame();
-        Engine.Frame();
-        return ScenePlayController.instance;
-    }
-
     private static int BulletsFlying()
     {
         return Engine.AllObjects().Count(obj => obj.activeInHierarchy && obj.GetComponent<UbhBullet>() != null);
@@ -32,7 +14,7 @@ public class GamePlayTests
     [Fact]
     public void RunDrivesSteersShootsAndSlowsOnRelease()
     {
-        ScenePlayController scene = StartRun();
+        ScenePlayController scene = TestGame.StartRun();
         GameHost.Run("wait 2");
         Assert.True(scene.holdToStartController.gameObject.activeSelf);
         Assert.Equal(0, BulletsFlying());
@@ -58,7 +40,7 @@ public class GamePlayTests
     [Fact]
     public void SteeringStopsAtTheRoadSide()
     {
-        ScenePlayController scene = StartRun();
+        ScenePlayController scene = TestGame.StartRun();
         GameHost.Run("touch 360 1000");
         GameHost.Run("drag 0 1000");
         GameHost.Run("wait 1");
@@ -74,7 +56,7 @@ public class GamePlayTests
     [InlineData(2f, 0.6f)]
     public void ASwipeMovesTheCarTheFingersMoveTimesTheSensitivity(float sensitivity, float move)
     {
-        ScenePlayController scene = StartRun(() => PlayerPrefs.SetFloat(USER_DATA_SIMPLE.SENSITIVITY.ToString(), sensitivity));
+        ScenePlayController scene = TestGame.StartRun(() => PlayerPrefs.SetFloat(USER_DATA_SIMPLE.SENSITIVITY.ToString(), sensitivity));
         GameHost.Run("touch 360 1000");
         GameHost.Run("wait 1");
         GameHost.Run("drag 330 1000");
@@ -86,7 +68,7 @@ public class GamePlayTests
     [Fact]
     public void ThreeBulletsLeaveCentredOnTheCarAndTheSideGunsBesideIt()
     {
-        StartRun(() =>
+        TestGame.StartRun(() =>
         {
             PlayerPrefManager.SetLevelMachineGunVehicle(DataController.instance.UserProfile.dataPlayer.idVehicleSelect, 2);
             PlayerPrefManager.SetLevelExtraGunVehicle(DataController.instance.UserProfile.dataPlayer.idVehicleSelect, 1);
@@ -102,7 +84,7 @@ public class GamePlayTests
     [Fact]
     public void ACarInEachOfTheFiveLanesIsReportedInItsOwnLane()
     {
-        ScenePlayController scene = StartRun();
+        ScenePlayController scene = TestGame.StartRun();
         GameHost.Run("touch 360 1000");
         for (int lane = 0; lane < 5; lane++)
         {
@@ -118,7 +100,7 @@ public class GamePlayTests
     [Fact]
     public void TheScreenShowsTheCarEnemiesAoeBulletsHpBarAndDecorationsAtTheirEdges()
     {
-        StartRun(() => PlayerPrefManager.SetIndexGunSetVehicle(DataController.instance.UserProfile.dataPlayer.idVehicleSelect, (int)IndexGunSet.AOE));
+        TestGame.StartRun(() => PlayerPrefManager.SetIndexGunSetVehicle(DataController.instance.UserProfile.dataPlayer.idVehicleSelect, (int)IndexGunSet.AOE));
         GameHost.Run("touch 360 1000");
         string seen = "";
         for (int i = 0; i < 180 && !seen.Contains("decorate_5 at "); i++)
@@ -138,7 +120,7 @@ public class GamePlayTests
     [Fact]
     public void DamageTakesArmourFirstAndDeathEndsTheRun()
     {
-        ScenePlayController scene = StartRun();
+        ScenePlayController scene = TestGame.StartRun();
         AbsVehicleController ship = scene.shipController;
         InfoParameterVehicle info = ship.infoParameterShip;
         bool died = false;

@@ -31,19 +31,15 @@ public class ItemDroneFeverTests
     [Fact]
     public void ARunInOneLaneCollectsTheDropsOfItsKills()
     {
-        string save = TestGame.Boot();
-        PlayerPrefs.SetInt("QUANTITY_DRONE_6", 1);
-        PlayerPrefs.SetInt("QUANTITY_PICK_UP_102", 1);
-        PlayerPrefs.SetInt("QUANTITY_PICK_UP_106", 1);
-        PlayerPrefManager.SetLevelArmorVehicle(10, 4);
-        PlayerPrefManager.SetLevelMachineGunVehicle(10, 4);
-        PlayerPrefManager.SetLevelExtraGunVehicle(10, 3);
-        PlayerPrefs.Save();
-        TestGame.Boot(save);
-        DataController.instance.GoToNextScene();
-        Engine.Frame();
-        Engine.Frame();
-        ScenePlayController scene = ScenePlayController.instance;
+        ScenePlayController scene = TestGame.StartRun(() =>
+        {
+            PlayerPrefs.SetInt("QUANTITY_DRONE_6", 1);
+            PlayerPrefs.SetInt("QUANTITY_PICK_UP_102", 1);
+            PlayerPrefs.SetInt("QUANTITY_PICK_UP_106", 1);
+            PlayerPrefManager.SetLevelArmorVehicle(10, 4);
+            PlayerPrefManager.SetLevelMachineGunVehicle(10, 4);
+            PlayerPrefManager.SetLevelExtraGunVehicle(10, 3);
+        });
         StateParameterVehicle state = scene.shipController.stateParameterShip;
         GameObject slot = scene.uiDroneController.GetComponent<UI_DroneViewer>().droneElements[0].gameObject;
         int planesDown = 0, feverEnded = -1;

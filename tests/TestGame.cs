@@ -35,6 +35,24 @@ public static class TestGame
     }
 
     /// <summary>
+    /// Boots and starts a run as the lobby's Play button does; savedProfile sets PlayerPrefs keys
+    /// before a second boot, as a saved profile holds them.
+    /// </summary>
+    public static ScenePlayController StartRun(Action savedProfile = null)
+    {
+        string save = Boot();
+        if (savedProfile != null)
+        {
+            savedProfile();
+            Boot(save);
+        }
+        DataController.instance.GoToNextScene();
+        Engine.Frame();
+        Engine.Frame();
+        return ScenePlayController.instance;
+    }
+
+    /// <summary>
     /// Each boot is a start of the game in a new process: the game's plain (non-engine) singletons
     /// of an earlier boot in this test process are dropped.
     /// </summary>
