@@ -8,17 +8,10 @@ public class EndOfRunTests
     /// </summary>
     private static ScenePlayController StartRun(float drive = 6f, int diamond = 0)
     {
-        string save = TestGame.Boot();
-        PlayerPrefs.SetInt(StringHelper.KEY_FIRST_TIME_TUTO, 0);
-        PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.DIAMOND, diamond);
-        PlayerPrefs.Save();
-        TestGame.Boot(save);
-        DataController.instance.GoToNextScene();
-        Engine.Frame();
-        Engine.Frame();
+        ScenePlayController scene = TestGame.StartRun(() => PlayerPrefManager.SetDataUserSimple(USER_DATA_SIMPLE.DIAMOND, diamond));
         GameHost.Run("touch 360 1000");
         GameHost.Run("wait " + drive);
-        return ScenePlayController.instance;
+        return scene;
     }
 
     private static void Die(ScenePlayController scene)

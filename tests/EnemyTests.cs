@@ -6,12 +6,9 @@ public class EnemyTests
 {
     private static ScenePlayController StartRun()
     {
-        TestGame.Boot();
-        DataController.instance.GoToNextScene();
-        Engine.Frame();
-        Engine.Frame();
+        ScenePlayController scene = TestGame.StartRun();
         GameHost.Run("touch 360 1000");
-        return ScenePlayController.instance;
+        return scene;
     }
 
     private static AbsEnemyController Spawn(ScenePlayController scene, IdEnemy id, float x, float y)

@@ -5,25 +5,6 @@ using Xunit;
 public class ItemDroneFeverTests
 {
     /// <summary>
-    /// Boots, lets the profile own what the test needs, starts a run and holds the finger down.
-    /// </summary>
-    private static ScenePlayController StartRun(bool ownDrone = false)
-    {
-        TestGame.Boot();
-        DataController.instance.GoToNextScene();
-        Engine.Frame();
-        Engine.Frame();
-        DataPlayer dataPlayer = DataController.instance.UserProfile.dataPlayer;
-        if (ownDrone)
-        {
-            dataPlayer.listDroneInventory.Add(new DroneInventory { id = (int)IdDrone.DRONE_NORMAL, quantity = 1, level = 1 });
-        }
-        GameHost.Run("touch 360 1000");
-        GameHost.Run("wait 1");
-        return ScenePlayController.instance;
-    }
-
-    /// <summary>
     /// A saved profile owning the freeze drone, both fever pickups and an upgraded car holds the car
     /// in the middle lane for two minutes: its kills drop the pickups, which the car collects and
     /// applies, and the run speeds up.
@@ -80,9 +61,9 @@ public class ItemDroneFeverTests
     [Fact]
     public void DronesNeedAnInventoryAndAtMostTwo()
     {
-        ScenePlayController scene = StartRun();
+        ScenePlayController scene = TestGame.StartRun();
         Assert.False(scene.itemController.CanSpawn(IdItemInGame.DRONE));
-        ScenePlayController owned = StartRun(ownDrone: true);
+        ScenePlayController owned = TestGame.StartRun(() => PlayerPrefs.SetInt("QUANTITY_DRONE_0", 1));
         Assert.True(owned.itemController.CanSpawn(IdItemInGame.DRONE));
         owned.itemController.SpawnItem(IdItemInGame.DRONE, Vector3.zero, null);
         owned.itemController.SpawnItem(IdItemInGame.DRONE, Vector3.zero, null);
