@@ -80,8 +80,8 @@ public class MainGunBulletWave : UbhBaseShot {
   }
 
   /// <summary>
-  /// Odd counts use the centred slots 6 to 10 and even counts use slots 0 to 5. Five bullets need
-  /// at least 11 entries in listPosShot.
+  /// Odd counts use the centred slots 6 to 10 and even counts use slots 0 to 5; seven (a six-bullet
+  /// gun with the power-up) use slots 0 to 6. Five bullets need at least 11 entries in listPosShot.
   /// </summary>
   public virtual void SetUpPositionBullet()
   {
@@ -132,6 +132,7 @@ public class MainGunBulletWave : UbhBaseShot {
         listPos[3] = listPosShot[3];
         listPos[4] = listPosShot[4];
         listPos[5] = listPosShot[5];
+        listPos[6] = listPosShot[6];
         break;
     }
   }

@@ -82,6 +82,10 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
             {
                 bullet.gameObject.AddComponent<SpriteRenderer>().sprite = DataController.instance.dataResource.spriteGuns[IndexGunSet.AOE][IdWeapon.BULLET_AOE];
             }
+            if (bullet is UbhBulletEnemy)
+            {
+                bullet.gameObject.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(id == ID_BULLET_ENEMY ? "bullet_enemy" : "bullet_boss");
+            }
             if (bullet is ShipBullet)
             {
                 ((ShipBullet)bullet).idWeapon = (IdWeapon)id;
@@ -103,7 +107,7 @@ public class ObjectPoolManager : Singleton<ObjectPoolManager>
             obj.SetActive(false);
             obj.transform.SetParent(transform, false);
             obj.tag = "Item";
-            obj.AddComponent<SpriteRenderer>();
+            obj.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("item_" + ((IdItemInGame)id).ToString().ToLower());
             obj.AddComponent<BoxCollider>().isTrigger = true;
             item = (AbsItemInGame)obj.AddComponent(ITEM_TYPES[id]);
             item.InitFisrt(id, this);

@@ -149,6 +149,7 @@ public class BossTests
         Assert.True(Vector3.Distance(boss.droneLeftSpawn.transform.position, boss.posDroneLeft.position) < 0.5f);
         GameHost.Run("wait 3");
         Assert.Contains(Engine.AllObjects(), obj => obj.activeInHierarchy && obj.GetComponent<UbhBulletEnemy>() != null);
+        Assert.Contains("bullet_boss at", Engine.Screen());
         boss.HP(boss.infoParameter.hpMax);
         Assert.False(boss.droneLeftSpawn.gameObject.activeSelf);
         TestGame.NoErrors();

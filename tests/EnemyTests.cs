@@ -83,7 +83,9 @@ public class EnemyTests
         Vector3 car = scene.shipController.transform.position;
         AbsEnemyController shooter = Spawn(scene, IdEnemy.SHOOT, car.x + 2f, 3f);
         shooter.infoParameter.hp = 100000f;
-        GameHost.Run("wait 2.5");
+        GameHost.Run("wait 1.5");
+        Assert.Contains("bullet_enemy at", Engine.Screen());
+        GameHost.Run("wait 1");
         Assert.Equal(info.hpMax - shooter.infoParameter.damage, info.hpCurrent);
         TestGame.NoErrors();
     }

@@ -58,6 +58,33 @@ public class ItemDroneFeverTests
         TestGame.NoErrors();
     }
 
+    /// <summary>
+    /// A saved car whose main gun fires six bullets holds the middle lane: the drops of its kills
+    /// show on the screen, and once it collects the power-up its volleys leave from seven slots.
+    /// </summary>
+    [Fact]
+    public void AGunFiveCarShowsItsDropsAndFiresSevenBulletsWithThePowerUp()
+    {
+        ScenePlayController scene = TestGame.StartRun(() =>
+        {
+            PlayerPrefManager.SetLevelArmorVehicle(10, 5);
+            PlayerPrefManager.SetLevelMachineGunVehicle(10, 5);
+        });
+        string seen = "";
+        GameHost.Run("touch 360 1000");
+        for (int step = 0; step < 120 && !scene.shipController.stateParameterShip.isPowerUp; step++)
+        {
+            GameHost.Run("wait 0.5");
+            seen += Engine.Screen();
+        }
+        GameHost.Run("wait 1");
+        string[] slots = Engine.Screen().Split('\n').Where(line => line.Contains("bullet_normal at"))
+            .Select(line => line.Split(" at ")[1].Split(',')[0]).Distinct().ToArray();
+        Assert.Equal(7, slots.Length);
+        Assert.All(new[] { "item_money at", "item_xp at", "item_power_up at" }, sprite => Assert.Contains(sprite, seen));
+        TestGame.NoErrors();
+    }
+
     [Fact]
     public void DronesNeedAnInventoryAndAtMostTwo()
     {
