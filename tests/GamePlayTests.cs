@@ -1,6 +1,4 @@
-using System.Globalization;
 using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -75,9 +73,7 @@ public class GamePlayTests
         });
         GameHost.Run("touch 360 1000");
         GameHost.Run("wait 4");
-        float[] xs = Regex.Matches(GameHost.Run("screen"), @"mSpriteBullet: \w+ at (-?[\d.]+),")
-            .Select(m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).Distinct().OrderBy(x => x).ToArray();
-        Assert.Equal(new[] { -0.5f, -0.25f, 0f, 0.25f, 0.5f }, xs);
+        Assert.Equal(new[] { -0.5f, -0.25f, 0f, 0.25f, 0.5f }, TestGame.BulletXs());
         TestGame.NoErrors();
     }
 

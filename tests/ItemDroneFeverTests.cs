@@ -78,9 +78,7 @@ public class ItemDroneFeverTests
             seen += Engine.Screen();
         }
         GameHost.Run("wait 1");
-        string[] slots = Engine.Screen().Split('\n').Where(line => line.Contains("bullet_normal at"))
-            .Select(line => line.Split(" at ")[1].Split(',')[0]).Distinct().ToArray();
-        Assert.Equal(7, slots.Length);
+        Assert.Equal(7, TestGame.BulletXs().Length);
         Assert.All(new[] { "item_money at", "item_xp at", "item_power_up at" }, sprite => Assert.Contains(sprite, seen));
         TestGame.NoErrors();
     }

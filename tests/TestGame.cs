@@ -1,6 +1,9 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -66,6 +69,15 @@ public static class TestGame
                 field.SetValue(null, null);
             }
         }
+    }
+
+    /// <summary>
+    /// The x of each place the screen shows the car's bullets at, once each, in order.
+    /// </summary>
+    public static float[] BulletXs()
+    {
+        return Regex.Matches(Engine.Screen(), @"mSpriteBullet: \w+ at (-?[\d.]+),")
+            .Select(m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).Distinct().OrderBy(x => x).ToArray();
     }
 
     public static void NoErrors()
