@@ -212,7 +212,7 @@ public class AbsVehicleController : MonoBehaviour, IHealth
             ShootAdvance();
         }
 
-        if (stateParameterShip.isFever2)
+        if (stateParameterShip.isFever2 && dragonFever2Controller != null)
         {
             dragonFever2Controller.UpdatFrame();
         }
@@ -503,7 +503,7 @@ public class AbsVehicleController : MonoBehaviour, IHealth
         stateParameterShip.isMagnetting = true;
         vehicleView.IncreaseOrderLayer("Sky", DataController.instance.dataFever.timeChangeState);
 
-        if (bonusLevel == IdBonusLevel.FEVER2)
+        if (bonusLevel == IdBonusLevel.FEVER2 && dragonFever2Controller != null)
         {
            CoroutineUtil.After(this, 2f, delegate ()
            {

@@ -65,6 +65,10 @@ public class AnalyticView : MonoBehaviour
     }
 
     public void ShowDataBoss(Sprite avatar, string score) {
+        // A boss not beaten (yet) shows in colour with no marks; SetCompleteLevel adds them.
+        imgAvatar.material = null;
+        objX.SetActive(false);
+        objComplete.SetActive(false);
         imgAvatar.sprite = avatar;
         txtScoreNeed.text = score;
     }

@@ -45,8 +45,12 @@ public class BossHMoveController : MonoBehaviour
                 switch(typeMoveLoop)
                 {
                     case TypeMoveBossH.MoveToPoint:
-                    // InitMoveToPoint reads infoMove, which only ActiveMoveInState assigns.
-                    InitMoveToPoint();
+                    // InitMoveToPoint reads infoMove, which only ActiveMoveInState assigns; until
+                    // then the loop has no point to go to.
+                    if (infoMove != null)
+                    {
+                        InitMoveToPoint();
+                    }
                     break;
 
                     case TypeMoveBossH.MoveElip:

@@ -228,9 +228,9 @@ public class BossMoveState : AbsEnemyState
 		do
         {
 			index = Random.Range(0, laneWantMove.Count);
-		}while(pattern.listPointMove[index].lane == laneCurrent);
+		}while(laneWantMove[index] == laneCurrent);
 
-		return pattern.listPointMove[index].lane;
+		return laneWantMove[index];
     }
     /// <summary>
     /// The first point matching the lane wins. Returns 0 when the lane has no point.

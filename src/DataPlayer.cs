@@ -159,7 +159,7 @@ public class DataPlayer
         this.numberTimeOpenChest =
             PlayerPrefManager.GetDataUserSimple(USER_DATA_SIMPLE.NUMBER_TIME_OPEN_CHEST, 0);
         this.dayPlayGame = PlayerPrefManager.GetDataUserSimple(USER_DATA_SIMPLE.DAY_PLAY_GAME, 0);
-        this.sessionTimeLatest = PlayerPrefManager.GetDataUserSimple(USER_DATA_SIMPLE.DAY_PLAY_GAME, 0);
+        this.sessionTimeLatest = PlayerPrefManager.GetDataUserSimple(USER_DATA_SIMPLE.SESSION_TIME_LATEST, 0);
 
         this.timeWatchVideoDailyToday =
             PlayerPrefManager.GetDataUserSimple(USER_DATA_SIMPLE.TIME_WATCH_VIDEO_DAILY_TODAY, 0);

@@ -613,6 +613,25 @@ public class GemShopController : AbsMainMenuController
     public void OnClickBuyMiddle(int indexPack)
     {
         ShopDataMiddlePack listMiddlePack = this.listMiddlePacks[indexPack];
+        // A pack priced in diamonds, as InitPriceGemPackMiddle shows it, is paid in diamonds.
+        if (listMiddlePack.tradeType == TradeType.DIAMOND)
+        {
+            int diamondGemPack = (int)listMiddlePack.GetPriceFloat();
+            if (this.dataController.UserProfile.dataPlayer.diamond < diamondGemPack)
+            {
+                AudioAssistant.Shot("crashed_countdown");
+                this.dataController.popUpManager.ShowComfirm(Localization.Get(KeyLocalizationConfig.pop_up_ask_buy_gem.ToString()));
+                return;
+            }
+            AudioAssistant.Shot("UI_Lab_Upgrade_Success");
+            this.dataController.UserProfile.UpdateDiamond(-diamondGemPack);
+            this.dataController.UserProfile.UpdateReward(listMiddlePack.idGoodRewardType, listMiddlePack.GetAmount());
+            listMiddlePack.TimeBuyThisItem++;
+            this.SetStateAvailablePack();
+            this.UpdateAmountReceivedMiddle();
+            this.InitPriceGemPackMiddle();
+            return;
+        }
         AudioAssistant.Shot("UI_setting_profile");
         RequestBuyItem(listMiddlePack.consumType == ConsumType.CONSUMABLE ? StringHelper.listPackageIdConsumable[listMiddlePack.packageStringIndex] : StringHelper.listPackageIdNonConsumable[listMiddlePack.packageStringIndex]);
     }

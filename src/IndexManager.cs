@@ -695,7 +695,7 @@ public enum Lane
     OUT_RIGHT
 }
 
-[SerializeField]
+[System.Serializable]
 public struct InfoDFAWaveRocket
 {
     public TypeRocketDFA typeRocket;
@@ -718,7 +718,7 @@ public struct InfoDFAWaveMachineGun
     public float fireRate;
 }
 
-[SerializeField]
+[System.Serializable]
 public struct InfoHeliosRocketWave
 {
     public bool isRandomLand;
@@ -1190,7 +1190,8 @@ public enum USER_DATA_SIMPLE
     IS_ACTIVE_MISSION,
     IS_BOUGHT_TIME_VOYAGER_PACK,
     IS_BOUGHT_3_DRONE,
-    IS_BUY_X2_COIN
+    IS_BUY_X2_COIN,
+    SESSION_TIME_LATEST
 }
 
 

@@ -45,6 +45,7 @@ public class MainGunAdvanceWave : MainGunBulletWave {
 
       // An empty pool ends the wave early, so the rest of this wave's bullets are skipped.
       if (bullet == null) {
+        FinishedShot();
         break;
       }
 

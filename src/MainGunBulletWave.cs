@@ -149,6 +149,7 @@ public class MainGunBulletWave : UbhBaseShot {
         .SpawnBullet((int)idWeapon);
 
       if (bullet == null) {
+        FinishedShot();
         break;
       }
 

@@ -23,6 +23,9 @@ public class NormalDroneBulletWave : UbhBaseShot
     {
         ship = (NormalDroneController)character;
         listPosShot = ship.publicInfor.listTransPointAttack;
+        // Two bullets until UpdateLevelBullet sets another count.
+        if (ship != null)
+            m_bulletNum = 2;
         base.Init(character, index);
 
     }
@@ -35,10 +38,6 @@ public class NormalDroneBulletWave : UbhBaseShot
     private IEnumerator ShotCoroutine()
     {
 
-        // Whenever a drone is set, the count is forced to 2 on every shot, replacing any value
-        // from UpdateLevelBullet.
-        if (ship != null)
-            m_bulletNum = 2;
         if (m_bulletNum <= 0 || m_bulletSpeed <= 0f)
             yield break;
         // Skips the shot while one is still running, so shots never overlap.
@@ -75,9 +74,12 @@ public class NormalDroneBulletWave : UbhBaseShot
         for (var i = 0; i < m_bulletNum; ++i)
         {
             var bullet = ScenePlayController.instance.poolManager.SpawnBullet((int)this.idWeapon);
-            // An empty pool ends the wave early.
+            // An empty pool ends the wave early; the next shot may still fire.
             if (bullet == null)
+            {
+                FinishedShot();
                 break;
+            }
             bullet.gameObject.SetActive(true);
             bullet.transform.rotation = transform.rotation;
             bullet.transform.position = listPos[i].position;

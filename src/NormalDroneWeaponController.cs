@@ -15,8 +15,8 @@ public class NormalDroneWeaponController: AbsWeaponController
     {
         if (listWave == null)
         {
-            countWave = ListWaveBulletType.Count;
-            listWave = new List<UbhBaseShot>(countWave);
+            listWave = new List<UbhBaseShot>(ListWaveBulletType.Count);
+            countWave = listWave.Count;
         }
         else
         {

@@ -85,6 +85,7 @@ public class PiggyIconValue : MonoBehaviour
                     percentCircle.gameObject.SetActive(true);
                     float fillValue = 0;
                     DOTween.To(() => fillValue, x => fillValue = x, 1, 0.5f).OnUpdate(() => {
+                        percentCircle.fillAmount = fillValue;
                     });
                 });
             }

@@ -131,6 +131,7 @@ public class TempestGunBullet : MainGunBulletWave
 			// If the pool runs dry, the volley stops and the remaining shot points are skipped.
 			if (ubhBullet == null)
 			{
+				FinishedShot();
 				break;
 			}
 			ubhBullet.gameObject.SetActive(true);

@@ -218,7 +218,7 @@ public class UI_PanelPlayContinue : MonoBehaviour
             AdsManagerInfo.Instance.PlayAdsVideo(() =>
             {
                 isTouchedPlayContinue = true;
-                OnPlayContinue();
+                HandleShowResult(ShowResult.Finished);
             });
         }
     }

@@ -103,6 +103,30 @@ public class EndOfRunTests
         TestGame.NoErrors();
     }
 
+    /// <summary>
+    /// A watched video revives a player short of gems for free, once a run.
+    /// </summary>
+    [Fact]
+    public void APaidVideoRevivesWithoutGemsOnceARun()
+    {
+        ScenePlayController scene = StartRun();
+        Die(scene);
+        try { AdsManagerInfo.IsPaid = true; Assert.Null(GameHost.Run("tap btn_AdsToContinue")); }
+        finally { AdsManagerInfo.IsPaid = false; }
+        Assert.False(scene.panelPlayContinue.gameObject.activeSelf);
+        Assert.Equal(scene.shipController.infoParameterShip.hpMax, scene.shipController.infoParameterShip.hpCurrent);
+        Assert.Equal(ResultCollection.Instance.gem, Player.diamond);
+        // The revive's boost, and the nitros its kills drop, keep the car safe a while.
+        for (int second = 0; second < 30 && scene.shipController.stateParameterShip.isBoosting; second++)
+        {
+            GameHost.Run("wait 1");
+        }
+        Die(scene);
+        Assert.True(scene.panelPlayContinue.gameObject.activeSelf);
+        Assert.DoesNotContain("btn_AdsToContinue", Engine.Screen());
+        TestGame.NoErrors();
+    }
+
     [Fact]
     public void UnpaidVideoGivesNoReviveAndQuitEndsTheGame()
     {
