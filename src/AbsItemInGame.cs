@@ -135,6 +135,10 @@ public class AbsItemInGame : MonoBehaviour
         // speedMove that HandleMoveNormal reads.
         InitParameterMove();
         stepMoveManager.AddKeySpeedItem(speedMove);
+        // Die drops the camera subscription; a reused item takes it up again with fresh limits.
+        scenePlayController.cameraFollow.GetComponent<CameraController>().ChangeCameraSize -= ZoneItem;
+        InitListenObserver();
+        ZoneItem();
         isSilent = false;
         isMove = true;
     }

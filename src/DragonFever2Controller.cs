@@ -53,6 +53,7 @@ public class DragonFever2Controller : MonoBehaviour {
     }
 
 	public void InitObserver(){
+		scenePlayController.evenGamePlayManager.OnEndBonusLevel -= OnEndBonusLevel;
 		scenePlayController.evenGamePlayManager.OnEndBonusLevel += OnEndBonusLevel;
 	}
 		

@@ -50,9 +50,9 @@ public class ExchangeController : MonoBehaviour
 
     public void OnClickExchange()
     {
-        // Strict comparison: diamonds equal to the price take the ask-to-buy branch. The deduction
-        // casts the price to int, so 9.5 deducts 9.
-        if (choosePack.GetPriceFloat() < DataController.instance.UserProfile.dataPlayer.diamond)
+        // Diamonds equal to the price are enough. The deduction casts the price to int, so 9.5
+        // deducts 9.
+        if (choosePack.GetPriceFloat() <= DataController.instance.UserProfile.dataPlayer.diamond)
         {
             DataController.instance.UserProfile.UpdateReward(typeGift, choosePack.GetAmount());
             DataController.instance.UserProfile.UpdateDiamond(-(int)choosePack.GetPriceFloat());

@@ -57,9 +57,10 @@ public class GemShopController : AbsMainMenuController
         this.dataController.inAppController.OnBoughtItemConsume = (Action<int>)Delegate.Remove(this.dataController.inAppController.OnBoughtItemConsume, new Action<int>(this.OnBoughtItemConsume));
         this.dataController.inAppController.OnBoughtItemNonConsume = (Action<int>)Delegate.Remove(this.dataController.inAppController.OnBoughtItemNonConsume, new Action<int>(this.OnBoughtItemNonConsume));
         EventMainMenuManager.instance.delegateOnSpecialOfferCountDone = (EventMainMenuManager.NormalMethod)Delegate.Remove(EventMainMenuManager.instance.delegateOnSpecialOfferCountDone, new EventMainMenuManager.NormalMethod(this.SetDeactiveSale));
+        EventMainMenuManager.instance.delegateSetSalePack = (EventMainMenuManager.MethodWithTwoInt)Delegate.Remove(EventMainMenuManager.instance.delegateSetSalePack, new EventMainMenuManager.MethodWithTwoInt(this.SetActiveSale));
         if (!this.isRegistEventInitInApp)
             return;
-        EventMainMenuManager.instance.delegateSetSalePack = (EventMainMenuManager.MethodWithTwoInt)Delegate.Remove(EventMainMenuManager.instance.delegateSetSalePack, new EventMainMenuManager.MethodWithTwoInt(this.SetActiveSale));
+        this.dataController.inAppController.OnInitDone = (Action)Delegate.Remove(this.dataController.inAppController.OnInitDone, new Action(this.SetPriceRealMoney));
     }
 
     private void InitConstantBigPack()

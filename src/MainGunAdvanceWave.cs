@@ -60,6 +60,8 @@ public class MainGunAdvanceWave : MainGunBulletWave {
         Transform targetEnemy = GetTargetHomingRocket();
         if (targetEnemy == null) {
           bullet.gameObject.SetActive(false);
+          FinishedShot();
+          continue;
         }
 
         // Int Random.Range excludes its max. Two of five draws go to -80..-41, two to 40..79, and

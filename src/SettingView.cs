@@ -148,6 +148,6 @@ public class SettingView : SerializedMonoBehaviour
     
     public void SetVersionGame(string version)
     {
-        txtVersion.text = string.Empty;
+        txtVersion.text = version;
     }
 }

@@ -85,7 +85,7 @@ public class StepMoveEnemyManager : MonoBehaviour
     {
         for (int i = 0; i < listSpeedItem.Count; i++)
         {
-            speedItem[listSpeedItem[i]] = Time.deltaTime * listSpeedItem[i] * Time.timeScale;
+            speedItem[listSpeedItem[i]] = Time.deltaTime * listSpeedItem[i];
         }
     }
 

@@ -55,7 +55,15 @@ public class ToHop
 		{
 			// The sentinel 0 makes the first element start at 1.
 			this.a[0] = 0;
-            this.backtrack(1);
+			// k = 0 has one combination, the empty one.
+			if (this.k == 0)
+			{
+				this.printResult();
+			}
+			else
+			{
+				this.backtrack(1);
+			}
 		}
 		else
 		{

@@ -95,7 +95,7 @@ public class ShopTests
     public void ExchangeSwapsGemsForTheCoinsLackingOrOffersTheShop()
     {
         TestGame.Boot();
-        DataController.instance.UserProfile.UpdateDiamond(50);
+        DataController.instance.UserProfile.UpdateDiamond(49);
         DataController.instance.UserProfile.UpdateReward(TypeGift.COIN, 300);
         ExchangeController exchange = Object.FindObjectOfType<ExchangeController>(true);
 
@@ -103,7 +103,7 @@ public class ShopTests
         Assert.Contains("Text txtPrice \"10\"", Engine.Screen());
         Assert.Null(GameHost.Run("tap Exchange/btnBuy"));
         Assert.Equal(1300, Player.coin);
-        Assert.Equal(40, Player.diamond);
+        Assert.Equal(39, Player.diamond);
 
         exchange.ShowPopUpExchange(3000, TypeGift.COIN);
         Assert.Contains("Text txtPrice \"40\"", Engine.Screen());

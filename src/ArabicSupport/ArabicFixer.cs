@@ -62,7 +62,7 @@ namespace ArabicSupport
             {
                 // Turning "\n" into the platform newline lets one Split handle both forms. The
                 // lines are rejoined with "\n" whatever the platform.
-                str = str.Replace("\n", System.Environment.NewLine);
+                str = str.Replace("\r\n", "\n").Replace("\n", System.Environment.NewLine);
             }
 
             if (str.Contains(System.Environment.NewLine))
