@@ -71,7 +71,7 @@ public class SettingView : SerializedMonoBehaviour
 			listLanguageElements.Add (element);
 		}
 		// Localization.language must hold a Language enum name.
-		OnLanguageChange(WeltaTro.ParseEnum<Language>(Localization.language));
+		OnLanguageChange(ParseHelper.ParseEnum<Language>(Localization.language));
 	}
     
     public void InitState()

@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Small parsing helpers.
 /// </summary>
-public static class WeltaTro
+public static class ParseHelper
 {
     /// <summary>
     /// The enum member named by value (case ignored); throws when no member has that name.
