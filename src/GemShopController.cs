@@ -37,13 +37,13 @@ public class GemShopController : AbsMainMenuController
         this.InitConstantMiniPack();
         this.InitConstantMiddlePack();
         this.InitConstantSpecialPack();
-        EventMainMenuManager.instance.delegateSetSalePack = (EventMainMenuManager.MethodWithTwoInt)Delegate.Combine(EventMainMenuManager.instance.delegateSetSalePack, new EventMainMenuManager.MethodWithTwoInt(this.SetActiveSale));
-        this.dataController.inAppController.OnBoughtItemConsume = (Action<int>)Delegate.Combine(this.dataController.inAppController.OnBoughtItemConsume, new Action<int>(this.OnBoughtItemConsume));
-        this.dataController.inAppController.OnBoughtItemNonConsume = (Action<int>)Delegate.Combine(this.dataController.inAppController.OnBoughtItemNonConsume, new Action<int>(this.OnBoughtItemNonConsume));
-        EventMainMenuManager.instance.delegateOnSpecialOfferCountDone = (EventMainMenuManager.NormalMethod)Delegate.Combine(EventMainMenuManager.instance.delegateOnSpecialOfferCountDone, new EventMainMenuManager.NormalMethod(this.SetDeactiveSale));
+        EventMainMenuManager.instance.delegateSetSalePack += this.SetActiveSale;
+        this.dataController.inAppController.OnBoughtItemConsume += this.OnBoughtItemConsume;
+        this.dataController.inAppController.OnBoughtItemNonConsume += this.OnBoughtItemNonConsume;
+        EventMainMenuManager.instance.delegateOnSpecialOfferCountDone += this.SetDeactiveSale;
         if (!this.dataController.inAppController.IsInitialized())
         {
-            this.dataController.inAppController.OnInitDone = (Action)Delegate.Combine(this.dataController.inAppController.OnInitDone, new Action(this.SetPriceRealMoney));
+            this.dataController.inAppController.OnInitDone += this.SetPriceRealMoney;
             this.isRegistEventInitInApp = true;
         }
         else
@@ -54,13 +54,13 @@ public class GemShopController : AbsMainMenuController
 
     private void OnDestroy()
     {
-        this.dataController.inAppController.OnBoughtItemConsume = (Action<int>)Delegate.Remove(this.dataController.inAppController.OnBoughtItemConsume, new Action<int>(this.OnBoughtItemConsume));
-        this.dataController.inAppController.OnBoughtItemNonConsume = (Action<int>)Delegate.Remove(this.dataController.inAppController.OnBoughtItemNonConsume, new Action<int>(this.OnBoughtItemNonConsume));
-        EventMainMenuManager.instance.delegateOnSpecialOfferCountDone = (EventMainMenuManager.NormalMethod)Delegate.Remove(EventMainMenuManager.instance.delegateOnSpecialOfferCountDone, new EventMainMenuManager.NormalMethod(this.SetDeactiveSale));
-        EventMainMenuManager.instance.delegateSetSalePack = (EventMainMenuManager.MethodWithTwoInt)Delegate.Remove(EventMainMenuManager.instance.delegateSetSalePack, new EventMainMenuManager.MethodWithTwoInt(this.SetActiveSale));
+        this.dataController.inAppController.OnBoughtItemConsume -= this.OnBoughtItemConsume;
+        this.dataController.inAppController.OnBoughtItemNonConsume -= this.OnBoughtItemNonConsume;
+        EventMainMenuManager.instance.delegateOnSpecialOfferCountDone -= this.SetDeactiveSale;
+        EventMainMenuManager.instance.delegateSetSalePack -= this.SetActiveSale;
         if (!this.isRegistEventInitInApp)
             return;
-        this.dataController.inAppController.OnInitDone = (Action)Delegate.Remove(this.dataController.inAppController.OnInitDone, new Action(this.SetPriceRealMoney));
+        this.dataController.inAppController.OnInitDone -= this.SetPriceRealMoney;
     }
 
     private void InitConstantBigPack()
@@ -68,7 +68,7 @@ public class GemShopController : AbsMainMenuController
         for (int index = 0; index < this.listBigPacks.Count; ++index)
         {
             ShopDataBigPack listBigPack = this.listBigPacks[index];
-            Sprite gemAvatar = this.dataController.dataResource.listBigGemPackAvatar[(int)listBigPack.avatarBig];
+            Sprite gemAvatar = this.dataController.dataResource.listBigGemPackAvatar[listBigPack.avatarBig];
             string showPackName = listBigPack.PackName;
             string showDescription = listBigPack.Description;
             this.shopView.InitConstantBigPack(index, this, gemAvatar, showPackName, showDescription, listBigPack.keyLocalizationPackName, listBigPack.keyLocalizationDes);
@@ -84,7 +84,7 @@ public class GemShopController : AbsMainMenuController
         for (int index = 0; index < this.listMiniPacks.Count; ++index)
         {
             ShopDataMiniPack listMiniPack = this.listMiniPacks[index];
-            Sprite icon = this.dataController.dataResource.listMiniGemPackAvatar[(int)listMiniPack.avatarMini];
+            Sprite icon = this.dataController.dataResource.listMiniGemPackAvatar[listMiniPack.avatarMini];
             this.shopView.InitConstantMiniPack(index, this, icon);
         }
     }
@@ -94,7 +94,7 @@ public class GemShopController : AbsMainMenuController
         for (int index = 0; index < this.listMiddlePacks.Count; ++index)
         {
             ShopDataMiddlePack listMiddlePack = this.listMiddlePacks[index];
-            Sprite icon = this.dataController.dataResource.listMiddleGemPackAvatar[(int)listMiddlePack.avatarMid];
+            Sprite icon = this.dataController.dataResource.listMiddleGemPackAvatar[listMiddlePack.avatarMid];
             this.shopView.InitConstantMiddlePack(index, this, icon);
         }
     }
@@ -104,7 +104,7 @@ public class GemShopController : AbsMainMenuController
         for (int index = 0; index < this.listSpecialPacks.Count; ++index)
         {
             ShopDataSpecialPack listSpecialPack = this.listSpecialPacks[index];
-            Sprite gemAvatar = this.dataController.dataResource.listSpecialGemPackAvatar[(int)listSpecialPack.avatarSpecial];
+            Sprite gemAvatar = this.dataController.dataResource.listSpecialGemPackAvatar[listSpecialPack.avatarSpecial];
             string name = listSpecialPack.PackName;
             string description = listSpecialPack.Description;
             Sprite iconReward = this.dataController.dataResource.listIconReward[(int)listSpecialPack.idGoodRewardType];
@@ -236,7 +236,7 @@ public class GemShopController : AbsMainMenuController
 
     private void SetPriceRealMoney()
     {
-        this.dataController.inAppController.OnInitDone = (Action)Delegate.Remove(this.dataController.inAppController.OnInitDone, new Action(this.SetPriceRealMoney));
+        this.dataController.inAppController.OnInitDone -= this.SetPriceRealMoney;
         string price = string.Empty;
         for (var index = 0; index < this.listBigPacks.Count; ++index)
         {

@@ -87,7 +87,7 @@ public class ItemController : MonoBehaviour
             Spawn(id, posStart, enemySpawnThis);
         }
         // The integer range 0..99 makes a < numRemaind true with probability numRemaind/100.
-        int a = Random.Range(0, (int)100);
+        int a = Random.Range(0, 100);
         if (a < numRemaind)
         {
             Spawn(id, posStart, enemySpawnThis);

@@ -49,16 +49,16 @@ public class ScoreGame : MonoBehaviour
 	void InitListenObserver()
 	{
 		EventGamePlayManager evenGamePlayManager = scenePlayController.evenGamePlayManager;
-		// Delegate.Combine appends to any existing handlers, so other subscribers keep receiving
+		// += appends to any existing handlers, so other subscribers keep receiving
 		// these events.
-		evenGamePlayManager.OnEnemyDie = (Action<AbsEnemyController, float >)Delegate.Combine (evenGamePlayManager.OnEnemyDie, new Action<AbsEnemyController, float>(OnEnemyDie));
-		evenGamePlayManager.OnDistanceChange = (Action<float>)Delegate.Combine (evenGamePlayManager.OnDistanceChange, new Action<float>(OnDistanceChange));
-		evenGamePlayManager.OnGameOver = (Action)Delegate.Combine (evenGamePlayManager.OnGameOver, new Action(OnGameSummary));
-		evenGamePlayManager.OnDie = (Action)Delegate.Combine (evenGamePlayManager.OnDie, new Action(OnPlayerDie));
-		evenGamePlayManager.OnPlayContinues = (Action)Delegate.Combine (evenGamePlayManager.OnPlayContinues, new Action(OnPlayerContinue));
-		evenGamePlayManager.OnWin = (Action)Delegate.Combine (evenGamePlayManager.OnWin, new Action(OnGameSummary));
-		evenGamePlayManager.OnActiveRepBoost = (Action)Delegate.Combine(evenGamePlayManager.OnActiveRepBoost, new Action(ActiveRepBoost));
-		evenGamePlayManager.OnDeActiveRepBoost = (Action)Delegate.Combine(evenGamePlayManager.OnDeActiveRepBoost, new Action(DeactiveRepBoost));
+		evenGamePlayManager.OnEnemyDie += OnEnemyDie;
+		evenGamePlayManager.OnDistanceChange += OnDistanceChange;
+		evenGamePlayManager.OnGameOver += OnGameSummary;
+		evenGamePlayManager.OnDie += OnPlayerDie;
+		evenGamePlayManager.OnPlayContinues += OnPlayerContinue;
+		evenGamePlayManager.OnWin += OnGameSummary;
+		evenGamePlayManager.OnActiveRepBoost += ActiveRepBoost;
+		evenGamePlayManager.OnDeActiveRepBoost += DeactiveRepBoost;
 	}
 
 

@@ -227,7 +227,7 @@ public class SpecialOffUnlimitController : AbsSpecialOfferController
     {
         // ex: 00:59:59
         string timeShow = string.Format("{0}:{1}:{2}", string.Format("{0:00}", (int)spanner.TotalHours),
-                String.Format("{0:00}", (int)spanner.Minutes), String.Format("{0:00}", (int)spanner.Seconds));
+                String.Format("{0:00}", spanner.Minutes), String.Format("{0:00}", spanner.Seconds));
 
         view.ShowCounter(timeShow);
     }

@@ -81,14 +81,13 @@ public class TabViewController : MonoBehaviour
 			tabViewButtonElement.InitConstant(i, listIcon[i], this);
 			listElement.Add(tabViewButtonElement);
 		}
-		// Delegate.Combine adds subscriptions, so calling Init twice would subscribe twice.
-		crewNotify.OnChangeStateNotify = (Action<int>)Delegate.Combine(crewNotify.OnChangeStateNotify, new Action<int>(CrewNotifyChange));
+		// += adds subscriptions, so calling Init twice would subscribe twice.
+		crewNotify.OnChangeStateNotify += CrewNotifyChange;
 		crewNotify.Init(DataController.instance);
-		labNotify.OnChangeStateNotify = (Action<int>)Delegate.Combine(labNotify.OnChangeStateNotify, new Action<int>(LabNotifyChange));
+		labNotify.OnChangeStateNotify += LabNotifyChange;
 		labNotify.Init(DataController.instance);
 		horizontalScroll.OnSelectionPageChangedEvent.AddListener(ChangeTab);
-		EventMainMenuManager instance = EventMainMenuManager.instance;
-		instance.delegateGoToShop=(EventMainMenuManager.NormalMethod)Delegate.Combine(instance.delegateGoToShop, new EventMainMenuManager.NormalMethod(this.GoToShop));
+		EventMainMenuManager.instance.delegateGoToShop += this.GoToShop;
 		// The menu opens on the garage tab. While isInit is still false, ChangeTab skips the
 		// cursor move, the sound and the tab event, so the sound is played here instead.
 		OnChooseElementFromSelection(2);
@@ -131,8 +130,7 @@ public class TabViewController : MonoBehaviour
 		// Tabs already in the right state ignore these calls.
 		for (int i = 0; i < listElement.Count; i++)
 		{
-			bool flag = index == i;
-			if (flag)
+			if (index == i)
 			{
 				listElement[i].OnBeChoose();
 			}
@@ -143,8 +141,7 @@ public class TabViewController : MonoBehaviour
 		}
 		if (isInit)
 		{
-			bool flag2 = currentIndexChooser != index;
-			if (flag2)
+			if (currentIndexChooser != index)
 			{
 				imgAimCusor.sprite = listSpriteMenuSelected[index];
 				imgAimCusor.SetNativeSize();

@@ -59,7 +59,7 @@ public class TempestGunBullet : MainGunBulletWave
 		EventGamePlayManager evenGamePlayManager = this.ship.scenePlayController.evenGamePlayManager;
 		// Reacts only to Fever1. The body effects appear at once, and the in-clip plays after
 		// timeChangeState.
-		evenGamePlayManager.OnStartBonusLevel = (Action<IdBonusLevel>)Delegate.Combine(evenGamePlayManager.OnStartBonusLevel, new Action<IdBonusLevel>(delegate(IdBonusLevel idBonus)
+		evenGamePlayManager.OnStartBonusLevel += delegate(IdBonusLevel idBonus)
 		{
 			if (idBonus!=IdBonusLevel.FEVER1)
 			{
@@ -72,11 +72,10 @@ public class TempestGunBullet : MainGunBulletWave
 			CoroutineUtil.After(this, DataController.instance.dataFever.timeChangeState, delegate
 			{	anim.Play("ANI_CLIP_IN");
 			});
-		}));
-		EventGamePlayManager evenGamePlayManager2 = ship.scenePlayController.evenGamePlayManager;
+		};
 		// At the end of Fever1, the effects hide at once and the out-clip plays after the same
 		// delay.
-		evenGamePlayManager2.OnEndBonusLevel = (Action<IdBonusLevel>)Delegate.Combine(evenGamePlayManager2.OnEndBonusLevel, new Action<IdBonusLevel>(delegate(IdBonusLevel idBonus)
+		evenGamePlayManager.OnEndBonusLevel += delegate(IdBonusLevel idBonus)
 		{
 			if (idBonus != IdBonusLevel.FEVER1)
 			{
@@ -91,7 +90,7 @@ public class TempestGunBullet : MainGunBulletWave
 			{
 				anim.Play("ANI_CLIP_OUT");
 			});
-		}));
+		};
 	}
 
 	/// <summary>
@@ -139,8 +138,8 @@ public class TempestGunBullet : MainGunBulletWave
 			Vector3 localEulerAngles = ubhBullet.transform.eulerAngles;
 			// The random angle from -90 to 90 sets both the sprite rotation and the launch angle
 			// passed to ShotBullet.
-			float num = UnityEngine.Random.Range(-90f, 90f);
-			localEulerAngles.z = num;
+			float angle = UnityEngine.Random.Range(-90f, 90f);
+			localEulerAngles.z = angle;
 			ubhBullet.transform.eulerAngles = localEulerAngles;
 			ubhBullet.transform.position = this.listPosShot[i].position;
 			if (!effectGuns[i].activeInHierarchy)
@@ -148,7 +147,7 @@ public class TempestGunBullet : MainGunBulletWave
 				effectGuns[i].SetActive(true);
 			}
 			Transform randomEnemy = ScenePlayController.instance.GetRandomEnemy();
-		    ShotBullet(ubhBullet, this.m_bulletSpeed, num, true, randomEnemy, 210f, false, 0f, 0f);
+		    ShotBullet(ubhBullet, this.m_bulletSpeed, angle, true, randomEnemy, 210f, false, 0f, 0f);
 			this.FinishedShot();
 		}
 	}

@@ -89,9 +89,9 @@ public class ToHop
 		public override string ToString()
 		{
 			string text = string.Empty;
-			foreach (int num in this.outputInner)
+			foreach (int element in this.outputInner)
 			{
-				text = text + num + ",";
+				text = text + element + ",";
 			}
 			return text;
 		}

@@ -20,7 +20,7 @@ public class UI_VideoRewardView : MonoBehaviour
     {
         for (int i = 0; i < numberEnement; i++)
         {
-            var reward = Instantiate(rewardElement) as RewardAds.RewardElement;
+            var reward = Instantiate(rewardElement);
             reward.InitConstant(i, controller);
             // Passing false keeps the prefab's local layout rather than its world position.
             reward.transform.SetParent(transElementParent, false);
