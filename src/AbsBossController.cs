@@ -100,8 +100,7 @@ public class AbsBossController : AbsEnemyController
 
         public virtual void ChangePattern()
         {
-            int hash = (int) typePattern + 1;
-            typePattern = (TypePattern) hash;
+            typePattern++;
             ((StateBossController) stateController).SetIndexPattern(typePattern);
         }
 

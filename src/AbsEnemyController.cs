@@ -144,7 +144,7 @@ public class AbsEnemyController : MonoBehaviour, IHealth
 
     public virtual void ExplodeEnemy(Vector3 v3Position)
     {
-        GameObject explosion = sceneController.poolManager.SpawnGameObj((int)GameObjectType.EXPLOSION_ENEMY);
+        GameObject explosion = sceneController.poolManager.SpawnGameObj(GameObjectType.EXPLOSION_ENEMY);
         sceneController.listObjectController.Add(explosion.GetComponent<AbsObjectController>());
         explosion.GetComponent<PS_Enemy>().Init(v3Position, dataEnemy);
         explosion.SetActive(true);

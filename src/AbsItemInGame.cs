@@ -32,7 +32,7 @@ public class AbsItemInGame : MonoBehaviour
     private const float TIME_MIN_cANT_CHANGE_DIRECTION = 1f;
     [HideInInspector]
     public AbsEnemyController enemySpawnThis;
-    protected Collider box2d;
+    protected Collider mCollider;
     [SerializeField]
     protected SpriteRenderer mSprite;
     protected ObjectPoolManager poolManage;
@@ -105,7 +105,7 @@ public class AbsItemInGame : MonoBehaviour
         this.poolManage = poolManage;
         mObj = gameObject;
         mTrans = transform;
-        box2d = gameObject.GetComponent<Collider>();
+        mCollider = gameObject.GetComponent<Collider>();
         dataController = DataController.instance;
         scenePlayController = ScenePlayController.instance;
         stepMoveManager = scenePlayController.stepMoveEnemyManager;
@@ -126,7 +126,7 @@ public class AbsItemInGame : MonoBehaviour
         mTrans.position = posStart;
         mObj.SetActive(true);
         // Collider stays off for TIME_TO_CAN_BE_EAT seconds; UpdateToBeEat turns it back on.
-        box2d.enabled = false;
+        mCollider.enabled = false;
         counterTimeToEat = TIME_TO_CAN_BE_EAT;
         timeChangeDirection = 10f;
         changedDirFirstTime = false;
@@ -227,7 +227,7 @@ public class AbsItemInGame : MonoBehaviour
 
         if (counterTimeToEat <= 0)
         {
-            box2d.enabled = true;
+            mCollider.enabled = true;
         }
     }
     #endregion

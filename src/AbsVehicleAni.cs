@@ -59,15 +59,15 @@ public class AbsVehicleAni : MonoBehaviour
         Init(sceneController);
 
         // Maps the vehicle id to the index used by the skeleton and shadow resource lists.
-        int idHash = DataConfig.HASH_ID_VEHICLE[idVehicle];
+        int indexVehicle = DataConfig.HASH_ID_VEHICLE[idVehicle];
         // The saved skin index is turned into a skin name through CAR_SKIN_NAME.
         int skin = DataController.instance.UserProfile.GetDataVehicle(idVehicle).currentSkin;
-        animVehicle.skeletonDataAsset = DataController.instance.dataResource.listCarPlayAnim[idHash];
+        animVehicle.skeletonDataAsset = DataController.instance.dataResource.listCarPlayAnim[indexVehicle];
         animVehicle.initialSkinName = StringHelper.CAR_SKIN_NAME[skin];
         // Rebuilds the skeleton so the new data asset and skin take effect, so it must come after
         // both are set.
         animVehicle.Initialize(true);
-        spriteShadow.sprite = DataController.instance.dataResource.listShadowCar[idHash];
+        spriteShadow.sprite = DataController.instance.dataResource.listShadowCar[indexVehicle];
     }
 
     public virtual void ListerEvent()

@@ -32,7 +32,7 @@ public class AbsVehicleController : MonoBehaviour, IHealth
     protected Vector3 posStartTouch = Vector3.zero;
     public Transform mtrans { get; set; }
     public GameObject mGameObj { get; set; }
-    public Rigidbody mRig2d { get; set; }
+    public Rigidbody mRigidbody { get; set; }
     public BoxCollider mCollider { get; set; }
 
     [HideInInspector] public ScenePlayController scenePlayController;
@@ -89,7 +89,7 @@ public class AbsVehicleController : MonoBehaviour, IHealth
 
         mtrans = transform;
         mGameObj = gameObject;
-        mRig2d = mGameObj.GetComponent<Rigidbody>();
+        mRigidbody = mGameObj.GetComponent<Rigidbody>();
         mCollider = mGameObj.GetComponent<BoxCollider>();
         publicInfo = mGameObj.GetComponent<PublicInfoVehicle>();
 
@@ -111,8 +111,8 @@ public class AbsVehicleController : MonoBehaviour, IHealth
     {
         this.scenePlayController = scenePlayController;
 
-        int idShip = DataConfig.HASH_ID_VEHICLE[id];
-        var dataShipAspect = DataController.instance.dataInput.GetShopDataVehicle(idShip);
+        int indexShip = DataConfig.HASH_ID_VEHICLE[id];
+        var dataShipAspect = DataController.instance.dataInput.GetShopDataVehicle(indexShip);
 
         infoParameterShip.Init(this, dataShipAspect);
         stateParameterShip.Init(this);
@@ -414,7 +414,7 @@ public class AbsVehicleController : MonoBehaviour, IHealth
 
     public virtual void Explosion()
     {
-        GameObject explotion = scenePlayController.poolManager.SpawnGameObj(0);
+        GameObject explotion = scenePlayController.poolManager.SpawnGameObj(GameObjectType.EXPLOSION_VEHICLE);
         scenePlayController.listObjectController.Add(explotion.GetComponent<AbsObjectController>());
         explotion.GetComponent<PS_Enemy>().Init(mtrans.position);
         explotion.SetActive(true);

@@ -12,8 +12,8 @@ public class AbsVehicleDemoController : AbsVehicleController
     #region METHOD OVERRIDE
     public void Init()
     {
-        int idShip = DataConfig.HASH_ID_VEHICLE[id];
-        var dataShipAspect = DataController.instance.dataInput.GetShopDataVehicle(idShip);
+        int indexShip = DataConfig.HASH_ID_VEHICLE[id];
+        var dataShipAspect = DataController.instance.dataInput.GetShopDataVehicle(indexShip);
         infoParameterShip.Init(this, dataShipAspect);
         infoParameterShip.levelAdvanceGun = 15;
         infoParameterShip.idGunAdvance = idGunDemo;
@@ -38,9 +38,9 @@ public class AbsVehicleDemoController : AbsVehicleController
 
     public void InitAni()
     {
-        int idShip = DataConfig.HASH_ID_VEHICLE[id];
+        int indexShip = DataConfig.HASH_ID_VEHICLE[id];
         int idSkin = DataController.instance.UserProfile.GetDataVehicle(id).currentSkin;
-        animVehicle.skeletonDataAsset = DataController.instance.dataResource.listCarPlayAnim[idShip];
+        animVehicle.skeletonDataAsset = DataController.instance.dataResource.listCarPlayAnim[indexShip];
         animVehicle.initialSkinName = StringHelper.CAR_SKIN_NAME[idSkin];
         animVehicle.Initialize(true);
     }

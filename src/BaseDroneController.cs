@@ -19,7 +19,7 @@ public class BaseDroneController : MonoBehaviour
 
     protected float counterToDie;
 
-    DronePositionState parentTransform;
+    DronePositionState positionSlot;
     protected bool isInit = false, isInitConstant = false;
 
     const float speedFolowwer = 16;
@@ -85,24 +85,24 @@ public class BaseDroneController : MonoBehaviour
     /// <summary>
     /// This marks the slot as taken and tags it with this drone's type; Die frees the slot again.
     /// </summary>
-    public void SetParentPos(DronePositionState parentTrans)
+    public void SetParentPos(DronePositionState slot)
     {
-        parentTransform = parentTrans;
-        parentTrans.isBeUsing = true;
-        parentTrans.typeDrone = (IdDrone)id;
+        positionSlot = slot;
+        slot.isBeUsing = true;
+        slot.typeDrone = (IdDrone)id;
         transf.localPosition = Vector3.zero;
     }
 
     protected virtual void MoveToPlayer()
     {
-        if (parentTransform == null)
+        if (positionSlot == null)
         {
             return;
         }
         // The lerp factor is 16 * deltaTime, so at 60 fps the drone closes about 27% of the gap
         // each frame. When a frame lasts longer than 1/16 s the factor passes 1 and the drone
         // snaps onto the slot.
-        transf.position = Vector3.Lerp(transf.position, parentTransform.transf.position, speedFolowwer * Time.deltaTime);
+        transf.position = Vector3.Lerp(transf.position, positionSlot.transf.position, speedFolowwer * Time.deltaTime);
     }
 
     public virtual void UpdateFrame()
@@ -137,7 +137,7 @@ public class BaseDroneController : MonoBehaviour
     }
 
     /// <summary>
-    /// SetParentPos must have run first, because parentTransform is used here without a check.
+    /// SetParentPos must have run first, because positionSlot is used here without a check.
     /// </summary>
     public virtual void Die()
     {
@@ -147,7 +147,7 @@ public class BaseDroneController : MonoBehaviour
         // Deactivating triggers OnDisable, which returns the drone to its pool only because isInit
         // is still true here, so isInit must be cleared last.
         gameObj.SetActive(false);
-        parentTransform.isBeUsing = false;
+        positionSlot.isBeUsing = false;
         scenePlayController.evenGamePlayManager.OnDroneEnd?.Invoke((IdDrone)id, indexDrone);
         isInit = false;
     }

@@ -30,11 +30,10 @@ public abstract class BaseLazerBehaviour : MonoBehaviour
 
     protected virtual void Update()
     {
-        var newRange = Range();
         line.SetPosition(0, tranPos1.position);
         line.SetPosition(1, tranPos2.position);
 
-        _cacheRange = newRange;
+        _cacheRange = Range();
         UpdateObjectTexture(_cacheRange);
 
         _currentTip = _cacheRange;

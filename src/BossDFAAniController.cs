@@ -39,7 +39,7 @@ public class BossDFAAniController : AniController
 	[SpineSkin]
 	public string skinPattern_3;
 
-	private bool isChangeSkill;
+	private bool isChangingSkin;
 
 	public override void Init()
 	{
@@ -57,7 +57,7 @@ public class BossDFAAniController : AniController
 
 		Fly();
 		IdleRandom();
-		isChangeSkill = false;
+		isChangingSkin = false;
 	}
 
 	public override void Shoot(bool loop = false)
@@ -77,7 +77,7 @@ public class BossDFAAniController : AniController
 	{
 		// While a skin change runs, the idle loop ends here. ChangeSkinAnim restarts it when its
 		// animation finishes.
-		if(isChangeSkill)
+		if(isChangingSkin)
 		{
 			skeletonAnimation.AnimationState.ClearTrack(5);
 			return;
@@ -99,7 +99,7 @@ public class BossDFAAniController : AniController
 
 		
 		// Reschedules itself after the chosen clip's length, so idle lights keep cycling until
-		// isChangeSkill is set.
+		// isChangingSkin is set.
 		Helper.StartActionNotUseCorutines(()=>{
 			IdleRandom();
 		}, time);
@@ -109,7 +109,7 @@ public class BossDFAAniController : AniController
 	{
 		// Setting this first stops any idle-light callback already pending from starting a new
 		// clip during the change.
-		isChangeSkill = true;
+		isChangingSkin = true;
 		skeletonAnimation.AnimationState.ClearTrack(5);
 		
 		float time = 0;
@@ -128,7 +128,7 @@ public class BossDFAAniController : AniController
 
 		Helper.StartActionNotUseCorutines(()=>{
 			skeletonAnimation.AnimationState.ClearTrack(2);
-			isChangeSkill = false;
+			isChangingSkin = false;
 			if(pattern == TypePattern.Pattern3)
 			{
 				ChangeSkin(skinPattern_2);

@@ -140,7 +140,6 @@ public class BossHMoveController : MonoBehaviour
 		// Example: 3 units at speed 2 gives a 1.5 s turn. Unlike BossMoveState there is no dead
 		// zone; only an exactly equal x plays RunMode.
 		float time = distance / speedMove;
-		float dis = currentPos.x - targetPos.x;
 		if(currentPos.x < targetPos.x)
 		{
 			boss.aniController.GoRight(time);

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class BridgeZone4 : AbsDecorateController
 {
-    private Vector3 scaleBird;
+    private Vector3 scale;
 
     public override void Init (ScenePlayController scenePlayController, Vector3 v3PosSpawn)
     {
@@ -15,15 +15,15 @@ public class BridgeZone4 : AbsDecorateController
         base.InitPosition(v3PosSpawn);
         // Even odds of mirroring. Scale restarts from one, so y and z stay 1.
         bool optionRandom = (Random.Range(0,2) == 0) ? true: false;
-        scaleBird = Vector3.one;
+        scale = Vector3.one;
         if(optionRandom)
         {
-            scaleBird.x = -1;
+            scale.x = -1;
         }else
         {
-            scaleBird.x = 1;
+            scale.x = 1;
         }
-        mTrans.localScale = scaleBird;
+        mTrans.localScale = scale;
     }
     
 

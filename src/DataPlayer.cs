@@ -109,11 +109,11 @@ public class DataPlayer
     {
         GetDataSimpleUser();
         GetDataRival();
-        int index = 18;
-        int idVehicle = DataConfig.HASH_ID_VEHICLE[index];
-        ShopDataVehicle inputDataFakeVehicle = inputData.listDataVehicle[idVehicle];
+        int idVehicle = 18;
+        int indexVehicle = DataConfig.HASH_ID_VEHICLE[idVehicle];
+        ShopDataVehicle inputDataFakeVehicle = inputData.listDataVehicle[indexVehicle];
         GetDataVehicleFake(inputDataFakeVehicle, inputData.listDataGunSet);
-        this.idVehicleSelect = index;
+        this.idVehicleSelect = idVehicle;
 
         GetDataDroneFakeTut(inputData.listDataDrone);
         GetDataPickUpFakeTut(inputData.listDataPickUp);

@@ -137,23 +137,23 @@ public class DataResource : SerializedScriptableObject
 
     protected virtual void OnDeserializeEnemy()
     {
-        var newSpriteGunsDictionary = new Dictionary<IdEnemy, ListSprite>(
+        var newSpriteEnemys = new Dictionary<IdEnemy, ListSprite>(
             spriteEnemys, new IdEnemyEnumComparer()
         );
-        spriteEnemys = newSpriteGunsDictionary;
+        spriteEnemys = newSpriteEnemys;
     }
 
     protected virtual void OnDeserializeHeadLights()
     {
-        var newSpriteGunsDictionary = new Dictionary<IdEnemy, Dictionary<IdVehicle, Sprite>>(
+        var newHeadLights = new Dictionary<IdEnemy, Dictionary<IdVehicle, Sprite>>(
             headLights.Count, new IdEnemyEnumComparer()
         );
         foreach (KeyValuePair<IdEnemy, Dictionary<IdVehicle, Sprite>> kvp in headLights)
         {
             var newDictionaryData = new Dictionary<IdVehicle, Sprite>(kvp.Value, new IdVehicleEnumComparer());
-            newSpriteGunsDictionary.Add(kvp.Key, newDictionaryData);
+            newHeadLights.Add(kvp.Key, newDictionaryData);
         }
 
-        headLights = newSpriteGunsDictionary;
+        headLights = newHeadLights;
     }
 }

@@ -33,12 +33,12 @@ public class DroneSpawnController : MonoBehaviour
         var drone = scenePlayController.poolManager.SpawnDrone(idDrone);
         // HASH_ID_DRONE maps the drone id to the key for listDataDrone, so every id the algorithm
         // returns needs an entry.
-        int hashCode = DataConfig.HASH_ID_DRONE[idDrone];
+        int indexDrone = DataConfig.HASH_ID_DRONE[idDrone];
 
         drone.SetParentPos(posStart);
         scenePlayController.listDroneController.Add(drone);
         DroneInventory dataInventoryDrone = DataController.instance.UserProfile.GetDataDrone(idDrone);
-        drone.Init(scenePlayController, dataInventoryDrone.level, posStart.index, DataController.instance.dataInput.listDataDrone[hashCode]);
+        drone.Init(scenePlayController, dataInventoryDrone.level, posStart.index, DataController.instance.dataInput.listDataDrone[indexDrone]);
     }
 
     /// <summary>

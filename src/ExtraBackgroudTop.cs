@@ -35,7 +35,7 @@ public class ExtraBackgroudTop : ScrollBackground
     public override void InitBackground()
     {
         // Unlike ExtraBackground, the texture offset is not reset here.
-        mainTexture = renderBg.material;
+        mainMaterial = renderBg.material;
     }
 
 	public virtual void StartBonusLevel(IdBonusLevel idBonusLevel)

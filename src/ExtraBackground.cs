@@ -8,8 +8,8 @@ public class ExtraBackground : ScrollBackground
     /// </summary>
     public override void InitBackground()
     {
-        mainTexture = renderBg.material;
-        mainTexture.mainTextureOffset = Vector2.zero;
+        mainMaterial = renderBg.material;
+        mainMaterial.mainTextureOffset = Vector2.zero;
         cacheDistance.y = 0;
     }
 }

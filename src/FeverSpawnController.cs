@@ -34,8 +34,8 @@ public class FeverSpawnController : MonoBehaviour
             dicWeight.Add(IdBonusLevel.FEVER1, 100);
         }
 
-        bool isAtackDroneBonus2Unlocked = DataController.instance.UserProfile.IsThisPickUpUnlocked(106);
-        if (isAtackDroneBonus2Unlocked && scenePlayController.gameSpeed > GAME_SPEED_MIN_SPAWN_ITEM_FEVER_2)
+        bool isFeverBonus2Unlocked = DataController.instance.UserProfile.IsThisPickUpUnlocked(106);
+        if (isFeverBonus2Unlocked && scenePlayController.gameSpeed > GAME_SPEED_MIN_SPAWN_ITEM_FEVER_2)
         {
             dicWeight.Add(IdBonusLevel.FEVER2, 100);
         }

@@ -12,7 +12,7 @@ public class FreezeDroneController : BaseDroneController
 	private RotateItem rotateItem;
 
 	private SPEED_DIRECTION speedDirection;
-	public const float timeStepUpdate = 0.01f;
+	public const float speedStepUpdate = 0.01f;
 
 	private float speedLimit;
 
@@ -39,11 +39,11 @@ public class FreezeDroneController : BaseDroneController
 
 		// Counts the 0.01 steps between full speed and speedLimit, each taken as 0.02 s. For
 		// example, speedLimit 0.5 gives 50 steps, or 1.0 s.
-		float distanceUpdatePlus = (1.0f - speedLimit) / timeStepUpdate * 0.02f;
+		float timeSpeedRamp = (1.0f - speedLimit) / speedStepUpdate * 0.02f;
 		// Life grows by one ramp down plus one ramp up. The ramp up begins one ramp length before
 		// death.
-		inforParameterDrone.timeToDie = inforParameterDrone.timeToDie + (2 * distanceUpdatePlus);
-		counterToStartIncreaseSpeed = inforParameterDrone.timeToDie - distanceUpdatePlus;
+		inforParameterDrone.timeToDie = inforParameterDrone.timeToDie + (2 * timeSpeedRamp);
+		counterToStartIncreaseSpeed = inforParameterDrone.timeToDie - timeSpeedRamp;
 
 		counterToDie = inforParameterDrone.timeToDie;
 
@@ -86,14 +86,14 @@ public class FreezeDroneController : BaseDroneController
 		{
 			if (scenePlayController.gameSpeedWithFreezeDrone > speedLimit)
 			{
-				scenePlayController.gameSpeedWithFreezeDrone -= timeStepUpdate;
+				scenePlayController.gameSpeedWithFreezeDrone -= speedStepUpdate;
 			}
 		}
 		else if (speedDirection == SPEED_DIRECTION.INCREASE)
 		{
 			if (scenePlayController.gameSpeedWithFreezeDrone < 1)
 			{
-				scenePlayController.gameSpeedWithFreezeDrone += timeStepUpdate;
+				scenePlayController.gameSpeedWithFreezeDrone += speedStepUpdate;
 			}
 		}
 	}

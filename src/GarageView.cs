@@ -129,9 +129,7 @@ public class GarageView : MonoBehaviour
         btnUpgradeSideGun.onClick.RemoveListener(OnClickUpgradeAtTut);
         Destroy(raycasterTut);
         Destroy(canvasTut);
-        var processTut = MainMenuTutorialManager.TutorialProcess;
-        processTut++;
-        MainMenuTutorialManager.TutorialProcess = processTut;
+        MainMenuTutorialManager.TutorialProcess++;
         MainMenuTutorialManager.TutProcess = TUTORIAL_PROCESS.TUT_2_1;
         FindObjectOfType<MainMenuTutorialManager>().ShowTuts();
         buttonTutTween.Kill();

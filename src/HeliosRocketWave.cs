@@ -135,7 +135,7 @@ public class HeliosRocketWave : UbhBaseShot
 
         warningMissileBoss = warningRocket.GetComponent<WarningMissileBoss>();
 
-        warningRocket.gameObject.SetActive(true);
+        warningRocket.SetActive(true);
 
         tempPosWarning.x = laneRacingController.GetPosLane(laneWarning).x;
         // The warning sits 0.5 units above the vehicle's shooting start height.

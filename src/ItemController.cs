@@ -28,8 +28,8 @@ public class ItemController : MonoBehaviour
         dataInput = dataController.dataInput;
         listItem = scenePlayController.listItem;
         itemVehicleController = scenePlayController.shipController.itemVehicleController;
-        int indexImgShip = dataController.UserProfile.dataPlayer.idVehicleSelect;
-        int idShip = DataConfig.HASH_ID_VEHICLE[indexImgShip];
+        int idShip = dataController.UserProfile.dataPlayer.idVehicleSelect;
+        int indexShip = DataConfig.HASH_ID_VEHICLE[idShip];
 
         InitItemLimit();
 
@@ -86,9 +86,9 @@ public class ItemController : MonoBehaviour
         {
             Spawn(id, posStart, enemySpawnThis);
         }
-        // The integer range 0..99 makes a < numRemaind true with probability numRemaind/100.
-        int a = Random.Range(0, 100);
-        if (a < numRemaind)
+        // The integer range 0..99 makes roll < numRemaind true with probability numRemaind/100.
+        int roll = Random.Range(0, 100);
+        if (roll < numRemaind)
         {
             Spawn(id, posStart, enemySpawnThis);
         }
@@ -168,15 +168,15 @@ public class ItemController : MonoBehaviour
 
     public int GetNumberItemCurrent(int id)
     {
-        int a = 0;
+        int count = 0;
         for (int i = 0; i < listItem.Count; i++)
         {
             if (listItem[i].id == id)
             {
-                a++;
+                count++;
             }
         }
-        return a;
+        return count;
     }
 
 

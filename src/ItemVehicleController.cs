@@ -110,7 +110,7 @@ public class ItemVehicleController : MonoBehaviour
                 vehicle.scenePlayController.evenGamePlayManager.OnActiveRepBoost();
                 break;
             case IdItemInGame.POWER_UP:
-                timePowerUp = info.maxDamage;
+                timePowerUp = info.maxTimePowerUp;
                 vehicle.stateParameterShip.isPowerUp = true;
                 info.bulletBonus = 1;
                 break;

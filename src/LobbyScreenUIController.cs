@@ -35,10 +35,10 @@ public class LobbyScreenUIController : AbsMainMenuController
         lobbyView = GetComponent<LobbyScreenView>();
 
         int indexCarUser = dataController.UserProfile.dataPlayer.idVehicleSelect;
-        int nameHashAnim = DataConfig.HASH_ID_VEHICLE[indexCarUser];
+        int indexVehicle = DataConfig.HASH_ID_VEHICLE[indexCarUser];
 
         lobbyView.InitConstant(this);
-        lobbyView.InitSkinFirstTime(nameHashAnim, dataController.UserProfile.GetDataVehicle(indexCarUser).currentSkin);
+        lobbyView.InitSkinFirstTime(indexVehicle, dataController.UserProfile.GetDataVehicle(indexCarUser).currentSkin);
 
         EventMainMenuManager.instance.delegateOnCarChange += UpdateAvatarCar;
         EventMainMenuManager.instance.delegateOnStateAvailableDailyRewardChange += InitStateVideoRewardButton;
@@ -211,9 +211,9 @@ public class LobbyScreenUIController : AbsMainMenuController
     public void UpdateAvatarCar()
     {
         int indexCar = DataController.instance.UserProfile.dataPlayer.idVehicleSelect;
-        int hashnameIndex = DataConfig.HASH_ID_VEHICLE[indexCar];
+        int indexVehicle = DataConfig.HASH_ID_VEHICLE[indexCar];
 
-        lobbyView.UpdateAvatarCar(hashnameIndex, dataController.UserProfile.GetDataVehicle(indexCar).currentSkin);
+        lobbyView.UpdateAvatarCar(indexVehicle, dataController.UserProfile.GetDataVehicle(indexCar).currentSkin);
     }
 
     public void GoToShop()

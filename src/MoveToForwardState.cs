@@ -32,7 +32,7 @@ public class MoveToForwardState : AbsEnemyState
 
     protected float tempTimeDelayMove = 0f;
 
-    protected float deltaTime = 0.01f;
+    protected float delayStep = 0.01f;
 
     protected StepMoveEnemyManager stepMoveEnemyManager;
 
@@ -89,7 +89,7 @@ public class MoveToForwardState : AbsEnemyState
         // therefore waits 100 updates.
         if (tempTimeDelayMove < delaytime)
         {
-            tempTimeDelayMove += deltaTime;
+            tempTimeDelayMove += delayStep;
             return;
         }
 

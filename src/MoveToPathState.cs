@@ -115,14 +115,14 @@ public class MoveToPathState : AbsEnemyState
     /// </summary>
     private bool IsCheckChangeMovePingPong()
     {
-        bool isStop = true;
+        bool allFinished = true;
         for (int i = 0; i < enemyController.sceneController.listEnemyController.Count; i++)
         {
             if (enemyController.sceneController.listEnemyController[i].stateParameter.isFinishMoveToPath == false)
             {
-                isStop = false;
+                allFinished = false;
             }
         }
-        return isStop;
+        return allFinished;
     }
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 public class NormalDroneBulletWave : UbhBaseShot
 {
-    private NormalDroneController ship;
+    private NormalDroneController drone;
 
     public List<Transform> listPosShot;
 
@@ -21,10 +21,10 @@ public class NormalDroneBulletWave : UbhBaseShot
 
     public override void Init(Object character, int index)
     {
-        ship = (NormalDroneController)character;
-        listPosShot = ship.publicInfor.listTransPointAttack;
+        drone = (NormalDroneController)character;
+        listPosShot = drone.publicInfor.listTransPointAttack;
         // Two bullets until UpdateLevelBullet sets another count.
-        if (ship != null)
+        if (drone != null)
             m_bulletNum = 2;
         base.Init(character, index);
 
@@ -83,7 +83,7 @@ public class NormalDroneBulletWave : UbhBaseShot
             bullet.gameObject.SetActive(true);
             bullet.transform.rotation = transform.rotation;
             bullet.transform.position = listPos[i].position;
-            bullet.damage = ship.inforParameterDrone.damage;
+            bullet.damage = drone.inforParameterDrone.damage;
             // One gun effect per bullet, so effectGuns needs at least m_bulletNum entries.
             effectGuns[i].SetActive(true);
             ShotBullet(bullet, m_bulletSpeed, m_angle, false, null, 0f, false, 0f, 0f);

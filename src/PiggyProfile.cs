@@ -25,7 +25,7 @@ public class PiggyProfile : Singleton<PiggyProfile>
             {
                 currentPercentToReward = 100;
             }
-            AddCurrentPercentToReward(currentPercentToReward);
+            SaveCurrentPercentToReward(currentPercentToReward);
 
             if(PiggyIconValue.instance != null)
             {
@@ -91,7 +91,7 @@ public class PiggyProfile : Singleton<PiggyProfile>
         currentlevelPiggy = GetLevelPiggy();
     }
 
-    public void AddCurrentPercentToReward(float value)
+    public void SaveCurrentPercentToReward(float value)
     {
         currentPercentToReward = value;
         PlayerPrefs.SetFloat("percentCountRewardPiggy", currentPercentToReward);

@@ -7,7 +7,7 @@ public class ScrollBackground : MonoBehaviour
 {
     private float deltaDistance;
 
-	protected Material mainTexture;
+	protected Material mainMaterial;
 	protected Renderer renderBg;
     [HideInInspector]
 	public Material effectBgTexture;
@@ -51,7 +51,7 @@ public class ScrollBackground : MonoBehaviour
 		renderBg.material = new Material (Shader.Find ("Unlit/Texture"));
 		// The zone enum value indexes listBgItem, so the list order must follow the enum.
 		renderBg.material.mainTexture = dataController.dataResource.listBgItem [(int)typeZone];
-		mainTexture = renderBg.material;
+		mainMaterial = renderBg.material;
 	}
 
 	public virtual void UpdateFrame()
@@ -66,7 +66,7 @@ public class ScrollBackground : MonoBehaviour
 			// The effect material gets the same offset so both layers stay aligned.
 			effectBgTexture.mainTextureOffset = cacheDistance;
 		}
-		mainTexture.mainTextureOffset = cacheDistance;
+		mainMaterial.mainTextureOffset = cacheDistance;
 	}
 
 	public void AddFxBG(Material materialFx)

@@ -54,8 +54,7 @@ public class ShootEnemy : AbsEnemyController
 
 	public virtual bool GetConditionShoot()
 	{
-		bool value = true;
 		// Both bounds are inclusive.
-		return 	(mTrans.position.y > yStartShoot || mTrans.position.y < yEndShoot) ?  false : value;
+		return !(mTrans.position.y > yStartShoot || mTrans.position.y < yEndShoot);
 	}
 }

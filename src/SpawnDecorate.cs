@@ -101,7 +101,7 @@ public class SpawnDecorate : MonoBehaviour, ISpawnDecorate
         {
             if (scenePlayController.shipController.stateParameterShip.isFever1
                 || scenePlayController.shipController.stateParameterShip.isFever2
-                || scenePlayController.itemController.GetNumberItemCurrent(10) > 0)
+                || scenePlayController.itemController.GetNumberItemCurrent((int)IdItemInGame.POWER_UP) > 0)
             {
                 return;
             }

@@ -35,7 +35,7 @@ public class TabViewController : MonoBehaviour
 	/// The order must match the tab indices: 0 lab, 1 crew, 2 garage, 3 ranking, 4 shop. The sprite
 	/// arrays follow the same order.
 	/// </summary>
-	private KeyLocalizationConfig[] keyLocalizationNameLab = new KeyLocalizationConfig[]{ KeyLocalizationConfig.main_lb_lab, KeyLocalizationConfig.main_lb_crew, KeyLocalizationConfig.main_lb_garage, KeyLocalizationConfig.main_lb_ranking, KeyLocalizationConfig.main_lb_shop};
+	private KeyLocalizationConfig[] keyLocalizationNameTab = new KeyLocalizationConfig[]{ KeyLocalizationConfig.main_lb_lab, KeyLocalizationConfig.main_lb_crew, KeyLocalizationConfig.main_lb_garage, KeyLocalizationConfig.main_lb_ranking, KeyLocalizationConfig.main_lb_shop};
 
 	private List<TabViewButtonElement> listElement = new List<TabViewButtonElement>();
 
@@ -90,14 +90,14 @@ public class TabViewController : MonoBehaviour
 		EventMainMenuManager.instance.delegateGoToShop += this.GoToShop;
 		// The menu opens on the garage tab. While isInit is still false, ChangeTab skips the
 		// cursor move, the sound and the tab event, so the sound is played here instead.
-		OnChooseElementFromSelection(2);
+		OnChooseElementFromSelection((int)IndexTabMainMenu.GARAGE);
 		AudioAssistant.Shot("UI_main_car");
 		isInit = true;
 	}
 
 	public Button GetButtonCrew()
 	{
-		return listElement[1].btnClicker;
+		return listElement[(int)IndexTabMainMenu.CREW].btnClicker;
 	}
 
 	private void CrewNotifyChange(int numberNotify)
@@ -106,14 +106,14 @@ public class TabViewController : MonoBehaviour
 		// badge.
 		UnityEngine.Sprite sprite = DataController.instance.dataResource.listSpriteNumberNofitication[numberNotify];
 		int alphaNumber = (numberNotify <= 0) ? 0 : 1;
-		listElement[1].OnChangeNotify(alphaNumber, sprite);
+		listElement[(int)IndexTabMainMenu.CREW].OnChangeNotify(alphaNumber, sprite);
 	}
 
 	private void LabNotifyChange(int numberNotify)
 	{
 		UnityEngine.Sprite sprite = DataController.instance.dataResource.listSpriteNumberNofitication[numberNotify];
 		int alphaNumber = (numberNotify <= 0) ? 0 : 1;
-		listElement[0].OnChangeNotify(alphaNumber, sprite);
+		listElement[(int)IndexTabMainMenu.LAB].OnChangeNotify(alphaNumber, sprite);
 	}
 
 	/// <summary>
@@ -145,7 +145,7 @@ public class TabViewController : MonoBehaviour
 			{
 				imgAimCusor.sprite = listSpriteMenuSelected[index];
 				imgAimCusor.SetNativeSize();
-				txtAimCusor.text = Localization.Get(keyLocalizationNameLab[index].ToString());
+				txtAimCusor.text = Localization.Get(keyLocalizationNameTab[index].ToString());
 				// The cursor is offset by a quarter of the default width, scaled by 1/100, with
 				// the sign set by the direction of travel. For example, moving to a higher index
 				// with a width of 131 gives 131 / -4 / 100 = -0.3275.
@@ -161,19 +161,19 @@ public class TabViewController : MonoBehaviour
 			Debug.Log("切换的索引是：              " + index);
 			switch (index)
 			{
-			case 0:
+			case (int)IndexTabMainMenu.LAB:
 				AudioAssistant.Shot("UI_main_lab");
 				break;
-			case 1:
+			case (int)IndexTabMainMenu.CREW:
 				AudioAssistant.Shot("UI_main_drone");
 				break;
-			case 2:
+			case (int)IndexTabMainMenu.GARAGE:
 				AudioAssistant.Shot("UI_main_car");
 				break;
-			case 3:
+			case (int)IndexTabMainMenu.RANKING:
 				AudioAssistant.Shot("UI_main_rank");
 				break;
-			case 4:
+			case (int)IndexTabMainMenu.SHOP:
 				AudioAssistant.Shot("UI_main_shop");
 				break;
 			}
@@ -184,23 +184,23 @@ public class TabViewController : MonoBehaviour
 			// Before init, only the cursor art and label are set: no movement, sound or tab event.
 			imgAimCusor.sprite = listSpriteMenuSelected[index];
 			imgAimCusor.SetNativeSize();
-			txtAimCusor.text = Localization.Get(keyLocalizationNameLab[index].ToString());
+			txtAimCusor.text = Localization.Get(keyLocalizationNameTab[index].ToString());
 			currentIndexChooser = index;
 		}
 	}
 
 	public void ShowMascotShop()
 	{
-		listElement[4].ShowMascot();
+		listElement[(int)IndexTabMainMenu.SHOP].ShowMascot();
 	}
 
 	public void GoToShop()
 	{
-		OnChooseElementFromSelection(4);
+		OnChooseElementFromSelection((int)IndexTabMainMenu.SHOP);
 	}
 
 	public void GoToLobby()
 	{
-		OnChooseElementFromSelection(2);
+		OnChooseElementFromSelection((int)IndexTabMainMenu.GARAGE);
 	}
 }

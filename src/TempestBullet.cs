@@ -68,7 +68,6 @@ public class TempestBullet : UbhBullet
 		{
 			return;
 		}
-		m_homingTarget = null;
 		m_homingTarget = ScenePlayController.instance.GetNearestEnemy(transform);
 	}
 }

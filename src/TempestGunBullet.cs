@@ -81,10 +81,10 @@ public class TempestGunBullet : MainGunBulletWave
 			{
 				return;
 			}
-			for (var ii= 0; ii < m_bulletNum; ii++)
+			for (var i= 0; i < m_bulletNum; i++)
 			{
-				effectGuns[ii].SetActive(false);
-				fxBodyGun[ii].SetActive(false);
+				effectGuns[i].SetActive(false);
+				fxBodyGun[i].SetActive(false);
 			}
 			CoroutineUtil.After(this, DataController.instance.dataFever.timeChangeState, delegate
 			{
@@ -135,12 +135,12 @@ public class TempestGunBullet : MainGunBulletWave
 			}
 			ubhBullet.gameObject.SetActive(true);
 			AudioAssistant.Shot("missile_lanuch");
-			Vector3 localEulerAngles = ubhBullet.transform.eulerAngles;
+			Vector3 eulerAngles = ubhBullet.transform.eulerAngles;
 			// The random angle from -90 to 90 sets both the sprite rotation and the launch angle
 			// passed to ShotBullet.
 			float angle = UnityEngine.Random.Range(-90f, 90f);
-			localEulerAngles.z = angle;
-			ubhBullet.transform.eulerAngles = localEulerAngles;
+			eulerAngles.z = angle;
+			ubhBullet.transform.eulerAngles = eulerAngles;
 			ubhBullet.transform.position = this.listPosShot[i].position;
 			if (!effectGuns[i].activeInHierarchy)
 			{

@@ -27,8 +27,8 @@ public static class TimerHelper
     public static DateTime GetTimeSave(string keySave)
     {
         string timeString = PlayerPrefs.GetString(keySave);
-        long  milliseconds = long.Parse(timeString);
-        return DateTime.FromBinary(milliseconds);
+        long  binaryTime = long.Parse(timeString);
+        return DateTime.FromBinary(binaryTime);
     }
   
 }

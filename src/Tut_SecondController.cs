@@ -33,14 +33,13 @@ public class Tut_SecondController : AbsTutorial
 		if (indexTalk < listTalk.Length)
 		{
 			// The fairy shows only on the first line, and the old man on every later one.
-			bool flg = indexTalk == 0;
-			bool flg1 = indexTalk == 1;
-			if (flg1)
+			bool isFirstLine = indexTalk == 0;
+			if (indexTalk == 1)
 			{
 				AudioAssistant.Shot("Sound_NPC_03");
 			}
 
-			objNpcFairy.SetActive(flg); objNpcOldMan.SetActive(!flg);
+			objNpcFairy.SetActive(isFirstLine); objNpcOldMan.SetActive(!isFirstLine);
 
 			txtTalkContent.text = string.Empty;
 			txtTalkContent.DOText(listTalk[indexTalk], 1);
