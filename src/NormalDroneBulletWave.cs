@@ -24,8 +24,7 @@ public class NormalDroneBulletWave : UbhBaseShot
         drone = (NormalDroneController)character;
         listPosShot = drone.publicInfor.listTransPointAttack;
         // Two bullets until UpdateLevelBullet sets another count.
-        if (drone != null)
-            m_bulletNum = 2;
+        m_bulletNum = 2;
         base.Init(character, index);
 
     }
